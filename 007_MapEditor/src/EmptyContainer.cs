@@ -1,0 +1,7 @@
+namespace MapEditor
+{
+    internal class EmptyContainer
+    {
+        public EmptyContainer() { }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ClimateData
+{
+    public enum UpdateMode
+    {
+        Primary = 0,
+        Secondary = 1,
+    }
+}
