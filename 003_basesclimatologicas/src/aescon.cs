@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using System.Data.SqlServerCe;
 
 namespace basesclimatologicas
 {

@@ -11,7 +11,7 @@ namespace lanlemex
     public static class FileEncript
     {
         public static string DirP = new FileInfo(System.Windows.Forms.Application.ExecutablePath).DirectoryName;
-        public static string DirT = new FileInfo(System.Windows.Forms.Application.ExecutablePath).DirectoryName + "\\TEMP";
+        public static string DirT = Path.Combine(new FileInfo(System.Windows.Forms.Application.ExecutablePath).DirectoryName, "TEMP");
         public static string WorkFile = new FileInfo(System.Windows.Forms.Application.ExecutablePath).DirectoryName + "//TEMP//TEMPFILEX.bin";
         public static string WorkFileAux = new FileInfo(System.Windows.Forms.Application.ExecutablePath).DirectoryName + "//TEMP//TEMPFILEAUX.bin";
 
