@@ -162,7 +162,7 @@ namespace ClimateData
                                 listViewBasedeDatos.Items[i].SubItems.Add(Properties.Resources.MensajeUltimaActualizacion);
                             }
 
-                            listViewBasedeDatos.Items[i].SubItems.Add(versionOnline.ToString().Substring(4, 2) + Properties.Resources.Separador + versionOnline.ToString().Substring(0, 4));
+                            listViewBasedeDatos.Items[i].SubItems.Add(var.ToString().Substring(4, 2) + Properties.Resources.Separador + var.ToString().Substring(0, 4));
                         }
 
 
@@ -228,7 +228,7 @@ namespace ClimateData
                         {
                             ClimateDownloader.SetupDataFolders(func, j);
 
-                            if (j == 0)
+                            if (i == 0)
                             {
 
                                 ClimateDownloader.FetchDataFiles();

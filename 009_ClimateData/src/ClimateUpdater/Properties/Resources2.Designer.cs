@@ -9,14 +9,14 @@ namespace ClimateUpdater.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources2 {
+    internal class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources2() {
+        internal Resources() {
         }
         
         /// <summary>
@@ -26,7 +26,7 @@ namespace ClimateUpdater.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BuscarActualizaciones.Properties.Resources", typeof(Resources2).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BuscarActualizaciones.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -44,6 +44,126 @@ namespace ClimateUpdater.Properties {
             }
             set {
                 resourceCulture = value;
+            }
+        }
+        
+        internal static string VerbRunAs {
+            get {
+                return ResourceManager.GetString("VerbRunAs", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeCerrarPrograma {
+            get {
+                return ResourceManager.GetString("MensajeCerrarPrograma", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeResultadoAceptar {
+            get {
+                return ResourceManager.GetString("MensajeResultadoAceptar", resourceCulture);
+            }
+        }
+        
+        internal static string IconoEvento {
+            get {
+                return ResourceManager.GetString("IconoEvento", resourceCulture);
+            }
+        }
+        
+        internal static string IconoJuntos {
+            get {
+                return ResourceManager.GetString("IconoJuntos", resourceCulture);
+            }
+        }
+        
+        internal static string IconoCaliente {
+            get {
+                return ResourceManager.GetString("IconoCaliente", resourceCulture);
+            }
+        }
+        
+        internal static string IdentificadorDatabase {
+            get {
+                return ResourceManager.GetString("IdentificadorDatabase", resourceCulture);
+            }
+        }
+        
+        internal static string Separador {
+            get {
+                return ResourceManager.GetString("Separador", resourceCulture);
+            }
+        }
+        
+        internal static string EstadoDescargando {
+            get {
+                return ResourceManager.GetString("EstadoDescargando", resourceCulture);
+            }
+        }
+        
+        internal static string EstadoErrorDescarga {
+            get {
+                return ResourceManager.GetString("EstadoErrorDescarga", resourceCulture);
+            }
+        }
+        
+        internal static string EstadoDescargaFinalizada {
+            get {
+                return ResourceManager.GetString("EstadoDescargaFinalizada", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeDescargar {
+            get {
+                return ResourceManager.GetString("MensajeDescargar", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeNoExiste {
+            get {
+                return ResourceManager.GetString("MensajeNoExiste", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeActualizar {
+            get {
+                return ResourceManager.GetString("MensajeActualizar", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeUltimaActualizacion {
+            get {
+                return ResourceManager.GetString("MensajeUltimaActualizacion", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeDescargaFinalizada {
+            get {
+                return ResourceManager.GetString("MensajeDescargaFinalizada", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeErroresDescarga {
+            get {
+                return ResourceManager.GetString("MensajeErroresDescarga", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeErrorConPermisosAdministrador {
+            get {
+                return ResourceManager.GetString("MensajeErrorConPermisosAdministrador", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeErrorInesperado {
+            get {
+                return ResourceManager.GetString("MensajeErrorInesperado", resourceCulture);
+            }
+        }
+        
+        internal static string MensajePorFavorVerifiqueSuConexionAInternet {
+            get {
+                return ResourceManager.GetString("MensajePorFavorVerifiqueSuConexionAInternet", resourceCulture);
             }
         }
     }
