@@ -97,7 +97,7 @@ namespace App.Distributions
                     Libroexl.SaveAs(p, Excel.XlFileFormat.xlWorkbookNormal, Nothing, Nothing, Nothing, Nothing, Excel.XlSaveAsAccessMode.xlExclusive, Nothing, Nothing, Nothing, Nothing, Nothing);
                     Libroexl.Close(true, Nothing, Nothing);
                     Appexl.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(Appexl);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(Appexl)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appexl);
                 }
                 catch
                 {

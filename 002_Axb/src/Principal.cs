@@ -1463,7 +1463,7 @@ namespace Ax_b
                     excelWorkbook.SaveAs(NSave, Excel.XlFileFormat.xlWorkbookNormal, misValue, misValue, misValue, misValue, Excel.XlSaveAsAccessMode.xlExclusive, misValue, misValue, misValue, misValue, misValue);
                     excelWorkbook.Close(true, misValue, misValue);
                     excelApp1.Quit();
-                    Marshal.ReleaseComObject(excelApp1);
+                    if (Marshal.IsComObject(excelApp1)) Marshal.ReleaseComObject(excelApp1);
                 }
                 catch
                 {

@@ -283,7 +283,7 @@ namespace MapEditor
           workbook.SaveAs(dialog.FileName, Excel.XlFileFormat.xlAddIn, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
           workbook.Close(true, missing, missing);
           excelApp.Quit();
-          System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+          if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
           System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
           startInfo.FileName = dialog.FileName;
           System.Diagnostics.Process process = new System.Diagnostics.Process();

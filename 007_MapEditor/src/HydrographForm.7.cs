@@ -366,7 +366,7 @@ namespace MapEditor
                     ExcelWorkbook.Close(true, missing, missing);
                     ExcelApp.Quit();
                     Thread.Sleep(500);
-                    Marshal.ReleaseComObject(ExcelApp);
+                    if (Marshal.IsComObject(ExcelApp)) Marshal.ReleaseComObject(ExcelApp);
                     ProcessStartInfo startInfo = new ProcessStartInfo
                     {
                         FileName = fileName

@@ -134,7 +134,7 @@ namespace MapEditor
                             MessageBox.Show(Localizer.Get("&&.0¿ÿ®ÐïõþûÑ6ø0ÿþõþ»Ð¯0úÿïÐÿÐø ÿõü6åú6õü0øõÿìûÝþÐþøÿø ø0þøøõþû÷Ð5ÔÿüÿÔÿü4ô òÐÿ57øõÿ6ßñ®"));
                             wb.Close(true, missing, missing);
                             ex.Quit();
-                            Marshal.ReleaseComObject(ex);
+                            if (Marshal.IsComObject(ex)) Marshal.ReleaseComObject(ex);
                             return;
                         }
                     }
@@ -191,7 +191,7 @@ namespace MapEditor
                                 MessageBox.Show(Localizer.Get("ժՉկ0øÿ÷øðùïöùþÿþøúùÿÐúÐúüúÐõóÐóïñîûÐó6ôÐûÿþú6÷òÿøÿ ðïþ ø0üþõøþõæÔ6óÿøÿõü þÐÿÐõ00üÿýÐÿïÐúÿý0ÿýÐÐÿò6êúøú50öúÿœ") + serie[serieindex].estacion.Codigo.ToString());
                                 wb.Close(true, missing, missing);
                                 ex.Quit();
-                                Marshal.ReleaseComObject(ex);
+                                if (Marshal.IsComObject(ex)) Marshal.ReleaseComObject(ex);
                                 return;
                             }
                         }
@@ -206,7 +206,7 @@ namespace MapEditor
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     wb.Close(true, missing, missing);
                     ex.Quit();
-                    Marshal.ReleaseComObject(ex);
+                    if (Marshal.IsComObject(ex)) Marshal.ReleaseComObject(ex);
                     Owner.Invoke(new MethodInvoker(CachedInvokers.Instance.ClearClipboardThree));
                     Thread.Sleep(1000);
                     if (w)
@@ -227,7 +227,7 @@ namespace MapEditor
                     MessageBox.Show(Localizer.Get("òþÿøþÿ_øÞ"));
                     wb.Close(true, missing, missing);
                     ex.Quit();
-                    Marshal.ReleaseComObject(ex);
+                    if (Marshal.IsComObject(ex)) Marshal.ReleaseComObject(ex);
                     IsBusy = false;
                 }
             }

@@ -226,7 +226,7 @@ namespace MapEditor
                     workBook.Close(true, missing, missing);
                     excel.Quit();
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
                    
                     
                     #region abrir archivo creado
@@ -440,7 +440,7 @@ namespace MapEditor
                     workBook.Close(true, missing, missing);
                     excel.Quit();
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
 
 
                     #region abrir archivo creado
