@@ -14,5 +14,7 @@ namespace basesclimatologicas
     {
         Precipitation = 0, Evaporation = 1, ObservedTemperature = 2, MaximumTemperature = 3, MinimumTemperature = 4, Hail = 5, Fog = 6, SkyCover = 7, Thunderstorms = 8
     }
-    public enum FuenteDatos { Local,Online}
+    public enum FuenteDatos { Local,Online,
+        // Names 007 uses for its primary / secondary source radio buttons
+        JmpFuente = Local, AemetFuente = Online }
 }

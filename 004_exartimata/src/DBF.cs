@@ -79,6 +79,11 @@ namespace exartimata
                                // decimal count, so it grows with the decimals.
                                lonCampo[i]  = double.MinValue.ToString().Length + decimal_c[i];
                              }
+                          else
+                             if (aDataTable.Columns[i].DataType.ToString() == "System.DateTime")
+                                { tipoCampo[i] = "D";
+                                  lonCampo[i] = 8;
+                                }
               DbfField field =    new DbfField(aDataTable.Columns[i].ColumnName,tipoCampo[i],lonCampo[i],decimal_c[i],aEncoding);
               campos =        campos.Concat(field.ToBits()).ToArray();
             }
@@ -97,16 +102,15 @@ namespace exartimata
         i     =    0;
         foreach (DataRow row in    aDataTable.Rows)
                 { i               = 0;
-                  linea           = "";
+                  // Each record starts with its blank deletion flag, which is not counted in recL.
+                  linea           = " ";
                   while (i       < col_c)
-                        { elemento[i] =           row.ItemArray[i].ToString();
+                        { elemento[i] =           row.ItemArray[i] is DateTime ? ((DateTime)row.ItemArray[i]).ToString("yyyyMMdd") : row.ItemArray[i].ToString();
                           while (elemento[i].Length > lonCampo.ToArray()[i]) elemento[i]= elemento[i].Remove(lonCampo.ToArray()[i]);
                           while (elemento[i].Length < lonCampo.ToArray()[i]) elemento[i]=elemento[i] + " ";
                           linea+=elemento[i]; 
                           i++;
                         }
-                  // Each record gets one extra space byte, which is not counted in recL.
-                  linea += " ";
                   campos    = aEncoding.GetBytes(linea);
                   contenido = contenido.Concat(campos).ToArray();
                 }

@@ -72,9 +72,9 @@ namespace exartimata
 				if (type == "C")
 					DataTable.Columns[fild_col].DefaultValue = "Null";
 				else if (type == "D")
-					DataTable.Columns[fild_col].DefaultValue = new DateTime(int.Parse("00"), int.Parse("00"), int.Parse("00"));
+					DataTable.Columns[fild_col].DefaultValue = new DateTime(int.Parse("0001"), int.Parse("1"), int.Parse("1"));
 				else if (type == "T")
-					DataTable.Columns[fild_col].DefaultValue = new DateTime(int.Parse("00"), int.Parse("00"), int.Parse("00"));
+					DataTable.Columns[fild_col].DefaultValue = new DateTime(int.Parse("0001"), int.Parse("1"), int.Parse("1"));
 				else if (type == "F")
 					DataTable.Columns[fild_col].DefaultValue = (float)Math.Round(0.0, FieldDescriptors[fild_col].FieldDecimal);
 				else if (type == "L")
@@ -113,16 +113,16 @@ namespace exartimata
 							break;
 						case "D":
 						{
-							// A D field is read as yyyyMMdd text. The cell stays DBNull unless all
-							// three parts are numeric, the year is above 1900, and DateTime
-							// accepts the values.
+							// A D field is read as yyyyMMdd text. The cell stays DBNull (or the column
+							// default, where the column takes no nulls) unless all three parts are
+							// numeric, the year is above 1900, and DateTime accepts the values.
 							byte[] date_rec = new byte[4]; Array.Copy(bytes, 0, date_rec, 0, 4);
 							recString = Encoding.GetString(date_rec);
 							byte[] month_rec = new byte[2]; Array.Copy(bytes, 4, month_rec, 0, 2);
 							string recString2 = Encoding.GetString(month_rec);
 							byte[] day_rec = new byte[2]; Array.Copy(bytes, 6, day_rec, 0, 2);
 							string recString3 = Encoding.GetString(day_rec);
-							DataTable.Rows[DataTable.Rows.Count - 1][j] = DBNull.Value;
+							if (DataTable.Columns[j].AllowDBNull) DataTable.Rows[DataTable.Rows.Count - 1][j] = DBNull.Value;
 							try
 							{
 								if (IsNumeric(recString))
@@ -164,7 +164,7 @@ namespace exartimata
 							break;
 						}
 						case "L":
-							DataTable.Rows[DataTable.Rows.Count - 1][j] = BitConverter.ToBoolean(bytes, 0);
+							DataTable.Rows[DataTable.Rows.Count - 1][j] = "TtYy".IndexOf((char)bytes[0]) >= 0;
 							break;
 						case "M":
 							DataTable.Rows[DataTable.Rows.Count - 1][j] = BitConverter.ToBoolean(bytes, 0);

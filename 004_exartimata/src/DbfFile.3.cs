@@ -97,6 +97,11 @@ namespace exartimata
 					myMaxLengthArray[i] = false.ToString().Length;
 					myDecimalArray[i] = 0;
 				}
+				else if (dt.Columns[i].DataType.ToString() == "System.DateTime")
+				{
+					myTypeArray[i] = "D";
+					myMaxLengthArray[i] = 8;
+				}
 
 				if (dt.Columns[i].DataType.ToString() == "System.Double" ||
 						dt.Columns[i].DataType.ToString() == "System.Decimal" ||
@@ -172,7 +177,7 @@ namespace exartimata
 
 				for (j = 0; j <= columns - 1; j++)
 				{
-					myFields[j] = dr.ItemArray[j].ToString();
+					myFields[j] = dr.ItemArray[j] is DateTime ? ((DateTime)dr.ItemArray[j]).ToString("yyyyMMdd") : dr.ItemArray[j].ToString();
 				}
 
 				for (j = 0; j <= columns - 1; j++)

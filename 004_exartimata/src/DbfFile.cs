@@ -5,6 +5,8 @@ using System.Linq;
 using System.Text;
 using lanlemex;
 
+namespace exartimata
+{
 public partial class DbfFile
 {
     private const orden LittleEndian = (orden)1;
@@ -172,8 +174,8 @@ public partial class DbfFile
             // 40-byte record length is stored as 41.
             this.RecordSize = (short)(recordLength + 1);
             // The header holds one 32-byte descriptor per field plus 32 bytes for the table header
-            // itself, so 5 fields give 192.
-            this.headersize = (short)((fieldCount + 1) * 32);
+            // itself and the 0x0D byte that ends the descriptors, so 5 fields give 193.
+            this.headersize = (short)((fieldCount + 1) * 32 + 1);
             this.Flags1 = flags1;
             this.Flags2 = flags2;
             this.SetUpdateDate();
@@ -323,4 +325,5 @@ public partial class DbfFile
             return bytes;
         }
     }
+}
 }

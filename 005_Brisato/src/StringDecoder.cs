@@ -1,4 +1,4 @@
-public class StringDecoder
+public partial class StringDecoder
 {
     public static string Decode(string texto)
     {

@@ -288,18 +288,18 @@ namespace exartimata
                     if (isInt(alldata[c]))
                     {
                         DataSetF.Columns.Add(DataT.Columns[c].ColumnName,
-                        Type.GetType(StringDecoder.Decode("System.Int32")));
+                        Type.GetType("System.Int32"));
                     }
                     else
                     {
                         DataSetF.Columns.Add(DataT.Columns[c].ColumnName,
-                       Type.GetType(StringDecoder.Decode("System.Double")));
+                       Type.GetType("System.Double"));
                     }
                 }
                 else
                 {
                     DataSetF.Columns.Add(DataT.Columns[c].ColumnName,
-                    Type.GetType(StringDecoder.Decode("")));
+                    Type.GetType("System.String"));
                 }
             }
             for (int e = 0; e < alldata[0].Count; e++)
@@ -345,29 +345,18 @@ namespace exartimata
         {
             base.OnColumnHeaderMouseDoubleClick(e);
             ColumProp f = new ColumProp();
-            f.listView1.Items.Add(StringDecoder.Decode("Nombre de la Columna"));
+            f.listView1.Items.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Nombre")))));
             f.listView1.Items[0].SubItems.Add(Columns[e.ColumnIndex].Name);
-            f.listView1.Items.Add(StringDecoder.Decode("PŪɲͮ"));
-            if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode("System.Single"))
-            {
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("True"));
-            }
-            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode("System.Double"))
-            {
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("True"));
-            }
-            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode("LŪɷ̱г"))
-            {
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("False"));
-            }
-            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(""))
-            {
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(""));
-            }
-            else
-            {
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("False"));
-            }
+            f.listView1.Items.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Tipo")))));
+            if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("String")))))
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Cadena")))));
+            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Double")))))
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Numerico")))));
+            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Int32")))))
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Numerico")))));
+            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Decimal")))))
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Numerico")))));
+            else f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Desconocido")))));
             f.ShowDialog();
         }
 
@@ -383,11 +372,11 @@ namespace exartimata
             BuildFormatString();
             foreach (DataGridViewColumn c in Columns)
             {
-                if (c.ValueType == Type.GetType(StringDecoder.Decode("System.Single")))
+                if (c.ValueType == System.Type.GetType(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("System.Double"))))))
                 {
                     c.DefaultCellStyle.Format = formatString;
                 }
-                else if (c.ValueType == Type.GetType(StringDecoder.Decode("System.Double")))
+                else if (c.ValueType == System.Type.GetType(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("System.Decimal"))))))
                 {
                     c.DefaultCellStyle.Format = formatString;
                 }

@@ -129,8 +129,8 @@ namespace MathLib
             public PointF GetIntersec(AjusteLineal el2)
             {
 
-                double X = (alfa - el2.alfa) / (beta - el2.beta);
-                double Y = el2.alfa * beta + alfa / (1 - beta / el2.beta);
+                double X = (el2.alfa - alfa) / (beta - el2.beta);
+                double Y = alfa + beta * X;
                 return new PointF((float)X, (float)Y);
             }
 
@@ -144,6 +144,8 @@ namespace MathLib
         public class MinimosCuadrados
         {
             public double Slope, Intercept;
+            public double A { get { return Slope; } }
+            public double B { get { return Intercept; } }
 
             public MinimosCuadrados(double[] X, double[] Y)
             {

@@ -61,7 +61,7 @@ namespace MathLib
         valoressumados += Dln[i];
         }
         N = (1 / datos) * valoressumados;
-        A2 = datos - N;
+        A2 = -datos - N;
         umbral = 0.632;
         if (A2 >= umbral)
         {
@@ -106,7 +106,7 @@ namespace MathLib
         for (i = 0; i < Dln.Count; i = i + 1)
           valoressumados += Dln[i];
         N = (1 / (double)n) * valoressumados;
-        A2 = n - N;
+        A2 = -n - N;
         umbral = 0.632;
         return A2;
       }

@@ -36,8 +36,10 @@ namespace MathLib
             Anderson=3,
             Student=4,
             Cramer=5,
-            PromMoviles=6
-        
+            PromMoviles=6,
+            // Names the callers use
+            Helmart = Helmert, helmart = Helmert, secuencias = Secuencias, Kendall = Mankendal, mankendall = Mankendal,
+            anderson = Anderson, tstudent = Student, cramer = Cramer
         };
 
         public enum Tipo

@@ -42,6 +42,7 @@ namespace MathLib
                     cond = false;
                     dt.Rows[0][2] = ",";
                 }
+                condFullX1 = cond;
                 for (int i = 1; i < l; i++)
                 {
                     if ((x2[i] - mediaFullX1) > 0)
@@ -64,7 +65,7 @@ namespace MathLib
                         s++;
                         dt.Rows[i][3] = "B";
                     }
-                    cond = condFullX1;
+                    condFullX1 = cond;
                 }
 
                 if (((r - s) > Math.Pow(l - 1, 0.5)))
@@ -117,7 +118,7 @@ namespace MathLib
                     cond = false;
                     dt.Rows[0][2] = ",";
                 }
-
+                cond1 = cond;
 
                 for (int i = 1; i < l; i++)
                 {
@@ -136,7 +137,7 @@ namespace MathLib
                         i1++;
                         dt.Rows[i][3] = "0";
                     }
-                    cond = cond1;
+                    cond1 = cond;
                 }
 
                 dt.Rows.Add(new object[] { "", (double)iMin, "", iMax });

@@ -18,7 +18,7 @@ namespace MathLib
 
                 double i = a / 100000;
                
-                for (double j = -a; j <= a; j = j + i)
+                for (double j = -a; i > 0 && j <= a; j = j + i)
                 {
                     r = r + Probabilidad(j, b) * i;
                 }
@@ -76,7 +76,7 @@ namespace MathLib
             double s = 0;
             double h = a / (100);
             d = h;
-            while (d <= a)
+            while (h > 0 && d <= a)
             {
                 s = s + DistExpo2p(d, b, c) * h;
                 d = d + h;
@@ -104,7 +104,7 @@ namespace MathLib
             // 5000 rectangles across [-a, a]; a negative a gives 0.
             double h = 2 * a / (5000);
             d = (-1) * a;
-            while (d <= a)
+            while (h > 0 && d <= a)
             {
                 s = s + DistNormal(d, b, c) * h; 
                 d = d + h;
@@ -131,7 +131,7 @@ namespace MathLib
             // Starting one step in avoids Math.Pow(0, c-1), which is infinite when shape c < 1.
             double h = a / 750;
             d = h;
-            while (d <= a)
+            while (h > 0 && d <= a)
             {
                 s = s + DistGamma(d, b, c) * h;
                 d = d + h;
@@ -182,7 +182,7 @@ namespace MathLib
                 // Math.Pow(0, c-1) would be infinite for c < 1.
                 t = (x - m) / (4000);
                 s = m+t;
-                while (s <= x)
+                while (t > 0 && s <= x)
                 {
                     f = f + DistGamma2(s, b, a, m) * t;
                     s = s + t;
@@ -236,7 +236,7 @@ namespace MathLib
             double s = 0;
             // The range (0, a] is covered in 4000 steps.
             double h = a / (4000);
-            while (x <= a+.000000001)
+            while (h > 0 && x <= a+.000000001)
             {
                 s = s + DistLogN(x, b, c) * h;
                 x = x + h;
@@ -263,7 +263,7 @@ namespace MathLib
             double h = a / 5000;
             // Starting just above d keeps ln|x-d| and 1/(x-d) finite.
             x = d + 0.000000001;
-            while (x <= a )
+            while (h > 0 && x <= a )
             {
                 s = s + DistLogN3p(x, b, c, d) * h;
                 x = x + h;
@@ -313,16 +313,8 @@ namespace MathLib
         /// </summary>
         public static double DistGumbelAcumulada(double a, double b, double c)
         {
-            // Starts at 0.0001 with step a/100.
-            double d = 0.0001;
-            double s = 0;
-            double h = a / 100;
-            while (d <= a)
-            {
-                s = s + DistGumb(d, b, c) * h;
-                d = d + h;
-            }
-            return s;
+            // DistGumb is already the cumulative function.
+            return DistGumb(a, b, c);
         }
 
         public static List<double> DoubleDistNormal(double[] x, double m, double s)
@@ -362,8 +354,8 @@ namespace MathLib
             }
             else
             {
-                // Integer branch multiplies (x-1)(x-2)…1; x = 5 gives 4·3·2 = 24.
-                y = x - 1;
+                // Integer branch multiplies (x-1)(x-2)…1; x = 5 gives 4·3·2 = 24, x = 1 gives 1.
+                y = Math.Max(x - 1, 1);
                 x = x - 2;
 
                 while (x > 0)

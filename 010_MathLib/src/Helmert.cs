@@ -52,7 +52,7 @@ namespace MathLib
                     signoini = signo;
                     i = i + 1;
                 }
-                if (RunLength - PositiveCount > Math.Pow((n - 1), 0.5))
+                if (Math.Abs(RunLength - PositiveCount) > Math.Pow((n - 1), 0.5))
                 { 
                     resultado = "1"; 
                 }

@@ -1,6 +1,6 @@
 using System;
 
-public class StringDecoder
+public partial class StringDecoder
 {
     /// <summary>
     /// Each output char keeps its position; the low byte is XORed with the distance from the end
@@ -35,9 +35,16 @@ namespace MathLib
     /// <summary>
     /// Unidad en las que se quiere que se calcule los areas o distancias
     /// </summary>
-    public enum Unidades { Kilometros = 1000, Metros = 1 };
+    public enum Unidades { Kilometros = 1000, Metros = 1, Nin = Metros };
     /// <summary>
     /// Unidades values are metres per unit, so Kilometros divides by 1000.
     /// </summary>
-    public enum SistemaReferencia { Geograficas, UTMWGS84 };
+    public enum SistemaReferencia
+    {
+        Geograficas, UTMWGS84,
+        // Names the callers use: geographic (lon, lat) sources
+        Geo = Geograficas, WGS84 = Geograficas, ED50 = Geograficas, Stereo16s = Geograficas, Geografico = Geograficas, Coordenadas = Geograficas,
+        // UTM (x, y) sources
+        UTM = UTMWGS84, utm = UTMWGS84, UTM23 = UTMWGS84, UnidadesCartesianas = UTMWGS84, Geocentrica = UTMWGS84, ToLatLon = UTMWGS84, Latitud_Longitud = UTMWGS84
+    };
 }

@@ -96,7 +96,7 @@ namespace lanlemex
             return r;
         }
 
-        public static string ToString(byte[]h,int i, int j)
+        public static string ToString(this byte[]h,int i, int j)
         {
             string r = "";
             for (int l=i;l<j ;l+=2)            
@@ -245,6 +245,22 @@ namespace lanlemex
             for (int j = 0; j < h.Length; j+=8 )
                 r.Add(ToDouble(h, j, i));
             return r.ToArray();
+        }
+
+        // Forms Brisato's Estacion (ToBits / byte[] constructors) calls: lengths and ntconv in Little order
+        public static byte[] GetByte(int h)
+        {
+            return GetByte(h, orden.Little);
+        }
+
+        public static int ToInt32(this byte[] h, int i)
+        {
+            return ToInt32(h, i, orden.Little);
+        }
+
+        public static byte[] DoubletoByte(this double h)
+        {
+            return DoubletoByte(h, orden.Little);
         }
 
         public static byte[] DoubletoByte(double h, orden i)

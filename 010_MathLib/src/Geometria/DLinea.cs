@@ -93,8 +93,8 @@ namespace MathLib.Geometria
         }
         public bool IsParalela(DLinea Linea)
         {
-            // Compares absolute gradients exactly, so slopes 2 and -2 count as parallel.
-            if (Math.Abs(this.Gradient)==Math.Abs(Linea.Gradient))
+            // Compares the gradients exactly.
+            if (this.Gradient == Linea.Gradient)
             {
                 return true;
             }else{
