@@ -5,6 +5,7 @@ namespace MathLib
         public class Bell
         {
             public double Rainfall60Min2Yr;
+            public double P602 { get { return Rainfall60Min2Yr; } set { Rainfall60Min2Yr = value; } }
 
             #region constructor
 

@@ -15,6 +15,8 @@ namespace MathLib
             #region variables globales
 
             public double Scale, Exponent;
+            public double a { get { return Scale; } set { Scale = value; } }
+            public double b { get { return Exponent; } set { Exponent = value; } }
             #endregion
 
             #region Constructor

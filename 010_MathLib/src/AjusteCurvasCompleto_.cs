@@ -285,6 +285,7 @@ namespace MathLib
             /// Exponent factor de forma
             /// </summary>
             public double Precipitation24H, Exponent, Constant;
+            public double K { get { return Constant; } set { Constant = value; } }
 
             public ModeloEK(double P24H, double e)
             {
@@ -314,6 +315,9 @@ namespace MathLib
         {
             public double Ratio, FreqFactor;
             public double FactorA, FactorB, FactorC;
+            public double a { get { return FactorA; } set { FactorA = value; } }
+            public double b { get { return FactorB; } set { FactorB = value; } }
+            public double c { get { return FactorC; } set { FactorC = value; } }
             public double Rainfall60Min10Yr;
 
             public Cheng(double P60T, double P24H, double T10)

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Data;
 using System.Diagnostics;
+using lanlemex;
 
 namespace ShapeRW
 {
@@ -172,10 +173,10 @@ namespace ShapeRW
                                 _fulldata.Rows[_fulldata.Rows.Count - 1][j] = 0.0;
                             break;
                         case "M":
-                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = BitConverter.ToBoolean(buffer, 0);
+                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = "TtYy".IndexOf((char)buffer[0]) >= 0;
                             break;
                         case "L":
-                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = BitConverter.ToBoolean(buffer, 0);
+                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = "TtYy".IndexOf((char)buffer[0]) >= 0;
                             break;
                         case "O":
                             {
@@ -341,7 +342,7 @@ namespace ShapeRW
                 byte[] _data;
                 if (Name.Length > 10)
                 {
-                    Name = Name.Remove(9);
+                    Name = Name.Remove(10);
                 }
                 encod.GetBytes(Name, 0, Name.Length, data, 0);
                 encod.GetBytes(Type, 0, 1, data, (11));
@@ -411,9 +412,9 @@ namespace ShapeRW
                     {
                         foreach (DataRow row in grid.Rows)
                         {
-                            if (colWidtths[x] < row.ItemArray[x].ToString().Length)
+                            if (colWidtths[x] < encod.GetByteCount(row.ItemArray[x].ToString()))
                             {
-                                colWidtths[x] = row.ItemArray[x].ToString().Length;
+                                colWidtths[x] = encod.GetByteCount(row.ItemArray[x].ToString());
                             }
                         }
                     }
@@ -519,9 +520,9 @@ namespace ShapeRW
                         _columnstring[j] = _columnstring[j].Remove(colWidtths[j]-1);
                     }
 
-                    while (_columnstring[j].Length < colWidtths[j])
+                    while (encod.GetByteCount(_columnstring[j]) < colWidtths[j])
                     {
-                        _columnstring[j] = _columnstring[j] + "!";
+                        _columnstring[j] = _columnstring[j] + " ";
                     }
                 }
                 string linea = "";
@@ -529,7 +530,7 @@ namespace ShapeRW
                 {
                     linea += _columnstring[j];
                 }
-                linea += "!";
+                linea += " ";
                 
                 rowData[i] = (encod.GetBytes(linea)).ToList<byte>();
                 int pos = bytedbf.Length + i * (colsum + 1);

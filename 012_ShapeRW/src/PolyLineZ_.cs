@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using lanlemex;
 
 namespace ShapeRW
 {
@@ -25,10 +26,10 @@ namespace ShapeRW
         {
             byte[] buffer = new byte[40];
             fs.Read(buffer, 0, 40);
-            full.Xmax = BitWorker.ToDouble(buffer, 0, orden.Little);
-            full.Xmin = BitWorker.ToDouble(buffer, 8, orden.Little);
-            full.Ymax = BitWorker.ToDouble(buffer, 16, orden.Little);
-            full.Ymin = BitWorker.ToDouble(buffer, 24, orden.Little);
+            full.Xmax = BitWorker.ToDouble(buffer, 16, orden.Little);
+            full.Xmin = BitWorker.ToDouble(buffer, 0, orden.Little);
+            full.Ymax = BitWorker.ToDouble(buffer, 24, orden.Little);
+            full.Ymin = BitWorker.ToDouble(buffer, 8, orden.Little);
             // The header holds four doubles at offsets 0, 8, 16 and 24, then the part count at 32
             // and the point count at 36.
             partes = BitWorker.ToInt32(buffer, 32, orden.Little);
@@ -132,10 +133,10 @@ namespace ShapeRW
             bufArray = buffer.GetRange(0, 40).ToArray();
             buffer.RemoveRange(0, 40);
 
-            full.Xmax = BitWorker.ToDouble(bufArray, 0, orden.Little);
-            full.Xmin = BitWorker.ToDouble(bufArray, 8, orden.Little);
-            full.Ymax = BitWorker.ToDouble(bufArray, 16, orden.Little);
-            full.Ymin = BitWorker.ToDouble(bufArray, 24, orden.Little);
+            full.Xmax = BitWorker.ToDouble(bufArray, 16, orden.Little);
+            full.Xmin = BitWorker.ToDouble(bufArray, 0, orden.Little);
+            full.Ymax = BitWorker.ToDouble(bufArray, 24, orden.Little);
+            full.Ymin = BitWorker.ToDouble(bufArray, 8, orden.Little);
             partes = BitWorker.ToInt32(bufArray, 32, orden.Little);
 
 

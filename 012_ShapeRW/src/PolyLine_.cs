@@ -1,12 +1,10 @@
 using MathLib;
-using MathLib.ManejofuncionesDLL;
-using MathLib.Seccion;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.IO;
 using System.Linq;
-using MathLib.Funciones;
+using lanlemex;
 using MathLib.Geometria;
 using ShapeRW;
 using System.Drawing;

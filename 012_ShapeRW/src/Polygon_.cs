@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.IO;
 using MathLib.Geometria;
+using lanlemex;
 
 namespace ShapeRW
 {

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.IO;
+using System.Runtime.CompilerServices;
+using lanlemex;
 
 namespace ShapeRW
 {
@@ -44,6 +46,8 @@ namespace ShapeRW
         private const int _version = 1000;
         private static Shape_Tipo tipo;
 
+        // One call at a time: the record tables are static fields (MainForm.5 runs this on its own thread)
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void shapefile(string path, DataTable dbf, Shape_Tipo _tipo, bounding lims, Layer[] shape)
         {
             tipo = _tipo;
@@ -91,10 +95,12 @@ namespace ShapeRW
             
             File.WriteAllBytes(path, crlf.ToArray());
             
-            string dbfPath = Path.ChangeExtension(path,"*ŧɠͧ");
+            string dbfPath = Path.ChangeExtension(path, StringDecoder.DecodeString("*ŧɠͧ"));
             DBF.WriteDBF(dbfPath, dbf, Encoding.Default);
         }
 
+        // One call at a time: the record tables are static fields (MainForm.5 runs this on its own thread)
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void shapefile(string path, DataTable dbf, Shape_Tipo _tipo, bounding lims, Layer[] shape, bool posible_memo)
         {
             tipo = _tipo;
@@ -142,7 +148,7 @@ namespace ShapeRW
 
             File.WriteAllBytes(path, crlf.ToArray());
 
-            string dbfPath = Path.ChangeExtension(path, "*ŧɠͧ");
+            string dbfPath = Path.ChangeExtension(path, StringDecoder.DecodeString("*ŧɠͧ"));
             DBF.WriteDBF(dbfPath, dbf, Encoding.Default);
         }
 
