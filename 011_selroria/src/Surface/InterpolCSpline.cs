@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using MathLib;
-using exartimata.geometricas;
 using exartimata;
-using exartimata.basicas;
 namespace Surface
 {
   public static class InterpolCSpline
@@ -917,20 +915,13 @@ namespace Surface
         return Result;
       }
 
-      List<PointF> Points = new List<PointF>();
-      Points.Add(new PointF(p1.x, p1.y));
-      Points.Add(new PointF(p2.x, p2.y));
-      MathLib.AjusteCurvas.AjusteLineal L = new MathLib.AjusteCurvas.AjusteLineal(Points.ToArray());
-      double xn=0;
-      // The run is projected onto X through the fitted line's slope. In the example, beta=0.75 and
-      // cos(atan 0.75)=0.8, so xn=2 and yn=1.5. Rounding to two decimals lets triangles that share
-      // an edge produce the exact same point for the later == matching.
-      if (p1.x > p2.x)
-  xn = Math.Round(p1.x - (deltaXY * Math.Cos(Math.Atan(L.beta))),2);
-        else
-          xn = Math.Round(p1.x + (deltaXY * Math.Cos(Math.Atan(L.beta))),2);
-
-      double yn = Math.Round(L.GetValue(xn),2);
+      // The point lies at the fraction t = (h - p1.z) / (p2.z - p1.z) = deltaXY / distXY of the
+      // edge, on both axes, so an edge with equal x works too. In the example t=0.5, so xn=2 and
+      // yn=1.5. Rounding to two decimals lets triangles that share an edge produce the exact same
+      // point for the later == matching.
+      double t = (h - p1.z) / (p2.z - p1.z);
+      double xn = Math.Round(p1.x + t * (p2.x - p1.x), 2);
+      double yn = Math.Round(p1.y + t * (p2.y - p1.y), 2);
       Result = new PointF((float)xn, (float)yn);
       return Result;
     }

@@ -1,7 +1,6 @@
 namespace selroria
 {
     using MathLib;
-    using MathLib.Screen;
 
     public enum TagAling
     {
@@ -23,7 +22,10 @@ namespace selroria
         SelectC,
         Pan,
         ZoomMas,
-        ZoomMenos
+        ZoomMenos,
+        // Names 007 uses: the map's start tool (MapWindow, SeriesFillForm) and SeriesFillForm's
+        // zoom in / zoom out buttons
+        Expanding = None, quick = None, douglas = ZoomMas, panZoom = ZoomMenos
     }
 
 

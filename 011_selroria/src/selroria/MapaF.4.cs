@@ -153,7 +153,7 @@ namespace selroria
                 if (!look)
                 {
                     // IsInUse stops a second Reload from starting while one is still drawing. It
-                    // is only reset after a successful draw.
+                    // is reset after the draw, and also when the draw fails.
                     if (!IsInUse)
                     {
                         IsInUse = true;
@@ -168,7 +168,7 @@ namespace selroria
                         // extent of 400 gives ep = -1.8, and a 600 px height over 200 gives eq =
                         // -2.7, so er = -1.8 when ek is 1.
                         er = 0;
-                        if (Math.Abs(ep) < Math.Abs(eq))
+                        if (Math.Abs(ep) <= Math.Abs(eq))
                         {
                             er = ep;
                         }
@@ -185,7 +185,7 @@ namespace selroria
                     }
                 }
             }
-            catch { }
+            catch { IsInUse = false; }
         }
         public Bitmap DrawImg()
         {

@@ -604,12 +604,9 @@ namespace selroria
 
             er = 0;
 
-            if (Math.Abs(ep) < Math.Abs(eq)) er = ep;
+            if (Math.Abs(ep) <= Math.Abs(eq)) er = ep;
             if (Math.Abs(ep) > Math.Abs(eq)) er = eq;
-            BoudingBox.Xmin = axe;
-            BoudingBox.Xmax = aye;
-            BoudingBox.Ymin = amy;
-            BoudingBox.Ymax = amx;
+            BoudingBox = new bounding(axe, aye, amy, amx);
             Reload();
 
         }

@@ -223,12 +223,10 @@ namespace selroria
             // 0.9 / -100 = -4.5 pixels per unit at zoom 1.
             es_ = height * 0.9 / (BoudingBox.Ymin - BoudingBox.Ymax) * zoom;
 
-            // The smaller absolute scale wins so the whole box fits on both axes. When both are
-            // equal neither branch runs and er stays 0, which collapses every shape to the screen
-            // centre.
+            // The smaller absolute scale wins so the whole box fits on both axes.
             er = 0;
 
-            if (Math.Abs(es) < Math.Abs(es_))
+            if (Math.Abs(es) <= Math.Abs(es_))
             {
                 er = es;
             }

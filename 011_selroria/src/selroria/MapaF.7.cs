@@ -16,7 +16,7 @@ namespace selroria
 			this.ep = (double)this.eo * 0.9 / (this.BoudingBox.Xmin - this.BoudingBox.Xmax) * this.ek * 1.0;
 			this.eq = (double)this.en * 0.9 / (this.BoudingBox.Ymin - this.BoudingBox.Ymax) * this.ek * 1.0;
 			this.er = 0.0;
-			bool widthLimits = Math.Abs(this.ep) < Math.Abs(this.eq);
+			bool widthLimits = Math.Abs(this.ep) <= Math.Abs(this.eq);
 			if (widthLimits)
 			{
 				this.er = this.ep;

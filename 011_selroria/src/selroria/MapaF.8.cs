@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using ShapeRW;
-using ExtenderForm;
 using System.IO;
 using MathLib;
 using System.Linq;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Resources;
 using Surface;
 using MathLib;
-using shrw;
 
 namespace selroria
 {
@@ -478,11 +477,6 @@ namespace selroria
                     {
                         PointF point = pol.Interpoint[j1];
                         pol.Interpoint[j1] = proyeccion.togeo(SistemaReferencia.Geocentrica, new PointF((float)point.X, (float)point.Y), SR);
-                    }
-                    for (int j1 = 0; j1 < pol.Interpoint.Count; j1++) 
-                    {
-                        PointF point = pol.Interpoint[j1];
-                        pol.Points[j1] = proyeccion.togeo(SistemaReferencia.Geocentrica, new PointF((float)point.X, (float)point.Y), SR);
                     }
 
                 }

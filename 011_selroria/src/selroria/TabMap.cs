@@ -1,4 +1,3 @@
-using ExtenderForm;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

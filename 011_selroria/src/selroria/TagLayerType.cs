@@ -1,4 +1,5 @@
 using ShapeRW;
+using lanlemex;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

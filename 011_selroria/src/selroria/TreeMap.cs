@@ -107,7 +107,7 @@ namespace selroria
         {
             this.DrawMode = TreeViewDrawMode.Normal;
             string carpeta = ac.jd("");
-            ImagenesNod.Images.Add(Image.FromFile(carpeta));
+            ImagenesNod.Images.Add(System.IO.File.Exists(carpeta) ? Image.FromFile(carpeta) : new Bitmap(16, 16));
             ImagenesNod.Images.Keys.Add(ac.jd("1"));
             im = new imagenc();
             im.CreateControl();

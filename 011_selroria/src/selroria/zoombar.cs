@@ -4,7 +4,6 @@ namespace selroria
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using ex;
 
 
 
@@ -230,42 +229,11 @@ namespace selroria
                     if (e.ClickedItem == this.tsbzoomtoSelect)
                     {
 
-                        map.zoomenos();
+                        map.ZoomToSelect();
 
                     }
 
                     if (e.ClickedItem == this.tbquitar)
-                    {
-
-
-                        map.zoommas();
-
-
-                    }
-
-                    if (e.ClickedItem == this.tsbZoomPlus)
-                    {
-
-
-
-                        map.FullScrean();
-
-
-                    }
-
-                    if (e.ClickedItem == this.tsbfullscrean)
-                    {
-
-
-
-                        map.ZoomToSelect();
-
-
-                    }
-
-
-                    if (e.ClickedItem == this.tbSpecialEdit)
-
                     {
                         try
                         {
@@ -276,6 +244,35 @@ namespace selroria
                             MessageBox.Show("No se puede seleccionar");
                            
                         }
+
+                    }
+
+                    if (e.ClickedItem == this.tsbZoomPlus)
+                    {
+
+
+
+                        map.ZoomToLayer(map.SelectedMap.SelectedLayerIndex);
+
+
+                    }
+
+                    if (e.ClickedItem == this.tsbfullscrean)
+                    {
+
+
+
+                        map.FullScrean();
+
+
+                    }
+
+
+                    if (e.ClickedItem == this.tbSpecialEdit)
+
+                    {
+                        map.zoomtipo = _zoomTipo.Pan;
+                        res = true;
 
                     }
                     if (res == true)
