@@ -81,7 +81,7 @@ namespace MathLib
                 s = s + DistExpo2p(d, b, c) * h;
                 d = d + h;
             }
-            double r = 1 - DistExpo2p(d, b, c);
+            double r = 1 - DistExpo2p(a, b, c);
             return r;
         }
         /// <summary>
