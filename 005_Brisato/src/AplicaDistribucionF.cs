@@ -4,9 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Threading;
 using System.Threading.Tasks;
-using BLIB.Interfaces;
-using BLIB.Common;
-using BLIB.Base.Maths;
 using System.Diagnostics;
 namespace Brisato
 {

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using EBAScore;
 using System.Diagnostics;
 using System.Windows.Forms;
 using MathLib;
-using ShenTalV;
-using Exartimatalib.Matematicas;
 
 namespace Brisato
 {
@@ -285,7 +282,7 @@ namespace Brisato
                     double y;
                     y = MathLib.Estadistica.GetSumLogDif(Datos.ToArray(), 0) / Datos.Count;
                     double L = Math.Log(i.Datos.Average(), Math.E) - y;
-                    double L2 = (1 + (1 + (4f / 3f) * L)) / (4 * L);
+                    double L2 = (1 + Math.Sqrt(1 + (4f / 3f) * L)) / (4 * L);
                     double L3 = Datos.Average() / L2;
                     double L4 = L2 * L3;
                     // L3 -ß y L2 - Nu
@@ -970,7 +967,7 @@ namespace Brisato
                     double y;
                     y = MathLib.Estadistica.GetSumLogDif(Datos.ToArray(), 0) / Datos.Count;
                     double L = Math.Log(i.Datos.Average(), Math.E) - y;
-                    double L2 = (1 + (1 + (4f / 3f) * L)) / (4 * L);
+                    double L2 = (1 + Math.Sqrt(1 + (4f / 3f) * L)) / (4 * L);
                     double L3 = Datos.Average() / L2;
                     double L4 = L2 * L3;
                     // L3 -ß y L2 - Nu

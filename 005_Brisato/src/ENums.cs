@@ -8,24 +8,46 @@ namespace Brisato
     {
         Precipitacion, Evaporacion, Tem_obs, Temp_max, Temp_min, Granizo, Neblina, Cobertura_Cielo,
         Tormentas_Electricas, Evapotranspiracion, Vol_Esc,PMax24H,ExtrapoladoPMax24H,ExtrapoladoPMax1H
-        ,Intensidad,Gasto,Area_Elevacion
+        ,Intensidad,Gasto,Area_Elevacion,
+        // Derived return-period series (007 MainForm.4/.13)
+        NoDefinida,
+        // Names callers use for existing values
+        P = Precipitacion, prec = Precipitacion, Precipitación = Precipitacion, No_Especificado = Precipitacion, QMED = Precipitacion,
+        qe = Vol_Esc, FrecuenciaExcedencia = NoDefinida
     }
     public enum Tipo
     {
         Totales, Maximos, Media, Minima, Diasclluvia, Vacios,CantidadDatos,TormentaConvectiva
-        ,Max24H,Max1H
+        ,Max24H,Max1H,
+        // Derived return-period series (007 MainForm.13; MainForm.4 calls the last two Observado/Svt)
+        HMax02Con, HMax05Con, HMax10Con, HMax25Con, HMax50Con, HMax100Con, HMax500Con, HMax1000Con, HMaxxseries, HMaxxxaj,
+        // Names callers use for existing values (SeriesEditorForm/SeriesFillForm order of the ProcesaSeriesDiarias arrays)
+        Original = Totales, Total = Totales, recorridos = Totales, analysis = Totales, Diaria = Maximos, Promedios = Media, Minimos = Minima,
+        DesviacionEstandar = Diasclluvia, Percentiles = Vacios, Acumulados = CantidadDatos, Rangos = TormentaConvectiva, acumulado = TormentaConvectiva,
+        Maxima = Max24H, MaximaDiaria = Max24H, Hietograma = Max24H, Desconocida = Max24H, Extrapolada = Max24H, MaximaHoraria = Max1H, Hidrograma = Max1H,
+        Observado = HMaxxseries, Svt = HMaxxxaj
     }
     public enum Temporalidad
     {
-        Diaria, Mensual, Anual
+        Diaria, Mensual, Anual,
+        // Return-period series (007 MainForm.13)
+        Simultanea,
+        // Names callers use for existing values
+        Diario = Diaria, mensual = Mensual, M = Mensual, Decada = Mensual
     }
     public enum BasesDatos
     {
-        Primaria, Secundaria
+        Primaria, Secundaria,
+        // Names 007 uses for the one station database
+        JMP = Primaria, AccessOffline = Primaria
     }
     public enum CriterioBAj
     {
-        ErrorCuadratico, Kolmogorov, JiCuadrado, Alfabetico, CoefCalibracion, Nash_Sutcliffe, Anderson_Darling
+        ErrorCuadratico, Kolmogorov, JiCuadrado, Alfabetico, CoefCalibracion, Nash_Sutcliffe, Anderson_Darling,
+        // Names callers use: 001 (its criterion items Zero..Six), 002 (same menu order), 007
+        AICc = ErrorCuadratico, Log = Kolmogorov, BIC = JiCuadrado, LogLog = Alfabetico, ParamK = CoefCalibracion, Sigma1 = Nash_Sutcliffe, Mixto = Anderson_Darling,
+        skill = ErrorCuadratico, MaxRealProbDistribu = Kolmogorov, MaxRealProbtime = JiCuadrado, LogPearsonIII = Alfabetico, FWeibull = CoefCalibracion,
+        MaxRealProbtimeDistribu = Nash_Sutcliffe, FPearsonIIi = Anderson_Darling, Chi = JiCuadrado
     }
 
     public enum Procedencia

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using MathLib.EstadisticaLib.Hipotesis;
 using ShapeRW;
-using WinEbasTools;
+using lanlemex;
 using basesclimatologicas;
-using shrw;
 
 namespace Brisato
 {
@@ -85,6 +83,26 @@ namespace Brisato
             else
             {
                 this.Errores.Add(" Error en la Funcion : Estacion.Estacion  Codigo :" + Codigo);
+            }
+        }
+        /// <summary>
+        /// Extrae de la base de datos los parametros marcados (p[k] marca el parametro k - 1, como ParaActivos)
+        /// </summary>
+        public Estacion(string Codigo, string name, FuenteDatos op, int fi, int ff, bool[] p, int min)
+        {
+            this.Errores = new List<string>();
+            this.Name = name;
+            this.Codigo = Codigo;
+            Series = new List<Serie>();
+            for (int k = 1; k < p.Length && k <= 9; k++)
+            {
+                if (!p[k])
+                    continue;
+                Estacion una = new Estacion(Codigo, name, op, fi, ff, (Parametro)(k - 1), min);
+                foreach (Serie s in una.Series)
+                    s.estacion = this;
+                Series.AddRange(una.Series);
+                Errores.AddRange(una.Errores);
             }
         }
         /// <summary>
@@ -281,8 +299,8 @@ namespace Brisato
             this.CoorGeo = Coordenadas;
             this.CoorUTM = CoordenadasUTM;
             Series = new List<Serie>();
-            System.IO.FileInfo fn = new System.IO.FileInfo(@"" + Codigo.Substring(0, 2) + @"*.EST");
-            if ((Tipofd == FuenteDatos.Local) & (!fn.Exists))
+            string dirdatos = Path.Combine(System.Windows.Forms.Application.StartupPath, "data");
+            if ((Tipofd == FuenteDatos.Local) && (!Directory.Exists(dirdatos) || Directory.GetFiles(dirdatos, Codigo.Substring(0, 2) + "*.EST").Length == 0))
             {
                 Errores.Add(@"" + Codigo.Substring(0, 2) + @"*.EST");
                 return;
@@ -519,8 +537,8 @@ namespace Brisato
 
         public Estacion(String Codigo, string Name, Ubicacion Coordenadas, Ubicacion CoordenadasGeo, bool[] active)
         {
-            System.IO.FileInfo fn = new System.IO.FileInfo(@"" + Codigo.Substring(0, 2) + @"*.EST");
-            if (!fn.Exists)
+            string dirdatos = Path.Combine(System.Windows.Forms.Application.StartupPath, "data");
+            if (!Directory.Exists(dirdatos) || Directory.GetFiles(dirdatos, Codigo.Substring(0, 2) + "*.EST").Length == 0)
                 return;
 
             this.Codigo = Codigo;
@@ -1026,17 +1044,17 @@ namespace Brisato
         public byte[] ToBits()
         {
             List<byte> desglose = new List<byte>();
-            byte[] v = ShapeRW.BitWorker.GetBytes(Codigo);
-            byte[] t = ShapeRW.BitWorker.GetByte(v.Length);
+            byte[] v = BitWorker.GetBytes(Codigo);
+            byte[] t = BitWorker.GetByte(v.Length);
             desglose.AddRange(t); desglose.AddRange(v);//agrego codigo
-            v = ShapeRW.BitWorker.GetBytes(Name);
-            t = ShapeRW.BitWorker.GetByte(v.Length);
+            v = BitWorker.GetBytes(Name);
+            t = BitWorker.GetByte(v.Length);
             desglose.AddRange(t); desglose.AddRange(v); //Nomnre
             desglose.AddRange(CoorGeo.GetBytes());
             desglose.AddRange(CoorUTM.GetBytes());
             foreach (Serie serVar in Series)
             {
-                v = serVar.GetByte(); t = ShapeRW.BitWorker.GetByte(v.Length);
+                v = serVar.GetByte(); t = BitWorker.GetByte(v.Length);
                 desglose.AddRange(t); desglose.AddRange(v);
             }
             byte[] salida = desglose.ToArray();
@@ -1047,18 +1065,18 @@ namespace Brisato
         public byte[] ToBits(bool dummi)
         {
             List<byte> desglose = new List<byte>();
-            byte[] v = ShapeRW.BitWorker.GetBytes(Codigo);
-            byte[] t = ShapeRW.BitWorker.GetByte(v.Length);
+            byte[] v = BitWorker.GetBytes(Codigo);
+            byte[] t = BitWorker.GetByte(v.Length);
             desglose.AddRange(t); desglose.AddRange(v);//agrego codigo
-            v = ShapeRW.BitWorker.GetBytes(Name);
-            t = ShapeRW.BitWorker.GetByte(v.Length);
+            v = BitWorker.GetBytes(Name);
+            t = BitWorker.GetByte(v.Length);
             desglose.AddRange(t); desglose.AddRange(v); //Nomnre
             desglose.AddRange(CoorGeo.GetBytes());
             desglose.AddRange(CoorUTM.GetBytes());
             desglose.AddRange( this.ntconv.DoubletoByte());
             foreach (Serie serVar in Series)
             {
-                v = serVar.GetByte(true); t = ShapeRW.BitWorker.GetByte(v.Length);
+                v = serVar.GetByte(true); t = BitWorker.GetByte(v.Length);
                 desglose.AddRange(t); desglose.AddRange(v);
             }
             byte[] salida = desglose.ToArray();

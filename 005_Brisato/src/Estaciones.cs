@@ -9,6 +9,7 @@ using System.Threading;
 using basesclimatologicas;
 using MathLib;
 using ShapeRW;
+using lanlemex;
 using System.Threading.Tasks;
 
 namespace Brisato
@@ -43,11 +44,11 @@ namespace Brisato
             PuntoBusqueda = n;
             SistemaRef = p;
             zona = zonaa;
-            Centroide = new Ubicacion(PuntoBusqueda.X, PuntoBusqueda.Y, centroidez);
             if (SistemaRef == SistemaReferencia.Geo)
             {
                 PuntoBusqueda = proyeccion.ToUTM(SistemaReferencia.Geo, PuntoBusqueda, zona);
             }
+            Centroide = new Ubicacion(PuntoBusqueda.X, PuntoBusqueda.Y, centroidez);
             p1b.X = PuntoBusqueda.X + Distancia;
             p1b.Y = PuntoBusqueda.Y + Distancia;
             p2b.X = PuntoBusqueda.X - Distancia;
@@ -139,7 +140,6 @@ namespace Brisato
             PuntoBusqueda = pbc;
             SistemaRef = sistem;
             zona = zonauni;
-            Centroide = new Ubicacion(PuntoBusqueda.X, PuntoBusqueda.Y, armaz);
             if (fuentedat == FuenteDatos.Local)
             {
                 DirectoryInfo dir4 = new DirectoryInfo(@Application.StartupPath + @"\data");
@@ -153,6 +153,7 @@ namespace Brisato
             {
                 PuntoBusqueda = proyeccion.ToUTM(SistemaReferencia.Geo, PuntoBusqueda, zona);
             }
+            Centroide = new Ubicacion(PuntoBusqueda.X, PuntoBusqueda.Y, armaz);
             p1b.X = PuntoBusqueda.X + Distancia;
             p1b.Y = PuntoBusqueda.Y + Distancia;
             p2b.X = PuntoBusqueda.X - Distancia;
@@ -590,10 +591,10 @@ namespace Brisato
                 Ubicacion[] U = Ubicaciones.ToArray();
                 ShapeRW.Layer[] Capfinal = new ShapeRW.Layer[j2];
                 int k = 0;
-                a.Xmin = p1b.X;
-                a.Xmax = p2b.X;
-                a.Ymin = p1b.Y;
-                a.Ymax = p2b.Y;
+                a.Xmin = U[0].X;
+                a.Xmax = U[0].X;
+                a.Ymin = U[0].Y;
+                a.Ymax = U[0].Y;
                 while (k < j2)
                 {
                     Capfinal[k] = new ShapeRW.Layer(ShapeRW.Shape_Tipo.PointM, new PointF((float)U[k].X, (float)U[k].Y));

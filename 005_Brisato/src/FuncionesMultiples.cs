@@ -101,6 +101,18 @@ namespace Brisato
 
         }
 
+        /// <summary>
+        /// Series mensuales y anuales a partir de una serie diaria (fechas yyyy.mmdd), con el mismo orden que
+        /// ProcesaSeriesMens da para cada periodo: [0] fechas mes (yyyy.mm), [1] totales, [2] % vacios, [3] fechas de
+        /// maximos, [4] maximos, [5] minimos, [6] media, [7] dias con dato > 0, [8] dias con dato >= 1, [9] cantidad de
+        /// datos; [10..19] lo mismo por año. Un mes (año) entra si sus dias con dato son al menos nRtenMes (nRtenAnio)
+        /// por ciento; el maximo de uno incompleto entra si supera la media de los maximos, como en ProcesaSeriesMens.
+        /// </summary>
+        public static List<double[]> ProcesaSeriesDiarias(double[] fechas, double[] datos, int nRtenMes, int nRtenAnio, int nDecimales)
+        {
+            return buscar.ProcesaSeriesDiarias(fechas, datos, nRtenMes, nRtenAnio, nDecimales);
+        }
+
         public static double GetVacNum(double[] data, double[] dataq, Temporalidad tempSerie)
         {
             var result = 0;
@@ -125,13 +137,13 @@ namespace Brisato
                         int Mes; 
 
                         if (Findat.ToString().Length < 7)
-                           Min = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "1");
+                           Min = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "0");
                         else
                             Min = Convert.ToInt32(Findat.ToString().Substring(5, 2));
 
 
                         if (Ffdat.ToString().Length < 7)
-                             Mes = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "1");
+                             Mes = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "0");
                         else
                             Mes = Convert.ToInt32(Ffdat.ToString().Substring(5, 2));
 
@@ -147,13 +159,13 @@ namespace Brisato
                         int Mes1;
 
                         if (Findat.ToString().Length < 7)
-                            Min1 = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "1");
+                            Min1 = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "0");
                         else
                             Min1 = Convert.ToInt32(Findat.ToString().Substring(5, 2));
 
 
                         if (Ffdat.ToString().Length < 7)
-                            Mes1 = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "1");
+                            Mes1 = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "0");
                         else
                             Mes1 = Convert.ToInt32(Ffdat.ToString().Substring(5, 2));
 
@@ -193,13 +205,13 @@ namespace Brisato
                         int Mes;
 
                         if (Findat.ToString().Length < 7)
-                            Min = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "1");
+                            Min = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "0");
                         else
                             Min = Convert.ToInt32(Findat.ToString().Substring(5, 2));
 
 
                         if (Ffdat.ToString().Length < 7)
-                            Mes = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "1");
+                            Mes = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "0");
                         else
                             Mes = Convert.ToInt32(Ffdat.ToString().Substring(5, 2));
 
@@ -215,13 +227,13 @@ namespace Brisato
                         int Mes1;
 
                         if (Findat.ToString().Length < 7)
-                            Min1 = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "1");
+                            Min1 = Convert.ToInt32(Findat.ToString().Substring(5, 1) + "0");
                         else
                             Min1 = Convert.ToInt32(Findat.ToString().Substring(5, 2));
 
 
                         if (Ffdat.ToString().Length < 7)
-                            Mes1 = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "1");
+                            Mes1 = Convert.ToInt32(Ffdat.ToString().Substring(5, 1) + "0");
                         else
                             Mes1 = Convert.ToInt32(Ffdat.ToString().Substring(5, 2));
 
@@ -328,7 +340,7 @@ namespace Brisato
                     if (d1 == d2)
                     {
                         if (d1.ToString().Length < 7)
-                            mesfinal = Convert.ToInt32(d1.ToString().Substring(5, 1) + "1");
+                            mesfinal = Convert.ToInt32(d1.ToString().Substring(5, 1) + "0");
                         else
                             mesfinal = Convert.ToInt32(d1.ToString().Substring(5, 2));
 
@@ -362,7 +374,7 @@ namespace Brisato
             for (int i = 0; i < data1.Datos.Count(); i++)
             {
                     if (data1.Fechas[i].ToString().Length < 7)
-                    mesinicial = Convert.ToInt32(data1.Fechas[i].ToString().Substring(5,1) +"1");
+                    mesinicial = Convert.ToInt32(data1.Fechas[i].ToString().Substring(5,1) +"0");
                     else
                         mesinicial = Convert.ToInt32(data1.Fechas[i].ToString().Substring(5, 2));
 
@@ -386,7 +398,7 @@ namespace Brisato
                 if (Dataf[i] >= fechaI && Dataf[i] <= fechaF)
                 {
                     if (Dataf[i].ToString().Length < 7)
-                        mesinicial = Convert.ToInt32(Dataf[i].ToString().Substring(5, 1) + "1");
+                        mesinicial = Convert.ToInt32(Dataf[i].ToString().Substring(5, 1) + "0");
                     else
                         mesinicial = Convert.ToInt32(Dataf[i].ToString().Substring(5, 2));
                     if (mesinicial == mes)
@@ -397,6 +409,37 @@ namespace Brisato
 
             }
             var Result = List1.ToArray();
+            return Result;
+        }
+
+        public static double[] GetMes(double[] Data, double[] Dataf, int mes)
+        {
+            return GetMes(Data, Dataf, mes, double.MinValue, double.MaxValue);
+        }
+
+        /// <summary>
+        /// Tabla de dos columnas (fecha como numero yyyy.mmdd / yyyy.mm / yyyy, valor) de las filas de data cuya
+        /// fecha (columna 0, texto yyyymmdd / yyyymm / yyyy como lo lee SerieToColumMatriz) y valor (columna 1) son
+        /// numeros; las demas filas (vacios) se omiten.
+        /// </summary>
+        public static DataTable SerieToColumLimpia(DataTable data, Temporalidad tempSerie)
+        {
+            DataTable Result = new DataTable();
+            Result.Columns.Add("Fecha", typeof(double));
+            Result.Columns.Add("Valor", typeof(double));
+            foreach (DataRow row in data.Rows)
+            {
+                string f = row[0].ToString().Trim();
+                double v;
+                if (f.Length < 4 || !double.TryParse(row[1].ToString(), out v) || !f.All(char.IsDigit))
+                    continue;
+                double fecha = Convert.ToInt32(f.Substring(0, 4));
+                if (tempSerie != Temporalidad.Anual && f.Length >= 6)
+                    fecha += Convert.ToInt32(f.Substring(4, 2)) / 100.0;
+                if (tempSerie == Temporalidad.Diaria && f.Length >= 8)
+                    fecha += Convert.ToInt32(f.Substring(6, 2)) / 10000.0;
+                Result.Rows.Add(Math.Round(fecha, 4), v);
+            }
             return Result;
         }
 
@@ -518,10 +561,10 @@ namespace Brisato
                     Result.Rows.Add(new object[] { });
                     Result.Rows.Add(new object[] { });
 
-                    Result.Rows[Result.Rows.Count - 1][0] = "MEDIA:";
-                    Result.Rows[Result.Rows.Count - 1][0] = "MAX:";
-                    Result.Rows[Result.Rows.Count - 1][0] = "MIN:";
-                    Result.Rows[Result.Rows.Count - 1][0] = "DESV. EST:";
+                    Result.Rows[Result.Rows.Count - 5][0] = "MEDIA:";
+                    Result.Rows[Result.Rows.Count - 4][0] = "MAX:";
+                    Result.Rows[Result.Rows.Count - 3][0] = "MIN:";
+                    Result.Rows[Result.Rows.Count - 2][0] = "DESV. EST:";
                     Result.Rows[Result.Rows.Count - 1][0] = "COEF. DE VAR:";
                     int ai = 1;
                     double prom=0,Max=0,Min=0,desvE=0,Cvar=0;
@@ -533,7 +576,11 @@ namespace Brisato
                         Min = Estadistica.ColumToDouble(Result, ai, 0, Result.Rows.Count - 5).Min();
                         desvE = Estadistica.GetDesvEst(Estadistica.ColumToDouble(Result, ai, 0, Result.Rows.Count - 5));
                         Cvar = Estadistica.GetSesgo(Estadistica.ColumToDouble(Result, ai, 0, Result.Rows.Count - 5));
-                        Result.Rows[Result.Rows.Count - 1][ai] = prom;
+                        Result.Rows[Result.Rows.Count - 5][ai] = prom;
+                        Result.Rows[Result.Rows.Count - 4][ai] = Max;
+                        Result.Rows[Result.Rows.Count - 3][ai] = Min;
+                        Result.Rows[Result.Rows.Count - 2][ai] = desvE;
+                        Result.Rows[Result.Rows.Count - 1][ai] = Cvar;
                         ai++;
                     }
                 }
@@ -565,10 +612,10 @@ namespace Brisato
                     Result.Rows.Add(new object[] { });
                     Result.Rows.Add(new object[] { });
 
-                    Result.Rows[Result.Rows.Count - 1][0] = "MEDIA:";
-                    Result.Rows[Result.Rows.Count - 1][0] = "MAX:";
-                    Result.Rows[Result.Rows.Count - 1][0] = "MIN:";
-                    Result.Rows[Result.Rows.Count - 1][0] = "DESV. EST:";
+                    Result.Rows[Result.Rows.Count - 5][0] = "MEDIA:";
+                    Result.Rows[Result.Rows.Count - 4][0] = "MAX:";
+                    Result.Rows[Result.Rows.Count - 3][0] = "MIN:";
+                    Result.Rows[Result.Rows.Count - 2][0] = "DESV. EST:";
                     Result.Rows[Result.Rows.Count - 1][0] = "COEF. DE VAR:";
                     
                     //Estadistica faltante
@@ -580,7 +627,11 @@ namespace Brisato
                             Min = Estadistica.ColumToDouble(Result, ai, 0, Result.Rows.Count - 5).Min();
                             desvE = Estadistica.GetDesvEst(Estadistica.ColumToDouble(Result, ai, 0, Result.Rows.Count - 5));
                             Cvar = Estadistica.GetSesgo(Estadistica.ColumToDouble(Result, ai, 0, Result.Rows.Count - 5));
-                            Result.Rows[Result.Rows.Count - 1][ai] = prom;
+                            Result.Rows[Result.Rows.Count - 5][ai] = prom;
+                            Result.Rows[Result.Rows.Count - 4][ai] = Max;
+                            Result.Rows[Result.Rows.Count - 3][ai] = Min;
+                            Result.Rows[Result.Rows.Count - 2][ai] = desvE;
+                            Result.Rows[Result.Rows.Count - 1][ai] = Cvar;
                             ai++;
                         }
                 }
@@ -674,7 +725,7 @@ namespace Brisato
                 {
                     int nc=0;
                     if (anualF[de].ToString().Length<7)
-                        nc = Estadistica.GetIndex(mesCaliente.ToArray(), Convert.ToInt32(anualF[de].ToString().Substring(5, 1) + "1"));
+                        nc = Estadistica.GetIndex(mesCaliente.ToArray(), Convert.ToInt32(anualF[de].ToString().Substring(5, 1) + "0"));
                     else
                         nc = Estadistica.GetIndex(mesCaliente.ToArray(), Convert.ToInt32(anualF[de].ToString().Substring(5,2)));
                     if (nc < mesCaliente.Count)
@@ -706,12 +757,12 @@ namespace Brisato
                 if(pAcu<k[0])
                 if (pAcu2 < k[1])
                 {
-                    switch (data.TipoS)
+                    switch (data.parametro)
                 {
-                    case Tipo.Precipitacion:
+                    case Parametro.Precipitacion:
                         anioc[iha-ynt]= contsert.ToString();
                         break;
-                    case Tipo.Caudal:
+                    case Parametro.Gasto:
                         if (anualD.Count > 0)
                             {
                                 anioc[iha - ynt] =anualD.Max().ToString();
@@ -780,7 +831,7 @@ namespace Brisato
                     {
                         if (cateto < 17.5)
                         {
-                            R = ((-0.0009) * Math.Pow(H_12, 2) + 43225 * H_12 - 0.229);
+                            R = ((-0.0009) * Math.Pow(H_12, 2) + 0.43225 * H_12 - 0.229);
                         }
                         else
                         {
@@ -908,7 +959,7 @@ namespace Brisato
                     {
                         if (H_12 < 17.5)
                         {
-                            R = ((-0.0009) * Math.Pow(Z_12, 2) + 43225 * Z_12 - 0.229);
+                            R = ((-0.0009) * Math.Pow(Z_12, 2) + 0.43225 * Z_12 - 0.229);
                         }
                         else
                         {

@@ -5,6 +5,7 @@ using MathLib;
 using System.Linq;
 using System.Text;
 using ShapeRW;
+using lanlemex;
 
 namespace Brisato
 {
@@ -91,7 +92,7 @@ namespace Brisato
                     {
                         ano1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
                         string f1 = finicial.ToString();
-                        mes1 = Convert.ToInt32(f1.Substring(5, 1) + "1");
+                        mes1 = Convert.ToInt32(f1.Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -103,7 +104,7 @@ namespace Brisato
                     {
                         ano2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
                         string f2 = ffinal.ToString();
-                        mes2 = Convert.ToInt32(f2.Substring(5, 1) + "1");
+                        mes2 = Convert.ToInt32(f2.Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -122,7 +123,7 @@ namespace Brisato
                     {
                         ano_1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
                         string f1 = finicial.ToString();
-                        mes_1 = Convert.ToInt32(f1.Substring(5, 1) + "1");
+                        mes_1 = Convert.ToInt32(f1.Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -134,7 +135,7 @@ namespace Brisato
                     {
                         ano_2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
                         string f2 = ffinal.ToString();
-                        mes_2 = Convert.ToInt32(f2.Substring(5, 1) + "1");
+                        mes_2 = Convert.ToInt32(f2.Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -193,7 +194,7 @@ namespace Brisato
                     if ((finicial).ToString().Length < 7)
                     {
                         ano1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
-                        mes1 = Convert.ToInt32((finicial).ToString().Substring(5, 1) + "1");
+                        mes1 = Convert.ToInt32((finicial).ToString().Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -204,7 +205,7 @@ namespace Brisato
                     if ((ffinal).ToString().Length < 7)
                     {
                         ano2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
-                        mes2 = Convert.ToInt32((ffinal).ToString().Substring(5, 1) + "1");
+                        mes2 = Convert.ToInt32((ffinal).ToString().Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -221,7 +222,7 @@ namespace Brisato
                     if ((finicial).ToString().Length < 7)
                     {
                         ano_1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
-                        mes_1 = Convert.ToInt32((finicial).ToString().Substring(5, 1) + "1");
+                        mes_1 = Convert.ToInt32((finicial).ToString().Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -232,7 +233,7 @@ namespace Brisato
                     if ((ffinal).ToString().Length < 7)
                     {
                         ano_2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
-                        mes_2 = Convert.ToInt32((ffinal).ToString().Substring(5, 1) + "1");
+                        mes_2 = Convert.ToInt32((ffinal).ToString().Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -435,7 +436,7 @@ namespace Brisato
                         {
                             ano1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
                             string f1 = finicial.ToString();
-                            mes1 = Convert.ToInt32(f1.Substring(5, 1) + "1");
+                            mes1 = Convert.ToInt32(f1.Substring(5, 1) + "0");
                         }
                         else
                         {
@@ -447,7 +448,7 @@ namespace Brisato
                         {
                             ano2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
                             string f2 = ffinal.ToString();
-                            mes2 = Convert.ToInt32(f2.Substring(5, 1) + "1");
+                            mes2 = Convert.ToInt32(f2.Substring(5, 1) + "0");
                         }
                         else
                         {
@@ -471,7 +472,7 @@ namespace Brisato
                         {
                             ano_1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
                             string f1 = finicial.ToString();
-                            mes_1 = Convert.ToInt32(f1.Substring(5, 1) + "1");
+                            mes_1 = Convert.ToInt32(f1.Substring(5, 1) + "0");
                         }
                         else
                         {
@@ -483,7 +484,7 @@ namespace Brisato
                         {
                             ano_2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
                             string f2 = ffinal.ToString();
-                            mes_2 = Convert.ToInt32(f2.Substring(5, 1) + "1");
+                            mes_2 = Convert.ToInt32(f2.Substring(5, 1) + "0");
                         }
                         else
                         {
@@ -493,7 +494,7 @@ namespace Brisato
 
                         if ((finicial).ToString().Length < 9)
                         {
-                            dia1 = Convert.ToInt32((finicial).ToString().Substring(7, 1) + "1");
+                            dia1 = Convert.ToInt32((finicial).ToString().Substring(7, 1) + "0");
                         }
                         else
                         {
@@ -503,7 +504,7 @@ namespace Brisato
 
                         if ((ffinal).ToString().Length < 9)
                         {
-                            dia2 = Convert.ToInt32((ffinal).ToString().Substring(7, 1) + "1");
+                            dia2 = Convert.ToInt32((ffinal).ToString().Substring(7, 1) + "0");
                         }
                         else
                         {
@@ -567,7 +568,7 @@ namespace Brisato
                     foreach (Double diafe in Fechas)
                     {
                         ano = (int)Math.Truncate(diafe);
-                        int mes = (int)(100 * (diafe - ano));
+                        int mes = (int)Math.Round(100 * (diafe - ano));
                         fechas.Add(new DateTime(ano, mes, 1));
 
                     }
@@ -579,8 +580,8 @@ namespace Brisato
                         int dia;
                         int mes;
                         ano = (int)Math.Truncate(diafe);
-                        mes = (int)(100 * (diafe - ano));
-                        dia = (int)(100 * (diafe - ano - (mes / 100.0)));
+                        mes = (int)Math.Round(10000 * (diafe - ano)) / 100;
+                        dia = (int)Math.Round(10000 * (diafe - ano)) % 100;
                         fechas.Add(new DateTime(ano, mes, dia));
 
                     }
@@ -781,7 +782,7 @@ namespace Brisato
                         fila = (int)(12.0 * (anoFecha - (ano + 1.0)) + (12.0 - mes) + mesFecha);
                         if (this.Fechas[indice].ToString().Length < 9)
                         {
-                            dia = (double)Convert.ToInt32(this.Fechas[indice].ToString().Substring(7, 1) + "1");
+                            dia = (double)Convert.ToInt32(this.Fechas[indice].ToString().Substring(7, 1) + "0");
                         }
                         else
                         {
@@ -822,7 +823,7 @@ namespace Brisato
                     {
                         ano1 = Convert.ToInt32((finicial).ToString().Substring(0, 4));
                         string f1 = finicial.ToString();
-                        mes1 = Convert.ToInt32(f1.Substring(5, 1) + "1");
+                        mes1 = Convert.ToInt32(f1.Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -834,7 +835,7 @@ namespace Brisato
                     {
                         ano2 = Convert.ToInt32((ffinal).ToString().Substring(0, 4));
                         string f2 = ffinal.ToString();
-                        mes2 = Convert.ToInt32(f2.Substring(5, 1) + "1");
+                        mes2 = Convert.ToInt32(f2.Substring(5, 1) + "0");
                     }
                     else
                     {
@@ -858,7 +859,7 @@ namespace Brisato
                         ano2 = Convert.ToInt32(Fechas[indice].ToString().Substring(0, 4));
                         if ((Fechas[indice]).ToString().Length < 7)
                         {
-                            mes2 = Convert.ToInt32(Fechas[indice].ToString().Substring(5, 1) + "1");
+                            mes2 = Convert.ToInt32(Fechas[indice].ToString().Substring(5, 1) + "0");
                         }
                         else
                         {
@@ -900,8 +901,8 @@ namespace Brisato
                     if (valores.Count<double>() > 0)
                     {
                         dataTable.Rows[dataTable.Rows.Count - 5][indice + 1] = (Math.Round(valores.Average(), 2));
-                        dataTable.Rows[dataTable.Rows.Count - 4][indice + 1] = Math.Round(valores.Min(), 2);
-                        dataTable.Rows[dataTable.Rows.Count - 3][indice + 1] = Math.Round(valores.Max(), 2);
+                        dataTable.Rows[dataTable.Rows.Count - 4][indice + 1] = Math.Round(valores.Max(), 2);
+                        dataTable.Rows[dataTable.Rows.Count - 3][indice + 1] = Math.Round(valores.Min(), 2);
                         dataTable.Rows[dataTable.Rows.Count - 2][indice + 1] = Math.Round(Estadistica.DesviacionEstandarNoSesgada(valores), 2);
                         dataTable.Rows[dataTable.Rows.Count - 1][indice + 1] = Math.Round(Estadistica.AsimetriaAx(valores), 2);
 
@@ -961,8 +962,8 @@ namespace Brisato
                     if (this.Datos.Count() > 0)
                     {
                         dataTable.Rows[dataTable.Rows.Count - 5][1] = Math.Round(this.Datos.Average(), 2);
-                        dataTable.Rows[dataTable.Rows.Count - 4][1] = this.Datos.Min();
-                        dataTable.Rows[dataTable.Rows.Count - 3][1] = this.Datos.Max();
+                        dataTable.Rows[dataTable.Rows.Count - 4][1] = this.Datos.Max();
+                        dataTable.Rows[dataTable.Rows.Count - 3][1] = this.Datos.Min();
                         dataTable.Rows[dataTable.Rows.Count - 2][1] = Math.Round(Estadistica.DesviacionEstandarNoSesgada(this.Datos), 2);
                         dataTable.Rows[dataTable.Rows.Count - 1][1] = Math.Round(Estadistica.AsimetriaAx(this.Datos), 2);
                     }

@@ -1,6 +1,6 @@
 using System;
 using MathLib;
-using MathLib.AjusteCurvas;
+using static MathLib.AjusteCurvas;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -209,8 +209,8 @@ namespace Brisato
                 //RegresionLinealNormalizada
                 if (metodo == Metodo.RegresionNormalizada)
                 {
-                    // Mean of the subject's whole series. It is the denominator of the scaling
-                    // ratio, so a zero mean divides by zero.
+                    // Mean of the subject's whole series. Each reference value is scaled by this mean
+                    // over the reference's own mean, so a reference with zero mean divides by zero.
                     double prom1 = ((IEnumerable<double>)aseries.Datos).Average();
                     double[] datosaux2 = new double[estacionesbase.Count];
                     foreach (Serie serie in estacionesbase)
@@ -269,7 +269,7 @@ namespace Brisato
                                 foreach (Serie serie in estacionesbase)
                                 {
                                     if (indicador[kk] == 1)
-                                        datosfinal += datosllena[kk] * (datosaux2[kk] / prom1);
+                                        datosfinal += datosllena[kk] * (prom1 / datosaux2[kk]);
                                     kk++;
                                 }
                                 // contest is at least 1 here because flag is set only when a
@@ -430,7 +430,7 @@ namespace Brisato
                                         // the trailing zero of the month's hundredths. Two-digit
                                         // months are taken from characters 5 and 6.
                                         if (fechaaux[meses].ToString().Length < 7)
-                                            numMes = Convert.ToInt32(fechaaux[meses].ToString().Substring(5, 1) + "1");
+                                            numMes = Convert.ToInt32(fechaaux[meses].ToString().Substring(5, 1) + "0");
                                         else
                                             numMes = Convert.ToInt32(fechaaux[meses].ToString().Substring(5, 2));
 
@@ -477,10 +477,10 @@ namespace Brisato
                         meses = 0;
                         while (meses < 12)
                         {
-                            medaux[meses] = ((IEnumerable<double>)FuncionesMultiples.GetMes(aseries, meses + 1)).Average();
+                            medaux[meses] = ((IEnumerable<double>)FuncionesMultiples.GetMes(serie, meses + 1)).Average();
                             meses++;
                         }
-                        medesteste.Add(medestsub);
+                        medesteste.Add(medaux.ToArray());
                     }
                     ii = 0;
                     kk = 0;
@@ -530,7 +530,7 @@ namespace Brisato
                             {
                                 double datosfinal = 0;
                                 if (fechaaux[ii].ToString().Length < 7)
-                                    numMes = Convert.ToInt32(fechaaux[ii].ToString().Substring(5, 1) + "1");
+                                    numMes = Convert.ToInt32(fechaaux[ii].ToString().Substring(5, 1) + "0");
                                 else
                                     numMes = Convert.ToInt32(fechaaux[ii].ToString().Substring(5, 2));
                                 numlaguna++;
@@ -539,7 +539,7 @@ namespace Brisato
                                         foreach (Serie serie in estacionesbase)
                                         {
                                             if (indicador[kk] == 1)
-                                                datosfinal += datosllena[kk] * (medesteste[kk][numMes - 1] / medestsub[numMes - 1]);
+                                                datosfinal += datosllena[kk] * (medestsub[numMes - 1] / medesteste[kk][numMes - 1]);
                                             kk++;
                                         }
                                         datosfinal = datosfinal / contest;
@@ -574,7 +574,7 @@ namespace Brisato
                         {
                             double datovar = 0;
                             if (fechaaux[ii].ToString().Length < 7)
-                                numMes = Convert.ToInt32(fechaaux[ii].ToString().Substring(5, 1) + "1");
+                                numMes = Convert.ToInt32(fechaaux[ii].ToString().Substring(5, 1) + "0");
                             else
                                 numMes = Convert.ToInt32(fechaaux[ii].ToString().Substring(5, 2));
                             numlaguna++;
@@ -812,7 +812,7 @@ namespace Brisato
                                 foreach (Serie serie in estacionesbase)
                                 {
                                     if (indicador[kk] == 1)
-                                        datosfinal += datosllena[kk] * (datosaux2[kk] / prom1);
+                                        datosfinal += datosllena[kk] * (prom1 / datosaux2[kk]);
                                     kk++;
                                 }
                                 datosfinal = Math.Round(datosfinal / contest, 2);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using ShapeRW;
+using lanlemex;
 
 namespace Brisato
 {
