@@ -7,7 +7,7 @@ using System.Globalization;
 using System.Resources;
 using System.Runtime.CompilerServices;
 
-namespace Properties
+namespace belvito.Properties
 {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
     internal class ResourceStrings
@@ -50,7 +50,7 @@ namespace Properties
     }
 }
 
-namespace Properties
+namespace belvito.Properties
 {
 
     [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Brisato;
-using Mc;
 
 namespace belvito
 {

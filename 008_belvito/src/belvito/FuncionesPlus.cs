@@ -30,7 +30,6 @@ namespace belvito
             TconvectivasList.Add(60);
             TconvectivasList.Add(80);
             #endregion
-            FileInfo f = new FileInfo(ruta_pord);
             Xval = new List<double>();
             Yval = new List<double>[TconvectivasList.Count];
             int j = 0;
@@ -39,7 +38,7 @@ namespace belvito
                 Yval[j] = new List<double>();
                 j++;
             }
-            if (!f.Exists)
+            if (!File.Exists(ruta_pord))
             {
                 MessageBox.Show(@"");
                 return;

@@ -1,10 +1,9 @@
 using System.Drawing;
 using MathLib;
-using MathLib.AjusteCurvas;
+using static MathLib.AjusteCurvas;
 using System.Collections.Generic; 
 using System;
 using Surface;
-using Mc;
 using System.Linq;
 
 
@@ -137,7 +136,7 @@ namespace belvito
                 EndTime = Tconc+rainDuration;
                 Tmax = PeakTime;
                 coefficient = AbsInicial;
-                PeakFlow = (X * coefficient * 1e3 * 1e3 / 3600.0) * (hp / Tconc) / 1000;
+                PeakFlow = (X * coefficient * 1e3 * 1e3 / 3600.0) * (hp / Tlluv) / 1000;
                 Xval = new List<double>();
                 Yval = new List<double>();
                 Xval.Add(StartTime);

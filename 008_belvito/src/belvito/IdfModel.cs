@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using Brisato;
 using MathLib;
-using MathLib.AjusteCurvas;
+using static MathLib.AjusteCurvas;
 using System.Data;
 namespace belvito
 {
@@ -838,7 +838,7 @@ namespace belvito
                     }
                     else if (unidades == UnidadesIDTR.mmMin)
                     {
-                        value = value * 60;
+                        value = value / 60;
                     }
                 }
                 else if (Typo == CurveKind.Bell)
@@ -955,7 +955,7 @@ namespace belvito
                             }
                             else if (unidades == UnidadesIDTR.mmMin)
                             {
-                                value = value * 60;
+                                value = value / 60;
                             }
                         }
                         else if (Typo == CurveKind.Bell)

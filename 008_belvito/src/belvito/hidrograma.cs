@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Brisato;
 using MathLib;
-using Mc;
 
 namespace belvito
 {

@@ -55,6 +55,7 @@ namespace belvito
                     }
                     else
                     {
+                        Curva = verted.Aperturas;
                         checkAbierto.Checked = true;
                         tbxNombreArchivo.Text = verted.Aperturas.nombre;
                         this.numdh.Enabled = false;
