@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 
 namespace basesclimatologicas
@@ -16,7 +17,7 @@ namespace basesclimatologicas
     /// las lineas vacias y las que empiezan con '#':
     ///   E;codigo;nombre;longitud (grados, positiva al Oeste);latitud (grados);altitud (m);situacion
     ///   D;codigo;parametro (0-8, parametrosclimatologicos);fecha (yyyy-mm-dd);valor      (un dia sin dato no tiene linea)
-    /// La fuente Online tiene sus propios metodos privados (*Online).
+    /// Fuente Online: los mismos archivos, NN.EST en UrlBase (metodos privados *Online).
     /// </summary>
     public static partial class buscar
     {
@@ -202,9 +203,9 @@ namespace basesclimatologicas
                         yield return linea.Split(';').Select(c => c.Trim()).ToArray();
         }
 
-        static Tuple<double[], double[]> SerieDiariaLocal(string codigo, int parametro)
+        static Tuple<double[], double[]> SerieDiariaLocal(string codigo, int parametro, string[] archivos = null)
         {
-            string[] archivos = ArchivosLocales(Prefijo(codigo) + "*.EST");
+            archivos = archivos ?? ArchivosLocales(Prefijo(codigo) + "*.EST");
             if (!Registros(archivos, "E").Any(c => c.Length > 1 && c[1] == codigo))
                 return null;
             var dias = new List<Tuple<double, double>>();
@@ -254,15 +255,38 @@ namespace basesclimatologicas
         #endregion
 
         #region Online
-        // The Online source (the climate database server, issue 6) is not written yet: no series, no stations.
+        // Los mismos archivos NN.EST, descargados de UrlBase a una carpeta temporal y leidos como los locales;
+        // el catalogo recorre las 33 bases (00..32) y omite las que el servidor no tiene.
         static Tuple<double[], double[]> SerieDiariaOnline(string baseDatos, string codigo, int parametro)
         {
-            return null;
+            return Descarga(new[] { Prefijo(codigo) }, archivos => SerieDiariaLocal(codigo, parametro, archivos));
         }
 
         static DataTable CatalogoOnline(string baseDatos, int[] parametros, PointF? g1, PointF? g2)
         {
-            return TablaCatalogo("Longitud", "Latitud", "Altitud");
+            return Descarga(Enumerable.Range(0, 33).Select(i => i.ToString("00")), archivos => CatalogoLocal(archivos, parametros, g1, g2));
+        }
+
+        static T Descarga<T>(IEnumerable<string> ids, Func<string[], T> leer)
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "buscar_" + Path.GetRandomFileName())).FullName;
+            try
+            {
+                var archivos = new List<string>();
+                using (WebClient cliente = new WebClient())
+                    foreach (string id in ids)
+                        try
+                        {
+                            cliente.DownloadFile(UrlBase.TrimEnd('/') + "/" + id + ".EST", Path.Combine(dir, id + ".EST"));
+                            archivos.Add(Path.Combine(dir, id + ".EST"));
+                        }
+                        catch (WebException) { }
+                return leer(archivos.ToArray());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
         #endregion
     }
