@@ -417,7 +417,7 @@ namespace App.Distributions
                 if (flag)
                 {
                     MainForm.ExportJob exportJob = new MainForm.ExportJob();
-                    exportJob.filePath = saveFileDialog.FileName.ToLower();
+                    exportJob.filePath = saveFileDialog.FileName;
                     exportJob.owner = this;
                     this.worker.keepRunning = true;
                     string extension = new FileInfo(saveFileDialog.FileName).Extension;

@@ -32,10 +32,9 @@ namespace App.Distributions
                             chart.Series[0].Color = System.Drawing.Color.Red;
                             chart.Legends[0].IsTextAutoFit = true;
                             chart.Legends[0].LegendItemOrder = System.Windows.Forms.DataVisualization.Charting.LegendItemOrder.Auto;
-                            int index = 0;
                             foreach (Brisato.Distribucion d in distributionService.FDistribuciones)
                             {
-                                if (this.Flags[index])
+                                if (this.Flags[(int)d.Tipo])
                                 {
                                     chart.Series.Add(Brisato.AplicaDistribucionF.GetNameDi(d.Tipo).ToString());
                                     chart.Series[chart.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Spline;
@@ -47,11 +46,11 @@ namespace App.Distributions
                                 int x = 0;
                                 foreach (Brisato.Distribucion d_ in distributionService.FDistribuciones)
                                 {
-                                    if (this.Flags[x])
+                                    if (this.Flags[(int)d_.Tipo])
                                     {
-                                        if (distributionService.FDistribuciones[x].Calculado[i] > 0)
+                                        if (d_.Calculado[i] > 0)
                                         {
-                                            chart.Series[x + 1].Points.AddXY(Math.Round(distributionService.FDistribuciones[0].Trs[i], this.Precision), Math.Round(distributionService.FDistribuciones[x].Calculado[i], this.Precision));
+                                            chart.Series[x + 1].Points.AddXY(Math.Round(distributionService.FDistribuciones[0].Trs[i], this.Precision), Math.Round(d_.Calculado[i], this.Precision));
                                         }
                                         x++;
                                     }
@@ -77,10 +76,9 @@ namespace App.Distributions
                             chart.Series[0].Color = System.Drawing.Color.Red;
                             chart.Legends[0].IsTextAutoFit = true;
                             chart.Legends[0].LegendItemOrder = System.Windows.Forms.DataVisualization.Charting.LegendItemOrder.Auto;
-                            int index2 = 0;
                             foreach (Brisato.Distribucion d in distributionService.FDistribuciones)
                             {
-                                if (this.Flags[index2])
+                                if (this.Flags[(int)d.Tipo])
                                 {
                                     chart.Series.Add(Brisato.AplicaDistribucionF.GetNameDi(d.Tipo).ToString());
                                     chart.Series[chart.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Spline;
@@ -93,11 +91,11 @@ namespace App.Distributions
                                 int x = 0;
                                 foreach (Brisato.Distribucion d_ in distributionService.FDistribuciones)
                                 {
-                                    if (this.Flags[x])
+                                    if (this.Flags[(int)d_.Tipo])
                                     {
-                                        if (distributionService.FDistribuciones[x].Calculado[i] > 0)
+                                        if (d_.Calculado[i] > 0)
                                         {
-                                            chart.Series[x + 1].Points.AddXY(1 - Math.Round(this.distributionService.FDistribuciones[0].ProbReal[i], this.Precision), Math.Round(distributionService.FDistribuciones[x].Calculado[i], this.Precision));
+                                            chart.Series[x + 1].Points.AddXY(1 - Math.Round(this.distributionService.FDistribuciones[0].ProbReal[i], this.Precision), Math.Round(d_.Calculado[i], this.Precision));
                                         }
                                         x++;
                                     }
@@ -127,8 +125,7 @@ namespace App.Distributions
                             chart.Series[0].Color = System.Drawing.Color.Red;
                             chart.Legends[0].IsTextAutoFit = true;
                             chart.Legends[0].LegendItemOrder = System.Windows.Forms.DataVisualization.Charting.LegendItemOrder.Auto;
-                            int index = 0;
-                            if (this.Flags[index])
+                            if (this.Flags[(int)d.Tipo])
                             {
                                 chart.Series.Add(Brisato.AplicaDistribucionF.GetNameDi(d.Tipo).ToString());
                                 chart.Series[chart.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Spline;
@@ -141,7 +138,7 @@ namespace App.Distributions
                                 int x = 0;
                                 if (this.distributionGrid.SelectedRows.Count > 0)
                                 {
-                                    if (this.Flags[x])
+                                    if (this.Flags[(int)d.Tipo])
                                     {
                                         if (d.Calculado[i] > 0)
                                         {
@@ -172,8 +169,7 @@ namespace App.Distributions
                             chart.Series[0].Color = System.Drawing.Color.Red;
                             if (this.distributionGrid.SelectedRows.Count == 0) this.distributionGrid.Rows[0].Selected = true;
                             Brisato.Distribucion d = distributionService.FDistribuciones[this.distributionGrid.SelectedRows[0].Index];
-                            int index = 0;
-                            if (this.Flags[index])
+                            if (this.Flags[(int)d.Tipo])
                             {
                                 chart.Series.Add(d.Tipo.ToString());
                                 chart.Series[chart.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Spline;
@@ -185,7 +181,7 @@ namespace App.Distributions
                                 int x = 0;
                                 if (this.distributionGrid.SelectedRows.Count > 0)
                                 {
-                                    if (this.Flags[x])
+                                    if (this.Flags[(int)d.Tipo])
                                     {
                                         if (d.Calculado[i] > 0)
                                         {
@@ -260,7 +256,7 @@ namespace App.Distributions
             {
                 TableSettingsForm Ex = new TableSettingsForm();
                 Ex.DefaultPrecision = this.Precision;
-                Ex.Table.DataSource = this.distributionService.Extrapola(Program.settings.Values.ToArray(), this.distributionGrid.SelectedRows[0].Index);
+                Ex.Table.DataSource = this.distributionService.Extrapola(Program.settings.Values.Select(v => (double)v).ToArray(), this.distributionGrid.SelectedRows[0].Index);
                 Ex.ShowDialog();
             }
             catch { MessageBox.Show(StringDecoder.Decode("No se pudo realizar la proyección")); }
@@ -316,6 +312,7 @@ namespace App.Distributions
                     Program.settings.Values = Pt.Values;
                     this.Precision = Pt.Quantity;
                     this.BinFlags = Pt.ActiveFlags;
+                    this.Flags = this.BinFlags.ToList();
                     this.ActiveGrid.Presicion = Precision;
                     this.columnsGrid.Presicion = Precision;
                     this.statisticsGrid.Presicion = Precision;

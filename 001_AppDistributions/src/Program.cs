@@ -173,6 +173,19 @@ namespace App.Distributions {
             public int iterationLimit = 2000;
             public int flagCount = 29;
 
+            // Names MainForm and DistributionDialog use for the fields above
+            public List<int> Values { get { return quantityOptions; } set { quantityOptions = value; } }
+            public int Precision { get { return primaryCount; } set { primaryCount = value; } }
+            public int ks { get { return primaryCount; } set { primaryCount = value; } }
+            public int DistributionCount => flagCount;
+            public bool[] ActiveFlags => enabledFlags;
+            public bool[] ld => enabledFlags;
+            public double la { get { return tolerance; } set { tolerance = value; } }
+            public double lb { get { return minimumError; } set { minimumError = value; } }
+            public int lc { get { return iterationLimit; } set { iterationLimit = value; } }
+            public void lh() => Save();
+            public string pathComponent => installFolder + Path.DirectorySeparatorChar;
+
             public LicenseSettings() {
                 installFolder = new FileInfo(Application.ExecutablePath).DirectoryName;
                 settingsFile = new FileInfo(Application.ExecutablePath).DirectoryName + StringDecoder.Decode("");

@@ -1348,7 +1348,7 @@ namespace Ax_b
 
                 if (SaveDialog.ShowDialog() == DialogResult.OK)
                 {
-                    string NSave = SaveDialog.FileName.ToLower();
+                    string NSave = SaveDialog.FileName;
                     this.steph.CorreProgess = true;
                     string extension = new FileInfo(SaveDialog.FileName).Extension;
 
