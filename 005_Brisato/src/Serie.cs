@@ -37,6 +37,17 @@ namespace Brisato
         public List<double> Medias;
 
         public double NMediaPre = 50;
+        // Marks MapEditor reads when it picks the series to extrapolate
+        public bool EliminadaManual;
+        public bool EliminadaAutomatica;
+
+        // Names MapEditor uses: the series' kind, its years, and its variable (parameter initial and time step: P_DIA, P_MES, P_ANU)
+        public Tipo Clavepar { get { return TipoS; } set { TipoS = value; } }
+        public List<double> Años { get { return Fechas.Select(f => Math.Truncate(f)).Distinct().ToList(); } }
+        public string Variable
+        {
+            get { return parametro.ToString().Substring(0, 1).ToUpper() + (temporalidad == Temporalidad.Diaria ? "_DIA" : temporalidad == Temporalidad.Mensual ? "_MES" : "_ANU"); }
+        }
 
         #endregion
 
@@ -692,6 +703,12 @@ namespace Brisato
                 }
             }
             return new Serie(fechas.ToArray(), datos.ToArray(), Temporalidad.Anual);
+        }
+
+        public DataTable SerieToTable(double fechaInicial, double fechaFinal)
+        {
+            Tuple<double[], double[]> tramo = GetSerieTempo(fechaInicial, fechaFinal);
+            return new Serie(Name, estacion, tramo.Item1, tramo.Item2, parametro, TipoS, temporalidad).SerieToTable();
         }
 
         public DataTable SerieToTable()

@@ -46,7 +46,9 @@ namespace belvito
         AjusteLineal plateau; 
         AjusteLineal fallingLimb;
         double splineFactor=0.5;
-        public enum TipoHid { HUT,HU_SCS,Racional, HU_CLARK }
+        public enum TipoHid { HUT,HU_SCS,Racional, HU_CLARK,
+            // Names HydrographForm uses for the rational case (no effective rain, single block, Ce/tc table)
+            Bimodal = Racional, NumMuestral = Racional, SCSALT = Racional, EscurrimientoRetardado = Racional, Directo = Racional, Triangular = Racional }
         double baseTimeFactor;
         public HidrogramaUnitario(double X,double Tconc,double Tlluv, double hp, double AbsInicial)
         {

@@ -13,12 +13,17 @@ namespace belvito
             public enum Modalidad
             {
                 IDTR,
-                PartialDuration
+                PartialDuration,
+                // Names HydrographForm uses: labels and names compare with the IDTR table, GetDato's depth with PartialDuration
+                Sintetico = IDTR, siat = IDTR, TABLA = IDTR, IntensidadesFechaConstante = IDTR,
+                Empirico = PartialDuration, CURVA = PartialDuration
             }
             public enum UnidadesIDTR
             {
                 MillimetresPerHour,
-                mmMin
+                mmMin,
+                // Names HydrographForm uses
+                Milimetros = MillimetresPerHour, MINUTOS = mmMin
             }
             public CurveKind Typo;
             public bool IsAreaCorrecc;
