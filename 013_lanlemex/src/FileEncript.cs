@@ -29,7 +29,7 @@ namespace lanlemex
             }
 
             StreamReader a = new System.IO.StreamReader(System.IO.File.OpenRead(FilePath), Encoding.Default);
-            StreamWriter b = new System.IO.StreamWriter(System.IO.File.OpenWrite(WorkFile));
+            StreamWriter b = new System.IO.StreamWriter(System.IO.File.Create(WorkFile));
 
             string linea = "";
             while (null != (linea = a.ReadLine()))
@@ -68,7 +68,7 @@ namespace lanlemex
             }
 
             StreamReader a = new System.IO.StreamReader(System.IO.File.OpenRead(FilePath), Encoding.Default);
-            StreamWriter b = new System.IO.StreamWriter(System.IO.File.OpenWrite(WorkFile));
+            StreamWriter b = new System.IO.StreamWriter(System.IO.File.Create(WorkFile));
 
             string linea = "";
             while (null != (linea = a.ReadLine()))
@@ -104,7 +104,7 @@ namespace lanlemex
             }
 
             StreamReader a = new System.IO.StreamReader(System.IO.File.OpenRead(FilePath), Encoding.Default);
-            StreamWriter b = new System.IO.StreamWriter(System.IO.File.OpenWrite(WorkFile));
+            StreamWriter b = new System.IO.StreamWriter(System.IO.File.Create(WorkFile));
 
             string linea = "";
             while (null != (linea = a.ReadLine()))
@@ -143,7 +143,7 @@ namespace lanlemex
             }
 
             StreamReader a = new System.IO.StreamReader(System.IO.File.OpenRead(FilePath), Encoding.Default);
-            StreamWriter b = new System.IO.StreamWriter(System.IO.File.OpenWrite(WorkFile));
+            StreamWriter b = new System.IO.StreamWriter(System.IO.File.Create(WorkFile));
 
             string linea = "";
             while (null != (linea = a.ReadLine()))
