@@ -9,9 +9,7 @@ using System.Drawing;
 using Brisato;
 using basesclimatologicas;
 using MathLib;
-using Mc;
 using lanlemex;
-using SIHIMax;
 
 namespace MapEditor 
 {
@@ -50,8 +48,26 @@ namespace MapEditor
         public List<string> VariableNames;
         public List<int> StationCodes;
         public double Tolerance;
-        public bool IsEnabled; public int Option;
+        public bool IsEnabled; public int Option = 4;
         public int[] MonthlyThresholds; public List<double> ReturnPeriods;
+        public Estacion EstacionActual;
+
+        // Names the forms use for the fields above
+        public bool nb { get { return IsEnabled; } set { IsEnabled = value; } }
+        public Estaciones mw { get { return Stations; } set { Stations = value; } }
+        public Estaciones Model { get { return Stations; } set { Stations = value; } }
+        public int? mo { get { return StartYear; } set { StartYear = value; } }
+        public int? mp { get { return EndYear; } set { EndYear = value; } }
+        public bool[] FitParameter { get { return ValidityFlags; } set { ValidityFlags = value; } }
+        public int nc { get { return Option; } set { Option = value; } }
+        public int Precision { get { return Option; } set { Option = value; } }
+        public int Decimals { get { return Option; } set { Option = value; } }
+        public int DecimalDigits { get { return Option; } set { Option = value; } }
+        public int SampleSize { get { return Option; } set { Option = value; } }
+        public Unidades mr { get { return Units; } set { Units = value; } }
+        public List<double> ng { get { return ReturnPeriods; } set { ReturnPeriods = value; } }
+        public int[] nf { get { return MonthlyThresholds; } set { MonthlyThresholds = value; } }
+        public string BasePath { get { return Label + "\\" + Description; } }
 
         public AnalysisSettings()
         {

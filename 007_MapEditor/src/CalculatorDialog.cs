@@ -28,6 +28,7 @@ namespace MapEditor
 
         /// <summary>Provides buffers for the expected temperatures.</summary>
         public double Rate=50, Days=50, BaseAmount=50, Preheat=50;
+        public double Coefficient { get { return Preheat; } set { Preheat = value; } }
 
         public bool IsLoaded=false;
 

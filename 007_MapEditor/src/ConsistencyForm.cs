@@ -93,7 +93,7 @@ namespace MapEditor
                         if (this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.resultado != "")
                         {
                             this.DetailTable.DataSource = this.Consistency.GetTableTest(this.ResultTable.CurrentRow.Index, Consistencia.Test.Helmart, this.precision);
-                            string text1 = string.Concat(new object[] { this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.resultado, "   s=", this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.s, " c=", this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.c });
+                            string text1 = string.Concat(new object[] { this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.resultado, "   s=", this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.RunLength, " c=", this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].HelmartAn.PositiveCount });
                             this.resultLabel.Text = text1;
                         }
                         else
@@ -126,7 +126,7 @@ namespace MapEditor
                         if (this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.resultado != "")
                         {
                             this.DetailTable.DataSource = this.Consistency.GetTableTest(this.ResultTable.CurrentRow.Index, Consistencia.Test.Secuencias, this.precision);
-                            string text1 = this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.resultado + "   u=" + this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.u + "  min=" + this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.min + "  max=" + this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.max;
+                            string text1 = this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.resultado + "   u=" + this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.RunCount + "  min=" + this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.min + "  max=" + this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].SecuenciasA.max;
                             this.resultLabel.Text = text1;
                             return;
                         }
@@ -157,7 +157,7 @@ namespace MapEditor
                         if (this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.resultado != "")
                         {
                             this.DetailTable.DataSource = this.Consistency.GetTableTest(this.ResultTable.CurrentRow.Index, Consistencia.Test.Kendall, this.precision);
-                            string text1 = this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.resultado + "   S=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.S, this.precision) + "  VarS=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.VarS, this.precision) + "  Zs=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.Zs, this.precision) + "  Zc=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.Zc, this.precision);
+                            string text1 = this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.resultado + "   S=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.SignSum, this.precision) + "  VarS=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.VarS, this.precision) + "  Zs=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.ZScore, this.precision) + "  Zc=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].TKendall.CriticalZ, this.precision);
                             this.resultLabel.Text = text1;
                             return;
                         }
@@ -219,7 +219,7 @@ namespace MapEditor
                         if (this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.resultado != "")
                         {
                             this.DetailTable.DataSource = this.Consistency.GetTableTest(this.ResultTable.CurrentRow.Index, Consistencia.Test.Student, this.precision);
-                            string text1 = this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.resultado + "   Td=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.td, this.precision) + "   tL'_(n-1)=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.LimStudentDobleCola, this.precision);
+                            string text1 = this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.resultado + "   Td=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.TStatistic, this.precision) + "   tL'_(n-1)=" + Math.Round(this.Consistency.consistencias[this.ResultTable.CurrentRow.Index].Tstudent.LimStudentDobleCola, this.precision);
                             this.resultLabel.Text = text1;
                             return;
                         }
@@ -409,7 +409,7 @@ namespace MapEditor
                     if (this.Consistency.consistencias[num1].TKendall.resultado != "")
                     {
                         table1 = this.Consistency.GetTableTest(num1, Consistencia.Test.Kendall, this.precision);
-                        text2 = this.Consistency.consistencias[num1].TKendall.resultado + "   N=" + this.Consistency.consistencias[num1].TKendall.N + "   S=" + Math.Round(this.Consistency.consistencias[num1].TKendall.S, Startup.Records[0].Option) + "   VarS=" + Math.Round(this.Consistency.consistencias[num1].TKendall.VarS, Startup.Records[0].Option) + "   Zs=" + Math.Round(this.Consistency.consistencias[num1].TKendall.Zs, Startup.Records[0].Option) + "   Zc=" + Math.Round(this.Consistency.consistencias[num1].TKendall.Zc, Startup.Records[0].Option);
+                        text2 = this.Consistency.consistencias[num1].TKendall.resultado + "   N=" + this.Consistency.consistencias[num1].TKendall.SampleCount + "   S=" + Math.Round(this.Consistency.consistencias[num1].TKendall.SignSum, Startup.Records[0].Option) + "   VarS=" + Math.Round(this.Consistency.consistencias[num1].TKendall.VarS, Startup.Records[0].Option) + "   Zs=" + Math.Round(this.Consistency.consistencias[num1].TKendall.ZScore, Startup.Records[0].Option) + "   Zc=" + Math.Round(this.Consistency.consistencias[num1].TKendall.CriticalZ, Startup.Records[0].Option);
                         text1 = this.TableToHtml(table1);
                         builder1.Append(text1);
                         builder1.Append(text2 + "<br>");
@@ -880,6 +880,14 @@ namespace MapEditor
                 }
                 this.Owner.Invoke(new MethodInvoker(this.ResetProgress));
                 this.Owner.Invoke(new MethodInvoker(this.EnableOwnerAfterRun));
+            }
+
+            private void Finish()
+            {
+                this.Owner.Invoke(new MethodInvoker(this.ShowComplete));
+                Thread.Sleep(300);
+                this.Owner.Invoke(new MethodInvoker(this.ClearProgress));
+                this.Owner.Invoke(new MethodInvoker(this.EnableOwner));
             }
 
             private void ShowComplete()

@@ -9,7 +9,7 @@ using MathLib;
 using System.Data;
 using GeoTools;
 using Brisato;
-using HydrologyModel;
+using belvito;
 
 namespace MapEditor
 {
@@ -239,7 +239,7 @@ namespace MapEditor
                     return;
                 }
 
-                IdfModel.tipo tipoIdf = (IdfModel.tipo)comboTipo.SelectedIndex;
+                IdfModel.CurveKind tipoIdf = (IdfModel.CurveKind)comboTipo.SelectedIndex;
 
                 IdfModel.Modalidad modalidad = (IdfModel.Modalidad)comboModalidad.SelectedIndex;
 

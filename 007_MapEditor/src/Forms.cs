@@ -301,7 +301,6 @@ namespace MapEditor
 			try
 			{
 				System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-				saveFileDialog.Filter = Localizer.cfy("9{tG[\"K|spv}G[\"!$J[\"K|spv}G[\"!$jJ[\"KfbnsRykm~G[\"!$!__@K|spv}G[\"!$cH[\"G[\"!$M~y{xwH[\"HV~x{H");
 				saveFileDialog.SupportMultiDottedExtensions = false;
 				saveFileDialog.FilterIndex = 0;
 				saveFileDialog.Title = Localizer.cfy("hG[G#|~lK|~uxbqlh#zpl}H");
@@ -350,7 +349,6 @@ namespace MapEditor
 			try
 			{
 				System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
-				openFileDialog.Filter = Localizer.cfy("9{tG[\"KfbnsRykm~G[\"!$!__@Kfbnsyr}~ryG[\"!$jJ[\"Kjbh||Gz{|\"$J[\"Kfbnsy~|~{yG[\"!$jH[\"G[\"!$M~y{xwH[\"HV~x{H");
 				openFileDialog.SupportMultiDottedExtensions = false;
 				openFileDialog.FilterIndex = 0;
 				openFileDialog.Multiselect = false;

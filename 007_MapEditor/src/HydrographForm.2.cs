@@ -9,20 +9,7 @@ namespace MapEditor
 {
     public partial class HydrographForm : Form
     {
-        #region canal de comunicación
-
-        public HydrologyModel.hietograma CurrentHyetograph;
-        public HydrologyModel.hidrograma CurrentHydrograph;
-        public List<HydrologyModel.hidrograma> Hydrographs;
-        public List<double> ReturnPeriods;
-        public List<HydrologyModel.hietograma> Hyetographs;
-        public List<HydrologyModel.Transito> Transits;
-        private HydrologyModel.Transito CurrentTransit;
-        private string UnitLabel;
-
-        #endregion
-
-        public void ShowRoutedOutflow(int c, HydrologyModel.vertedor s)
+        public void ShowRoutedOutflow(int c, belvito.vertedor s)
         {
             try
             {
@@ -73,12 +60,6 @@ namespace MapEditor
             catch { MessageBox.Show(TextResources.cfy("w\b\u0010\u001dI\b\u001b\u0012E\r\u0011\u001aM\\\u0015\u001e\f\\\u000e\u0015\u001a_[\u000e\u0013\b\fY\u0004\u001c")); }
         }
 
-        private Chart MainChart;
-        private Chart FlowChart;
-        private Chart inflowChart;
-        private Chart outflowChart;
-        private int DecimalPlaces;
-
         public void ShowRainfallCurves(int c)
         {
             try
@@ -95,7 +76,7 @@ namespace MapEditor
                 inflowChart.Series[0].ChartType = SeriesChartType.Area;
                 inflowChart.ChartAreas[0].AxisY.Title = TextResources.cfy("Ι\u001d");
                 inflowChart.ChartAreas[0].AxisY2.Title = TextResources.cfy("Ι\u001d");
-                if (CurrentHydrograph.tipo != HydrologyModel.HidrogramaUnitario.TipoHid.Bimodal)
+                if (CurrentHydrograph.tipo != belvito.HidrogramaUnitario.TipoHid.Bimodal)
                 {
                     inflowChart.Series.Add(TextResources.cfy("Ι\u001dİ"));
                     inflowChart.Series[1].ChartType = SeriesChartType.Area;
@@ -111,7 +92,7 @@ namespace MapEditor
                     a = CurrentHyetograph.duraciones[n];
                     inflowChart.Series[0].Points.AddXY(a1, Math.Round(CurrentHyetograph.laminas[n], 2));
                     inflowChart.Series[0].Points.AddXY(a, Math.Round(CurrentHyetograph.laminas[n], 2));
-                    if (CurrentHydrograph.tipo != HydrologyModel.HidrogramaUnitario.TipoHid.Bimodal)
+                    if (CurrentHydrograph.tipo != belvito.HidrogramaUnitario.TipoHid.Bimodal)
                     {
                         inflowChart.Series[1].Points.AddXY(a1, Math.Round(CurrentHyetograph.laminas[n] - CurrentHydrograph.LaminasEfectivas[n], 2));
                         inflowChart.Series[1].Points.AddXY(a, Math.Round(CurrentHyetograph.laminas[n] - CurrentHydrograph.LaminasEfectivas[n], 2));

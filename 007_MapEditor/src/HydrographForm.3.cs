@@ -5,7 +5,7 @@ namespace MapEditor
     using System.Linq;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
-    using HydrologyModel;
+    using belvito;
 
     public partial class HydrographForm : Form
     {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using HydrologyModel;
+using belvito;
 using Brisato;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -125,7 +125,7 @@ namespace MapEditor
         ResetCharts(); //Gráficos iniciales.
         ClearResults();
         resultsTree.Nodes[0].Nodes.Clear();
-        parameters.FirstValue = (double)maxNumeric.Value;
+        parameters.FirstValue = (double)AreaNumeric.Value;
         parameters.SecondValue = (double)TimeStepNumeric.Value;
         parameters.ThirdValue = (double)DurationNumeric.Value;
 

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using HydrologyModel;
+using belvito;
 using MathLib;
 using exartimata;
 

@@ -1,5 +1,5 @@
 using MapEditor;
-using HydrologyModel;
+using belvito;
 using MathLib;
 using System;
 using System.Collections.Generic;
@@ -11,34 +11,6 @@ namespace MapEditor
 {
     public partial class HydrographForm : Form
     {
-        public List<vertedor> SecondarySpillways;
-
-        public hietograma CurrentHyetograph;
-
-        public hidrograma CurrentHydrograph;
-
-        public List<hidrograma> Hydrographs;
-
-        public List<double> ReturnPeriods;
-
-        public List<hietograma> Hyetographs;
-
-        public List<hidrograma> HydrographSet;
-
-        public List<Transito> Transits;
-
-        private Transito CurrentTransit;
-
-        private hidrograma TransitHydrograph;
-
-        private string UnitLabel;
-
-        private int DecimalPlaces;
-
-        private double EndTime;
-
-        private double MinimumRatio;
-
         private DataTable BuildCombinedTable()
         {
             DataTable dataTable = new DataTable();
@@ -121,7 +93,7 @@ namespace MapEditor
             }
             for (int i = 0; i < Hydrographs.Count; i++)
             {
-                dataTable.Rows.Add(ReturnPeriods[i], Math.Round(Hydrographs[i].Ce, DecimalPlaces), Math.Round(Hydrographs[i].LaminaRacional / Hydrographs[i].tc, DecimalPlaces), Math.Round(Hydrographs[i].TiempoPico, DecimalPlaces), Math.Round(Hydrographs[i].GastoPico, DecimalPlaces));
+                dataTable.Rows.Add(ReturnPeriods[i], Math.Round(Hydrographs[i].RunoffCoefficient, DecimalPlaces), Math.Round(Hydrographs[i].LaminaRacional / Hydrographs[i].ConcentrationTime, DecimalPlaces), Math.Round(Hydrographs[i].TiempoPico, DecimalPlaces), Math.Round(Hydrographs[i].GastoPico, DecimalPlaces));
                 int count = HydrographSet.Count;
                 if (count > 0)
                 {

@@ -13,8 +13,7 @@ using lanlemex;
 using System.Linq;
 using MathLib;
 using exartimata;
-using BLIBQ;
-using HydrologyModel;
+using belvito;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MapEditor

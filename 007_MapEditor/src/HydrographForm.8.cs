@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using HydrologyModel;
+using belvito;
 using System.Text;
 using System.Data;
 

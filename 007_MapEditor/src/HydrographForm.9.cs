@@ -116,7 +116,7 @@ namespace MapEditor
                     step.Index = 0;
                     form.Invoke(new MethodInvoker(form.ClearRootNodesBeforeRun));
 
-                    if (form.IdfCurve.modalidad == default(HydrologyModel.IdfModel.Modalidad))
+                    if (form.IdfCurve.modalidad == default(belvito.IdfModel.Modalidad))
                     {
                         form.Invoke(new MethodInvoker(form.InsertLoadingNode));
                     }
@@ -125,10 +125,10 @@ namespace MapEditor
                         form.Invoke(new MethodInvoker(form.InsertWaitingNode));
                     }
 
-                    form.Hyetographs = new List<HydrologyModel.hietograma>();
-                    form.Hydrographs = new List<HydrologyModel.hidrograma>();
-                    form.HydrographSet = new List<HydrologyModel.hidrograma>();
-                    form.Transits = new List<HydrologyModel.Transito>();
+                    form.Hyetographs = new List<belvito.hietograma>();
+                    form.Hydrographs = new List<belvito.hidrograma>();
+                    form.HydrographSet = new List<belvito.hidrograma>();
+                    form.Transits = new List<belvito.Transito>();
 
                     while (step.Index < form.ReturnPeriods.Count)
                     {
@@ -146,14 +146,14 @@ namespace MapEditor
                             form.CurrentHyetograph.divide(Parameters.Step);
                         }
 
-                        form.CurrentHydrograph = new HydrologyModel.hidrograma(form.HydrographType, 1, form.CurrentHyetograph,
+                        form.CurrentHydrograph = new belvito.hidrograma(form.HydrographType, 1, form.CurrentHyetograph,
                             Parameters.FirstValue, Parameters.SecondValue, Parameters.ThirdValue, Parameters.FourthValue,
                             Parameters.Step, Parameters.FifthValue, 0.63947885);
                         form.Hydrographs.Add(form.CurrentHydrograph);
 
                         if (form.LogScaleCheckBox.Checked)
                         {
-                            form.Transits.Add(new HydrologyModel.Transito(default(HydrologyModel.Transito.metodo), form.CurrentHydrograph,
+                            form.Transits.Add(new belvito.Transito(default(belvito.Transito.metodo), form.CurrentHydrograph,
                                 form.VolumeElevationCurve, form.Spillways, Parameters.Step, Parameters.TransitLimit, true));
 
                             if (!form.Transits[form.Transits.Count - 1].isok)
@@ -167,7 +167,7 @@ namespace MapEditor
                                 return;
                             }
 
-                            form.HydrographSet.Add(new HydrologyModel.hidrograma());
+                            form.HydrographSet.Add(new belvito.hidrograma());
                             form.HydrographSet[context.Step.Index].Gasto = form.Transits[context.Step.Index].gastos_transitados;
                             form.HydrographSet[context.Step.Index].tiempo = form.Transits[context.Step.Index].tiempos;
                         }
@@ -178,7 +178,7 @@ namespace MapEditor
 
                         if (form.Transits.Count > 0)
                         {
-                            foreach (HydrologyModel.vertedor spillway in form.Spillways)
+                            foreach (belvito.vertedor spillway in form.Spillways)
                             {
                                 context.Node.Nodes.Add(spillway.nombre);
                             }
@@ -187,8 +187,8 @@ namespace MapEditor
                         form.Invoke(new MethodInvoker(context.InsertNode));
                         context.Step.Index = context.Step.Index + 1;
 
-                        form.SecondarySpillways = new List<HydrologyModel.vertedor>();
-                        foreach (HydrologyModel.vertedor spillway in form.Spillways)
+                        form.SecondarySpillways = new List<belvito.vertedor>();
+                        foreach (belvito.vertedor spillway in form.Spillways)
                         {
                             form.SecondarySpillways.Add(spillway);
                         }

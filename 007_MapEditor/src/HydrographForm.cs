@@ -10,7 +10,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Resources;
 using Brisato;
 using Excel = Microsoft.Office.Interop.Excel;
-using HydrologyModel;
+using belvito;
 using MathLib;
 using GeoTools;
 using selroria;
@@ -200,7 +200,7 @@ namespace MapEditor
         }
         void BuildIdfCurve()
         {
-            IdfModel.tipo idfType = (IdfModel.tipo)IdfTypeComboBox.SelectedIndex;
+            IdfModel.CurveKind idfType = (IdfModel.CurveKind)IdfTypeComboBox.SelectedIndex;
             IdfModel.Modalidad modality = (IdfModel.Modalidad)ModalityComboBox.SelectedIndex;
             if (TimeModeComboBox.SelectedIndex == 0) UseTimeBase = true; else UseTimeBase = false;
             IdfModel.UnidadesIDTR units = (IdfModel.UnidadesIDTR)UnitsComboBox.SelectedIndex;
@@ -262,7 +262,7 @@ namespace MapEditor
                 }
             }
             int index = 0;
-            foreach(double returnPeriod in IdfCurve.Trs)
+            foreach(double returnPeriod in IdfCurve.ReturnPeriods)
             {
                 series.Add(new Series());
             //Designing The lines.
@@ -286,8 +286,8 @@ namespace MapEditor
         }
         void OnStationChanged(object c, EventArgs s)
         {
-            FilteredSeries = Stations.EstacionesT[StationComboBox.SelectedIndex].Series.Where(serie => serie.Tipo == 1).ToList();
-            AlternateSeries = Stations.EstacionesT[StationComboBox.SelectedIndex].Series.Where(serie => serie.Tipo == 2).ToList();
+            FilteredSeries = Stations.EstacionesT[StationComboBox.SelectedIndex].Series.Where(serie => serie.TipoS == Tipo.Max24H).ToList();
+            AlternateSeries = Stations.EstacionesT[StationComboBox.SelectedIndex].Series.Where(serie => serie.TipoS == Tipo.Max1H).ToList();
             SeriesListBox.Items.Clear();
             foreach (Serie serie in FilteredSeries) SeriesListBox.Items.Add(serie.Name);
             if (SeriesListBox.Items.Count <= 0) return;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MathLib;
-using shrw;
 
 namespace MapEditor
 {
@@ -80,9 +79,9 @@ namespace MapEditor
 			private void SetProgressFull() { Owner.progressBar.Value = 100; }
 			private void ResetProgressBar() { Owner.progressBar.Value = 0; }
 			private void EnableFormAgain() { Owner.Enabled = true; }
-			private void UpdateLayerPath() { Owner.mapHost.mapViewer.SelectedMap.Layers[Startup.Records[Startup.RetryCount].EndYear.Value].Path = Startup.Records[Startup.RetryCount].Label + Localizer.Translate("ƓǠ"); }
+			private void UpdateLayerPath() { Owner.mapHost.mapViewer.SelectedMap.Layers[Startup.Records[Startup.RetryCount].EndYear.Value].Path = Startup.Records[Startup.RetryCount].Label + "\\estacion.shp"; }
 			private void ReloadLayer() { Owner.mapHost.mapViewer.ReloadLayer(Startup.Records[Startup.RetryCount].EndYear.Value); }
-			private void AddLayer() { Owner.mapHost.mapViewer.AddLayer(Startup.Records[Startup.RetryCount].Label + Localizer.Translate("ƓǠ"), Owner.mapHost.mapViewer.SelectedMapIndex); }
+			private void AddLayer() { Owner.mapHost.mapViewer.AddLayer(Startup.Records[Startup.RetryCount].Label + "\\estacion.shp", Owner.mapHost.mapViewer.SelectedMapIndex); }
 			private void FullScreenMap() { Owner.mapHost.mapViewer.FullScrean(); }
 			private void ShowPanelOne() { Owner.layersMenuItem.Visible = true; }
 			private void ShowPanelTwo() { Owner.menuStations.Visible = true; }
@@ -118,6 +117,7 @@ namespace MapEditor
 			{
 				public double ElapsedMilliseconds;
 				public MainForm.ExcelExporter Exporter;
+				public MainForm.ExcelExporter Parent { get { return Exporter; } set { Exporter = value; } }
 				
 				public BuildContext()
 				{
@@ -125,6 +125,7 @@ namespace MapEditor
 				
 				internal void SetElapsedSeconds() { Exporter.Owner.scaleSelector.Value = (decimal)(this.ElapsedMilliseconds / 1000.0); }
 				internal void UpdateElapsedSeconds() { Exporter.Owner.scaleSelector.Value = (decimal)(this.ElapsedMilliseconds / 1000.0); }
+				internal void SetElapsedValue() { Exporter.Owner.scaleSelector.Value = (decimal)this.ElapsedMilliseconds; }
 			}
 			
 			internal sealed class ExportState

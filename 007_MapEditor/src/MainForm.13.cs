@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Brisato;
 using System.Linq.Expressions;
 using MathLib;
-using MathLib.Extras;
-using BLIBQ;
 using lanlemex;
 using System.Data.SqlClient;
 

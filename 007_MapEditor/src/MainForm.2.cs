@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using MathLib;
 using Brisato;
 using ShapeRW;
+using lanlemex;
 using basesclimatologicas;
 
 namespace MapEditor
@@ -418,7 +419,7 @@ namespace MapEditor
                 //******Relocate Stations
                 if (Startup.Records[Startup.RetryCount].Stations != null)
                 {
-                    if (Startup.Records[Startup.RetryCount].EndYear.HasValue)
+                    if (Startup.Records[Startup.RetryCount].EndYear.HasValue && Startup.Records[Startup.RetryCount].EndYear.Value != -1)
                     {
                         //threadd
                         this.Invoke(new MethodInvoker(UpdateStationCentroid2));

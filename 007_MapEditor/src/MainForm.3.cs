@@ -221,6 +221,7 @@ namespace MapEditor
                     }
                     var points = new List<PointF>();
                     var values = new List<double>();
+                    var codes = new List<string>();
                     foreach (Brisato.Serie serie in selectedSeries)
                     {
                         var average = serie.Datos.Average();
@@ -234,7 +235,7 @@ namespace MapEditor
                             {
                                 ItemPickerForm picker = new ItemPickerForm();
                                 picker.Text = "Coordenadas de estaciones igúales";
-                                picker.ItemList.Items.Add(selectedSeries[existingIndex].estacion.Codigo);
+                                picker.ItemList.Items.Add(codes[existingIndex]);
                                 picker.ItemList.Items.Add(serie.estacion.Codigo);
                                 picker.ShowDialog();
                                 int option = picker.ItemList.SelectedIndex;
@@ -242,20 +243,24 @@ namespace MapEditor
                                 {
                                     points.RemoveAt(existingIndex);
                                     values.RemoveAt(existingIndex);
+                                    codes.RemoveAt(existingIndex);
                                     points.Add(location);
                                     values.Add(average);
+                                    codes.Add(serie.estacion.Codigo);
                                 }
                             }
                             else
                             {
                                 points.Add(location);
                                 values.Add(average);
+                                codes.Add(serie.estacion.Codigo);
                             }
                         }
                         else if (Startup.Records[Startup.RetryCount].ReferenceSystem == MathLib.SistemaReferencia.Stereo16s)
                         {
                             points.Add(MathLib.proyeccion.ToUTM(MathLib.SistemaReferencia.Stereo16s, new PointF((float)-1.0 * (float)serie.estacion.CoorGeo.X, (float)serie.estacion.CoorGeo.Y), 14));
                             values.Add(average);
+                            codes.Add(serie.estacion.Codigo);
                         }
                     }
                     if (points.Count > 2)
@@ -307,12 +312,12 @@ namespace MapEditor
                                 xs.Add(geo.X);
                                 ys.Add(geo.Y);
                             }
-                            table.Rows.Add(selectedSeries[index].estacion.Codigo, points[index].X, points[index].Y, values[index]);
+                            table.Rows.Add(codes[index], points[index].X, points[index].Y, values[index]);
                             layers[index] = new ShapeRW.Layer(ShapeRW.Shape_Tipo.Punto, points[index]);
                             index++;
                         }
                         bounds = new ShapeRW.bounding(xs.Min(), xs.Max(), ys.Min(), ys.Max());
-                        ShapeRW.crear.shapefile(Startup.Records[Startup.RetryCount].Label + "\\" + Path.GetFileNameWithoutExtension(options.FileName) + "-puntos", table, ShapeRW.Shape_Tipo.Punto, bounds, layers);
+                        ShapeRW.crear.shapefile(Startup.Records[Startup.RetryCount].Label + "\\" + Path.GetFileNameWithoutExtension(options.FileName) + "-puntos" + ".shp", table, ShapeRW.Shape_Tipo.Punto, bounds, layers);
                         Exporter.Message = Startup.Records[Startup.RetryCount].Label + "\\" + Path.GetFileNameWithoutExtension(options.FileName) + "-puntos" +".shp";
                         Exporter.ApplyLayerChanges();
                     }

@@ -25,7 +25,6 @@ namespace MapEditor
             Exporter.IsBusy = true;
             this.primaryThread = new Thread(new ThreadStart(Exporter.RunWorkerLoop));
             c.OpenDialog = new OpenFileDialog();
-            c.OpenDialog.Filter = TextResources.cfy("ˠㅢ蕤䂦啨僪쭬봮ᩰ勲潴紶뭸᩺ർ䨾");
             c.OpenDialog.SupportMultiDottedExtensions = false;
             c.OpenDialog.FilterIndex = 0;
             c.OpenDialog.Multiselect = false;
@@ -34,7 +33,7 @@ namespace MapEditor
             var resp = c.OpenDialog.ShowDialog();
             if (resp != DialogResult.OK) { return; }
 
-            if (new FileInfo(c.OpenDialog.FileName).Extension == TextResources.cfy("")) //Opción de abrir una base de datos
+            if (new FileInfo(c.OpenDialog.FileName).Extension == Localizer.Decode("*ŦɯͲ")) //Opción de abrir una base de datos
             {
                 if (!mapHost.Visible)
                 {
@@ -300,7 +299,7 @@ namespace MapEditor
                 List<double> nums1 = new List<double>();
                 List<double> nums2 = new List<double>();
                 List<double> nums3 = new List<double>();
-                IEnumerable<Serie> series3 = serie3.estacion.Series.Where<Serie>((Serie x) => x.Parametro == Parametro.Precipitacion);
+                IEnumerable<Serie> series3 = serie3.estacion.Series.Where<Serie>((Serie x) => x.parametro == Parametro.Precipitacion);
                 List<Serie> series4 = series3.ToList<Serie>();
                 double p602 = FuncionesMultiples.GetP602(serie3.Datos.Average(), series4[0].Datos.Average());
                 double num2 = 0;
@@ -389,7 +388,7 @@ namespace MapEditor
                 int i = mcs.Stations.EstacionesT.Count;
                 if (i == 0) { MessageBox.Show(TextResources.cfy("")); return; }
 
-                SeriesEditorForm2 editor = new SeriesEditorForm2();
+                SeriesFillForm editor = new SeriesFillForm();
                 editor.ShowDialog();
             }
             catch

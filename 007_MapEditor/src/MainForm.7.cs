@@ -6,6 +6,7 @@ using System.IO;
 using System.Threading;
 using System.Drawing;
 using ShapeRW;
+using lanlemex;
 using MathLib;
 using Brisato;
 
@@ -53,7 +54,7 @@ namespace MapEditor
 
 		private void EnableForm() => base.Enabled = true;
 
-		private void UpdateStationCentroid() => Startup.Records[Startup.RetryCount].Stations.Centroide = new Ubicacion((double)this.mapHost.MapView.SelectedMap.Layers[Startup.RetryCount].Center.X, (double)this.mapHost.MapView.SelectedMap.Layers[Startup.RetryCount].Center.Y, Startup.Records[Startup.RetryCount].Threshold);
+		private void UpdateStationCentroid() => Startup.Records[Startup.RetryCount].Stations.Centroide = new Ubicacion((double)this.mapHost.MapView.SelectedMap.Layers[Startup.Records[Startup.RetryCount].StartYear.Value].Center.X, (double)this.mapHost.MapView.SelectedMap.Layers[Startup.Records[Startup.RetryCount].StartYear.Value].Center.Y, Startup.Records[Startup.RetryCount].Threshold);
 
 		private void ShowCurrentScale2() => this.scaleSelector.Value = (decimal)Startup.Records[Startup.RetryCount].Offset;
 
@@ -351,7 +352,7 @@ namespace MapEditor
 						box.Xmax = xs.Max();
 						box.Ymin = ys.Min();
 						box.Ymax = ys.Max();
-						crear.shapefile(Startup.Records[Startup.RetryCount].Label + "estacion.shp", Startup.Records[Startup.RetryCount].Stations.Catalogo, ShapeRW.Shape_Tipo.Punto, box, shapes);
+						crear.shapefile(Startup.Records[Startup.RetryCount].Label + "\\estacion.shp", Startup.Records[Startup.RetryCount].Stations.Catalogo, ShapeRW.Shape_Tipo.Punto, box, shapes);
 						if (Startup.Records[Startup.RetryCount].EndYear != -1)
 						{
 							this.Owner.Invoke(new MethodInvoker(this.UpdateLayerPath));

@@ -45,21 +45,21 @@ namespace MapEditor
                         }));
                         Owner.Invoke(new MethodInvoker(delegate ()
                         {
-                            Owner.mapHost.Viewer.ReloadFile();
+                            Owner.mapHost.Viewer.ReloadLayer(Startup.Records[Startup.RetryCount].EndYear.Value);
                         }));
                     }
                     else
                     {
                         Owner.Invoke(new MethodInvoker(delegate ()
                         {
-                            Owner.mapHost.Viewer.ReadFile(Startup.Records[Startup.RetryCount].Label + Localizer.Get("С"));
+                            Owner.mapHost.Viewer.AddLayer(Startup.Records[Startup.RetryCount].Label + Localizer.Get("С"));
                         }));
                         Startup.Records[Startup.RetryCount].EndYear = 0;
                         if (Startup.Records[Startup.RetryCount].StartYear != null) { Startup.Records[Startup.RetryCount].StartYear = Startup.Records[Startup.RetryCount].StartYear + 1; }
                     }
                     Owner.Invoke(new MethodInvoker(delegate ()
                     {
-                        Owner.mapHost.Viewer.UpdateMap();
+                        Owner.mapHost.Viewer.Reload();
                     }));
                     Owner.Invoke(new MethodInvoker(delegate ()
                     {

@@ -11,7 +11,6 @@ namespace MapEditor
             try
             {
                 OpenFileDialog ope = new OpenFileDialog();
-                ope.Filter = Localizer.cfy("­-I³-³=ó¡GÍÅÍ³c-Í3>Éw¡¡¡¡ñ´í»ð3$=³-Í¡GÍÅÍ³c-Í3>Éw¡¡¡¡ñ´í»ð$«=»Ë¡.=Á»Ï¡-á½ó } = É­î");
                 ope.SupportMultiDottedExtensions = false;
                 ope.FilterIndex = 0;
                 ope.Multiselect = false;
@@ -155,7 +154,6 @@ namespace MapEditor
             try
             {
                 OpenFileDialog ope = new OpenFileDialog();
-                ope.Filter = Localizer.cfy("­}ñI®á§ì˼óñ´íË³}ñÇ³ÉoñI¡=Ç-Ï¡îãnî { = É­î");//Select files: *.cal or *.tag
                 ope.FilterIndex = 1;
                 ope.Multiselect = false;
                 ope.Title = Localizer.cfy("­}ñI®á§ì˼ó®³òEËó");//Files with calibratitions parameters
@@ -231,7 +229,6 @@ namespace MapEditor
             try
             {
                 SaveFileDialog ope = new SaveFileDialog();
-                ope.Filter = Localizer.cfy("«ó®```>=¡>î { = É­îËÀÍâ®?¡á­½§³GËã {­?`­ÂM­l");
                 ope.FilterIndex = 1;
                 ope.Title = Localizer.cfy("ëËð¿GËã¼Éj{IÍâ®?ã-+");//Save map
                 if (ope.ShowDialog() == DialogResult.OK)

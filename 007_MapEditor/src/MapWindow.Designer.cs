@@ -16,6 +16,9 @@ namespace MapEditor
         private System.Windows.Forms.SplitContainer mainSplitContainer;
         private System.Windows.Forms.SplitContainer mapSplitContainer;
         public selroria.MapaF MapView;
+        public selroria.MapaF Viewer { get { return MapView; } }
+        public selroria.MapaF mapViewer { get { return MapView; } }
+        public selroria.MapaF Canvas { get { return MapView; } }
         public selroria.TabMap LayerTabs;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel xCoordinateLabel;

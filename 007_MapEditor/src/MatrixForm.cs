@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using Brisato;
 using MathLib;
-using BLIBQ;
 using exartimata;
 
 

@@ -8,7 +8,7 @@ using System.Security.Principal;
 using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using lanlemex;
-using HydrologyModel;
+using belvito;
 using System.Threading;
 
 namespace MapEditor
@@ -24,6 +24,8 @@ namespace MapEditor
         public static LicenseChecker License;
         public static List<AnalysisSettings> Records = new List<AnalysisSettings>();
         public static Encuentra_P_Tr2_1h Tracker = new Encuentra_P_Tr2_1h();
+        public static Encuentra_P_Tr2_1h SeriesCalculator { get { return Tracker; } }
+        public static AnalysisSettings Project { get { return Records[RetryCount]; } }
 
         [STAThread]
         static void Main(string[] args)
@@ -206,6 +208,7 @@ namespace MapEditor
         public string AppDirectory;
         public string ParentDirectory;
         public string BaseDirectory;
+        public string bcl { get { return ParentDirectory; } }
         public bool IsLicensed = false;
         public bool IsTrial = false;
         public string LicenseFilePath = new FileInfo(Application.ExecutablePath).DirectoryName + Localizer.GetText("");

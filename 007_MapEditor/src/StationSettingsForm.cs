@@ -397,11 +397,6 @@ namespace MapEditor
                     this.unitsCombo.SelectedIndex = 0;
                     this.ConditionsList.SetItemCheckState(0, CheckState.Checked); //Datos Diarios (Por Defecto)
 
-                    for (int i = 0; i < this.returnPeriodList.Items.Count; i++)
-                    {
-                        returnPeriods.Add(Convert.ToInt32(returnPeriodList.Items[i].ToString()));
-                    }
-
                     //Lista de Distribuciones
                     for (int i = 0; i < Startup.Records[Startup.RetryCount].ValidityFlags.Length; i++)
                     {
