@@ -97,7 +97,7 @@ public class MathLibTests
     {
         double[] x = Rango(1, 5);
         Assert.Equal(1, CalculaCorrelacionL.CalculaCorrelacionAp(x, x), 9);
-        Assert.Equal(-1, CalculaCorrelacionL.CalculaCorrelacionAp(x, x.Reverse().ToArray()), 9);
+        Assert.Equal(-1, CalculaCorrelacionL.CalculaCorrelacionAp(x, Enumerable.Reverse(x).ToArray()), 9);
         Assert.Equal(0.8, CalculaCorrelacionL.CalculaCorrelacionAp(x, new[] { 2.0, 1, 4, 3, 5 }), 9);
         Assert.Equal(0.4, CalculaCorrelacionL.GetAutocorrelacionUna(x, 1), 9);
         var ab = CalculaCorrelacionL.GetCoefAlfaBeta(new[] { 0.0, 1, 2 }, new[] { 1.0, 3, 5 });
@@ -115,7 +115,7 @@ public class MathLibTests
         Assert.Equal(950, mk.VarS);
         Assert.Equal(6.132, mk.ZScore, 1e-3);
         Assert.Equal("100", mk.resultado);
-        Assert.Equal("1", new ManKendall(anos, sube.Reverse().ToArray()).resultado);
+        Assert.Equal("1", new ManKendall(anos, Enumerable.Reverse(sube).ToArray()).resultado);
 
         var he = new Helmert(anos, sube);
         Assert.Equal(new[] { 18, 1 }, new[] { he.RunLength, he.PositiveCount });
