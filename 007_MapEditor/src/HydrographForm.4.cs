@@ -145,7 +145,7 @@ namespace MapEditor
           if (Spillways.Count == 0)
           {
             ClearResults();
-            MessageBox.Show(Localizer.Translate(HydrographForm.Messages.MissingVolumeCurve));
+            MessageBox.Show(Localizer.Translate(HydrographForm.Messages.MissingSpillways));
             return;
           }
           if (VolumeElevationCurve == null)
@@ -372,7 +372,7 @@ namespace MapEditor
           else if (HuffRadioButton.Checked)
           {
             double totalDepth = GetIntensityValue(duration * 60, returnPeriod);
-            Huff.cuartil quartile = (Huff.cuartil)HuffQuartileComboBox.SelectedIndex;
+            Huff.cuartil quartile = (Huff.cuartil)DurationUnitComboBox.SelectedIndex;
             CurrentHyetograph = new hietograma(totalDepth, duration, steps, quartile);
             Hyetographs.Add(CurrentHyetograph);
           }

@@ -34,11 +34,11 @@ namespace MapEditor
                 CurrentHyetograph = Hyetographs[0];
                 DataTable dataTable = new DataTable();
                 dataTable.TableName = Localizer.GetText("\x00a0墤媦尨崪椬椭䕮呰ȈǉȌǭɷ\u02fd̳");
-                dataTable.Columns.Add(Localizer.GetText("\x001c墤媦尨崪椬椭\u0001怳㌵猷堹"), Type.GetType(Localizer.GetText("\u2b30䕱")));
+                dataTable.Columns.Add(Localizer.GetText("\x001c墤媦尨崪椬椭\u0001怳㌵猷堹"));
                 foreach (int value in ReturnPeriods)
                 {
-                    dataTable.Columns.Add(Localizer.GetText("\x0003崪椬椭䕮䍰ȈǉȌǭɷ\u02fd̳Υϳѱ҇ӷԹ") + value.ToString() + Localizer.GetText("/ĥȬͮѯԨ"), Type.GetType(Localizer.GetText("㹲乴洶ↈ")));
-                    dataTable.Columns.Add(Localizer.GetText("\x0003崪椬椭䕮䍰ȈǉȌǭɷ\u02fd̳Υϳѱ҇ӷԹ") + value.ToString() + Localizer.GetText("/ĥȬͮѯԨ"), Type.GetType(Localizer.GetText("㹲乴洶ↈ")));
+                    dataTable.Columns.Add(Localizer.GetText("Ť崪椬椭䕮䍰ȈǉȌǭɷ\u02fd̳Υϳѱ҇ӷԹ") + value.ToString() + Localizer.GetText("/ĥȬͮѯԨ"));
+                    dataTable.Columns.Add(Localizer.GetText("\x0003崪椬椭䕮䍰ȈǉȌǭɷ\u02fd̳Υϳѱ҇ӷԹ") + value.ToString() + Localizer.GetText("/ĥȬͮѯԨ"));
                 }
                 int num = 0;
                 while (num < CurrentHyetograph.duraciones.Count)
@@ -82,7 +82,7 @@ namespace MapEditor
             dataTable.Columns.Add("Duración (h)", Type.GetType("System.String"));
             foreach (int num in ReturnPeriods)
             {
-                dataTable.Columns.Add(Localizer.GetText("Ť崪椬椭䕮䍰ȈǉȌǭɷ\u02fd̳Υϳѱ҇ӷԹ") + num.ToString() + Localizer.GetText("/ĥȬͮѯԨ"), Type.GetType(Localizer.GetText("㹲乴洶ↈ")));
+                dataTable.Columns.Add(Localizer.GetText("Ť崪椬椭䕮䍰ȈǉȌǭɷ\u02fd̳Υϳѱ҇ӷԹ") + num.ToString() + Localizer.GetText("/ĥȬͮѯԨ"));
             }
             int num2 = 0;
             while (num2 < CurrentHyetograph.duraciones.Count)
@@ -131,7 +131,6 @@ namespace MapEditor
                 }
             }
             exportContext.SaveDialog = new SaveFileDialog();
-            exportContext.SaveDialog.Filter = Localizer.GetText("ǀɎ̀崏整娣幗崍圎尉整展園崟屗崐媟堛堝圠崢嵶峼嵾崢屢");
             exportContext.SaveDialog.Title = Localizer.GetText("崊圐彊怑嵶夊嵾夬朦嵉巯崷夷巵媹彥");
             this.Cursor = Cursors.WaitCursor;
             if (exportContext.SaveDialog.ShowDialog() == DialogResult.OK)

@@ -244,11 +244,11 @@ namespace MapEditor
 
             internal void SaveResults()
             {
-                if (Path == Localizer.cfy(string.Empty))
+                if (Path == Localizer.cfy("*ŻɮͲ"))
                 {
                     Context.Owner.ExportToExcel(Context.SaveDialog.FileName);
                 }
-                if (Path == Localizer.cfy(string.Empty))
+                if (Path == Localizer.cfy("*ŷɺ͵"))
                 {
                     Context.Owner.SaveReport(Context.SaveDialog.FileName);
                 }

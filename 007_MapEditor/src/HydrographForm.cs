@@ -423,7 +423,7 @@ namespace MapEditor
                         duration = dialog.InputValue;
                         count = dialog.InputCount;
                         double totalDepth = GetIntensityValue(duration*60, returnPeriod);
-                        Huff.cuartil quartile = (Huff.cuartil)HuffQuartileComboBox.SelectedIndex;
+                        Huff.cuartil quartile = (Huff.cuartil)DurationUnitComboBox.SelectedIndex;
                         CurrentHyetograph = new hietograma(totalDepth, duration, (double)count, quartile);
                         for (int i = 0; i < count; i++) { durations.Add(CurrentHyetograph.duraciones[i]); depths.Add(CurrentHyetograph.laminas[i]); }
                     }

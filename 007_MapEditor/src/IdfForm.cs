@@ -115,12 +115,66 @@ namespace MapEditor
    }
   }
 
+  // The IDF table of the selected series: a row per return period of the project, a column per duration from 20 min
+  // to 24 h (the steps buttonArealReduction walks), each cell what ComputeIntensity gives; then its chart.
   private void buttonPlot_Click(object sender, EventArgs e)
   {
+   try
+   {
+    if (this.radioModelEK.Checked)
+    {
+     belvito.EKParmForm exponent = new belvito.EKParmForm();
+
+     if (exponent.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+     {
+      return;
+     }
+     this.Values = new List<Double> { exponent.DischargeCoefficient };
+    }
+    DataTable table = new DataTable();
+
+    table.Columns.Add(Localizer.cfy(""), typeof(double));
+    for (double duration = 20.0; duration <= 1440.0; duration = this.NextDurationStep(duration))
+    {
+     table.Columns.Add(duration.ToString(), typeof(double));
+    }
+    foreach (double returnPeriod in Startup.Records[Startup.RetryCount].ReturnPeriods)
+    {
+     DataRow row = table.Rows.Add(returnPeriod);
+     int column = 1;
+
+     for (double duration = 20.0; duration <= 1440.0; duration = this.NextDurationStep(duration))
+     {
+      row[column++] = this.ComputeIntensity(duration, returnPeriod, this.Values);
+     }
+    }
+    this.tableResults.DataSource = table;
+    this.RefreshResults();
+   }
+   catch
+   {
+    MessageBox.Show(Localizer.cfy(""));
+   }
   }
 
+  // The chart of the table: one curve per return period (row), duration against value.
   private void RefreshResults()
   {
+   this.chart.Series.Clear();
+
+   foreach (DataGridViewRow row in this.tableResults.Rows)
+   {
+    Series series = new Series(row.Cells[0].Value.ToString());
+
+    series.ChartType = SeriesChartType.Spline;
+    series.BorderWidth = 1;
+    series.Color = this.RandomColor();
+    for (int column = 1; column < this.tableResults.Columns.Count; column++)
+    {
+     series.Points.AddXY(Convert.ToDouble(this.tableResults.Columns[column].HeaderText), Convert.ToDouble(row.Cells[column].Value));
+    }
+    this.chart.Series.Add(series);
+   }
   }
 
   private void comboStations_SelectedIndexChanged(object sender, EventArgs e)
@@ -294,7 +348,7 @@ namespace MapEditor
       return 1.0;
      }
 
-     double baseDepth = secondary.Datos[0];
+     double baseDepth = secondary.Datos[index];
      MathLib.AjusteCurvas.Bell bell = new MathLib.AjusteCurvas.Bell(baseDepth);
 
      return reduction * bell.GetValue(returnPeriod, duration);

@@ -187,7 +187,6 @@ namespace belvito
                 {
 
                     OpenFileDialog filedialog = new OpenFileDialog();
-                    filedialog.Filter = TextLookup.Lookup("¯k0;¯1?");
                     filedialog.SupportMultiDottedExtensions = false;
                     filedialog.FilterIndex = 0;
                     filedialog.Multiselect = false;
