@@ -71,7 +71,7 @@ namespace MapEditor
                 seriesMaximas = new List<Serie>();
 
                 foreach (Estacion estacion in estacionesProyecto.EstacionesT)
-                    seriesMaximas.AddRange(estacion.Series.Where(x => x.parametro == Parametro.Precipitacion && x.TipoS == Tipo.Maxima && x.temporalidad == Temporalidad.Diaria).ToList());
+                    seriesMaximas.AddRange(estacion.Series.Where(x => x.parametro == Parametro.Precipitacion && x.TipoS == Tipo.Maxima && x.temporalidad == Temporalidad.Anual).ToList());
 
                 seriesDisponibles = new List<Serie>(seriesMaximas);
 
@@ -169,7 +169,7 @@ namespace MapEditor
                 {
 
                     SeriesForm2 ct = new SeriesForm2();
-                    ct.Series = seriesSeleccionadas;
+                    ct.Series = seriesMaximas;
                     ct.SeriesValues = factores;
                     ct.SeriesFlags = indicadores;
 
@@ -267,7 +267,7 @@ namespace MapEditor
 
                     double valor = 0;
 
-                    var idf = new IdfModel(tipoIdf, false, 1.0, serie, factores[indice], modalidad, unidades, SampleCount, 5.0, 24*60);
+                    var idf = new IdfModel(tipoIdf, false, 1.0, serie, factores[seriesMaximas.IndexOf(serie)], modalidad, unidades, SampleCount, 5.0, 24*60);
 
                     valor = idf.GetDatoII((int)periodo, duracion*60.0, unidades, modalidad);
 
@@ -322,8 +322,8 @@ namespace MapEditor
                     DataTable tablaNodos = new DataTable();
 
                     tablaNodos.Columns.Add("PK", typeof(string));
-                    tablaNodos.Columns.Add("Y", typeof(double));
                     tablaNodos.Columns.Add("X", typeof(double));
+                    tablaNodos.Columns.Add("Y", typeof(double));
                     tablaNodos.Columns.Add("Intensidad", typeof(double));
 
                     limites2.Xmin = listapuntosutm[0].X;
@@ -341,11 +341,11 @@ namespace MapEditor
 
                         capas2[nodo] = new ShapeRW.Layer(ShapeRW.Shape_Tipo.POINT, listapuntosutm[nodo]);
 
-                        if (ubicaciones[nodo].X < limites2.Xmin) limites2.Xmin = ubicaciones[nodo].X;
-                        if (ubicaciones[nodo].X > limites2.Xmax) limites2.Xmax = ubicaciones[nodo].X;
+                        if (listapuntosutm[nodo].X < limites2.Xmin) limites2.Xmin = listapuntosutm[nodo].X;
+                        if (listapuntosutm[nodo].X > limites2.Xmax) limites2.Xmax = listapuntosutm[nodo].X;
 
-                        if (ubicaciones[nodo].Y < limites2.Ymin) limites2.Ymin = ubicaciones[nodo].Y;
-                        if (ubicaciones[nodo].Y > limites2.Ymax) limites2.Ymax = ubicaciones[nodo].Y;
+                        if (listapuntosutm[nodo].Y < limites2.Ymin) limites2.Ymin = listapuntosutm[nodo].Y;
+                        if (listapuntosutm[nodo].Y > limites2.Ymax) limites2.Ymax = listapuntosutm[nodo].Y;
 
                         nodo++;
 

@@ -45,8 +45,8 @@ namespace MapEditor
             {
                 nums3.Add(num2 * Convert.ToDouble(dataRow1.ItemArray[1]));
             }
-            serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums2.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Observado, Temporalidad.Diario));
-            serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums3.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Svt, Temporalidad.Diario));
+            serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums2.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Observado, Temporalidad.Simultanea));
+            serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums3.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Svt, Temporalidad.Simultanea));
         }
     }
 

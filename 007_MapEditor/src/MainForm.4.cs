@@ -313,8 +313,8 @@ namespace MapEditor
                 {
                     nums3.Add(num2 * Convert.ToDouble(dataRow1.ItemArray[1]));
                 }
-                serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums2.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Observado, Temporalidad.Diario));
-                serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums3.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Svt, Temporalidad.Diario));
+                serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums2.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Observado, Temporalidad.Simultanea));
+                serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums3.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Svt, Temporalidad.Simultanea));
             }
             while (thread.ThreadState == System.Threading.ThreadState.Running)
             {
@@ -411,6 +411,7 @@ namespace MapEditor
                 }
                 SeriesChartForm2 chart = new SeriesChartForm2();
                 chart.Scale = this.mapHost.MapView.SelectedMap.Layers[Startup.Records[Startup.RetryCount].StartYear.Value].ShapeFile.Area;
+                if (Startup.Records[Startup.RetryCount].ReferenceSystem != SistemaReferencia.UnidadesCartesianas) chart.Scale = GeoTools.transforma_UTM.GetAreaGeoToUTM(this.mapHost.MapView.SelectedMap.Layers[Startup.Records[Startup.RetryCount].StartYear.Value].ShapeFile);
                 chart.ShowDialog();
             }
             catch

@@ -276,7 +276,8 @@ namespace MapEditor
                     }
                 }
                 chart.Series.Add(listmax[0]);
-                this.resultSeries = new Serie(selected.Name, selected.estacion, dias.ToArray(), listqe.ToArray(), Parametro.qe, Tipo.recorridos, Temporality);
+                List<double> volumes = Temporality == Temporalidad.Mensual ? ff.Select(p => Math.Round((this.Scale / 1000.0) * listfactorc[0] * p / 1000, Startup.Records[Startup.RetryCount].nc)).ToList() : listqe;
+                this.resultSeries = new Serie(selected.Name, selected.estacion, dias.ToArray(), volumes.ToArray(), Parametro.qe, Tipo.recorridos, Temporality);
                 st.Rows.Add(new object[] {Localizer.cfy(""), Math.Round(ff.Average(), Startup.Records[Startup.RetryCount].nc),
                                            Math.Round(listfactorc.Average(), Startup.Records[Startup.RetryCount].nc),
                                            Math.Round(listqe.Average(), Startup.Records[Startup.RetryCount].nc)});
@@ -818,7 +819,6 @@ namespace MapEditor
             saveButton.TabIndex = 7;
             saveButton.Text = Localizer.cfy("");
             saveButton.UseVisualStyleBackColor = true;
-            saveButton.Visible = false;
             saveButton.Click += new System.EventHandler(this.SaveButton_Click);
             // 
             // kLabel

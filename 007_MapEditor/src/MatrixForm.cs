@@ -44,13 +44,13 @@ namespace MapEditor
       {    units=Startup.Records[Startup.RetryCount].mr;
            correlationTable.Presicion=Startup.Records[Startup.RetryCount].nc;
            distanceTable.Presicion=Startup.Records[Startup.RetryCount].nc;
+           loaded=true;
            temporalityComboBox.SelectedIndex=1;
            typeComboBox.SelectedIndex=0;
            parameterComboBox.SelectedIndex=0;
            distanceComboBox.SelectedIndex=0;
            correlationTable.DataSource=Startup.Records[Startup.RetryCount].mw.CalculaMatCorr(0,0,Temporalidad.Diaria);
            distanceTable.DataSource=Startup.Records[Startup.RetryCount].mw.CalculaMatDistEuclidiana(units);
-           loaded=true;
       }
       catch
       {
@@ -100,7 +100,7 @@ namespace MapEditor
     void temporalityComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
         if (!loaded){return;}
-        temporality=(Temporalidad)(temporalityComboBox.SelectedIndex+1);
+        temporality=(Temporalidad)temporalityComboBox.SelectedIndex;
     }
 
     void typeComboBox_SelectedIndexChanged(object sender, EventArgs e)

@@ -110,7 +110,7 @@ namespace MapEditor
 
         private void cambio_temporalidad(object sender, EventArgs e)
         {
-            temporalidad = (Temporalidad)(entradaMedia.SelectedIndex + 1);
+            temporalidad = (Temporalidad)entradaMedia.SelectedIndex;
             RefreshSeriesList();
         }
 

@@ -63,7 +63,7 @@ namespace MapEditor
                     newStation = new Estacion(codigoEstacion.Text, nombreEstacion.Text,
                             new Ubicacion(Convert.ToDouble(Xutm.Text), Convert.ToDouble(Yutm.Text), Convert.ToDouble(altitud.Text)),
                             new Ubicacion(proyeccion.ToUTM(SistemaReferencia.UTM, new PointF((float)Convert.ToDouble(Xutm.Text), (float)Convert.ToDouble(Yutm.Text)), zonautm), Convert.ToDouble(altitud.Text)), true);
-                    Startup.Records[Startup.RetryCount].Stations.AddEstacion(newStation, Startup.Records[Startup.RetryCount].Label);
+                    Startup.Records[Startup.RetryCount].Stations.AddEstacion(newStation, Startup.Records[Startup.RetryCount].Label + "\\estacion");
                     Map.SelectedMap.Layers[Startup.Records[Startup.RetryCount].EndYear.Value].Reload();
                 }
 
@@ -72,7 +72,7 @@ namespace MapEditor
                     newStation = new Estacion(codigoEstacion.Text, nombreEstacion.Text,
                           new Ubicacion(proyeccion.togeo(SistemaReferencia.Coordenadas, new PointF((float)Convert.ToDouble(Xutm.Text), (float)Convert.ToDouble(Yutm.Text)), zonautm), Convert.ToDouble(altitud.Text)),
                           new Ubicacion(Convert.ToDouble(Xutm.Text), Convert.ToDouble(Yutm.Text), Convert.ToDouble(altitud.Text)), true);
-                    Startup.Records[Startup.RetryCount].Stations.AddEstacion(newStation, Startup.Records[Startup.RetryCount].Label);
+                    Startup.Records[Startup.RetryCount].Stations.AddEstacion(newStation, Startup.Records[Startup.RetryCount].Label + "\\estacion");
                     Map.SelectedMap.Layers[Startup.Records[Startup.RetryCount].EndYear.Value].Reload();
                 }
 
@@ -189,6 +189,7 @@ namespace MapEditor
 
                 Serie newS = new Serie(nombreSerie.Text, Stations.EstacionesT[MetaEst.SelectedIndex], Fechas.ToArray(), Datos.ToArray(),
                     Parametro.No_Especificado, Tipo.Original, Temporalidad.Diaria);
+                Stations.EstacionesT[MetaEst.SelectedIndex].Series.Add(newS);
                 _StreamReader.Close();
                 MessageBox.Show("Serie anadida exitosamente");
             }
@@ -198,7 +199,7 @@ namespace MapEditor
             try
             {
                 int c = MetaEst.SelectedIndex;
-                Startup.Records[Startup.RetryCount].Stations.RemoveEstacion(c, Startup.Records[Startup.RetryCount].Label);
+                Startup.Records[Startup.RetryCount].Stations.RemoveEstacion(c, Startup.Records[Startup.RetryCount].Label + "\\estacion");
                 Map.SelectedMap.Layers[Startup.Records[Startup.RetryCount].EndYear.Value].Reload();
                 ((System.Windows.Forms.Control)Map).Refresh();
                 ReloadStations();
@@ -306,7 +307,7 @@ namespace MapEditor
                             SelectedStation.Series.Add(new Serie(newS.Name, SelectedStation, uniMensual[0], uniMensual[5],
                                 newS.parametro, newS.TipoS, Temporalidad.Anual));
                         else if (tipo == Tipo.Promedios)
-                            SelectedStation.Series.Add(new Serie(newS.Name, SelectedStation, uniMensual[0], uniMensual[7],
+                            SelectedStation.Series.Add(new Serie(newS.Name, SelectedStation, uniMensual[0], uniMensual[6],
                                 newS.parametro, newS.TipoS, Temporalidad.Anual));
                         else SelectedStation.Series.Add(new Serie(newS.Name, SelectedStation, uniMensual[0], uniMensual[1],
                                 newS.parametro, newS.TipoS, Temporalidad.Anual));

@@ -456,7 +456,7 @@ namespace MapEditor
 					}
 					else if (selectedType == (Tipo)2)
 					{
-						currentStation.Series.Add(new Serie(filled.Name, currentStation, processed[0], processed[7], filled.parametro, filled.TipoS, (Temporalidad)2));
+						currentStation.Series.Add(new Serie(filled.Name, currentStation, processed[0], processed[6], filled.parametro, filled.TipoS, (Temporalidad)2));
 					}
 					else
 					{
@@ -559,6 +559,7 @@ namespace MapEditor
 				string name = selectedSeriesTextBox.Text;
 				int completed = 0;
 				Tuple<double[], double[], int> result = new Tuple<double[], double[], int>(new double[0], new double[0], 0);
+				List<Tuple<double[], double[], int>> results = new List<Tuple<double[], double[], int>>();
 				if (selectedTemporality == (Temporalidad)0)
 				{
 					result = Series_Llenado.CompletaSerie(targetSeries, keratorSeries, (Series_Llenado.Metodo)0, Math.Round(startDateControl.GetFecha(), 4), Math.Round(endDateControl.GetFecha(), 4));
@@ -572,6 +573,7 @@ namespace MapEditor
 					result = Series_Llenado.CompletaSerie(targetSeries, keratorSeries, (Series_Llenado.Metodo)0, Math.Truncate(startDateControl.GetFecha()), Math.Truncate(endDateControl.GetFecha()));
 				}
 				completed += result.Item3;
+				results.Add(result);
 				if (selectedTemporality == (Temporalidad)0)
 				{
 					result = Series_Llenado.CompletaSerie(targetSeries, keratorSeries, (Series_Llenado.Metodo)1, Math.Round(startDateControl.GetFecha(), 4), Math.Round(endDateControl.GetFecha(), 4));
@@ -585,6 +587,7 @@ namespace MapEditor
 					result = Series_Llenado.CompletaSerie(targetSeries, keratorSeries, (Series_Llenado.Metodo)1, Math.Truncate(startDateControl.GetFecha()), Math.Truncate(endDateControl.GetFecha()));
 				}
 				completed += result.Item3;
+				results.Add(result);
 				if (selectedTemporality == (Temporalidad)0)
 				{
 					result = Series_Llenado.CompletaSerie(targetSeries, keratorSeries, (Series_Llenado.Metodo)2, Math.Round(startDateControl.GetFecha(), 4), Math.Round(endDateControl.GetFecha(), 4));
@@ -598,6 +601,11 @@ namespace MapEditor
 					result = Series_Llenado.CompletaSerie(targetSeries, keratorSeries, (Series_Llenado.Metodo)2, Math.Truncate(startDateControl.GetFecha()), Math.Truncate(endDateControl.GetFecha()));
 				}
 				completed += result.Item3;
+				results.Add(result);
+				// each date's value is the mean of the three methods' values
+				var byDate = results.SelectMany(r => r.Item1.Zip(r.Item2, (fecha, dato) => Tuple.Create(fecha, dato))).GroupBy(x => x.Item1).OrderBy(g => g.Key).ToList();
+				result = new Tuple<double[], double[], int>(byDate.Select(g => g.Key).ToArray(), byDate.Select(g => Math.Round(g.Average(x => x.Item2), 2)).ToArray(), 0);
+				completed = result.Item1.Count(fecha => !targetSeries.Fechas.Contains(fecha));
 				currentStation.Series.Add(new Serie(name, currentStation, result.Item1, result.Item2, selectedParameter, selectedType, selectedTemporality));
 				Serie filled = new Serie(name, currentStation, result.Item1, result.Item2, selectedParameter, selectedType, selectedTemporality);
 				MessageBox.Show("Se han completado " + completed.ToString() + " datos");
@@ -666,7 +674,7 @@ namespace MapEditor
 					}
 					else if (selectedType == (Tipo)2)
 					{
-						currentStation.Series.Add(new Serie(filled.Name, currentStation, processed[0], processed[7], filled.parametro, filled.TipoS, (Temporalidad)2));
+						currentStation.Series.Add(new Serie(filled.Name, currentStation, processed[0], processed[6], filled.parametro, filled.TipoS, (Temporalidad)2));
 					}
 					else
 					{

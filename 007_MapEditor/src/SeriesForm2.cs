@@ -140,7 +140,7 @@ namespace MapEditor
                     else
                         warningLabel.Text = "";
 
-                    factorValue = value / baseValue;
+                    factorValue = value / (double)evaporatedUpDown.Value;
 
                     addedUpDown.Value = (decimal)value;
                     coefficientUpDown.Value = (decimal)factorValue;
