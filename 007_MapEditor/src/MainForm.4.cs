@@ -291,30 +291,7 @@ namespace MapEditor
                     thread3.Start();
                     continue;
                 }
-                Serie serie3 = serie2;
-                List<double> nums = serie3.Datos.ToList<double>();
-                AplicaDistribucionF aplicaDistribucionF = new AplicaDistribucionF(nums.ToArray(), 5, 0.8, default(CriterioBAj), Startup.Records[Startup.RetryCount].ValidityFlags);
-                aplicaDistribucionF.OptimizaDosP(0.65, 0.98);
-                DataTable dataTable = aplicaDistribucionF.Extrapola(Startup.Records[Startup.RetryCount].ReturnPeriods.ToArray(), 0);
-                List<double> nums1 = new List<double>();
-                List<double> nums2 = new List<double>();
-                List<double> nums3 = new List<double>();
-                IEnumerable<Serie> series3 = serie3.estacion.Series.Where<Serie>((Serie x) => x.parametro == Parametro.Precipitacion);
-                List<Serie> series4 = series3.ToList<Serie>();
-                double p602 = FuncionesMultiples.GetP602(serie3.Datos.Average(), series4[0].Datos.Average());
-                double num2 = 0;
-                foreach (DataRow dataRow in dataTable.Rows)
-                {
-                    nums1.Add(Convert.ToDouble(dataRow.ItemArray[0]));
-                    nums2.Add(1.13 * Convert.ToDouble(dataRow.ItemArray[1]));
-                }
-                num2 = p602 / nums2[scale.Position];
-                foreach (DataRow dataRow1 in dataTable.Rows)
-                {
-                    nums3.Add(num2 * Convert.ToDouble(dataRow1.ItemArray[1]));
-                }
-                serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums2.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Observado, Temporalidad.Simultanea));
-                serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums3.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Svt, Temporalidad.Simultanea));
+                ExtrapolateSeries(serie2, scale);
             }
             while (thread.ThreadState == System.Threading.ThreadState.Running)
             {
@@ -331,6 +308,37 @@ namespace MapEditor
             while (thread5.ThreadState == System.Threading.ThreadState.Running)
             {
             }
+        }
+
+        /// <summary>
+        /// Extrapolates one series to the project's return periods and adds its two FrecuenciaExcedencia series to its
+        /// station: ProcessSeries runs it inline when its threads are busy, the extrapolation jobs on their threads.
+        /// </summary>
+        internal static void ExtrapolateSeries(Serie serie3, ScaleIndex scale)
+        {
+            List<double> nums = serie3.Datos.ToList<double>();
+            AplicaDistribucionF aplicaDistribucionF = new AplicaDistribucionF(nums.ToArray(), 5, 0.8, default(CriterioBAj), Startup.Records[Startup.RetryCount].ValidityFlags);
+            aplicaDistribucionF.OptimizaDosP(0.65, 0.98);
+            DataTable dataTable = aplicaDistribucionF.Extrapola(Startup.Records[Startup.RetryCount].ReturnPeriods.ToArray(), 0);
+            List<double> nums1 = new List<double>();
+            List<double> nums2 = new List<double>();
+            List<double> nums3 = new List<double>();
+            IEnumerable<Serie> series3 = serie3.estacion.Series.Where<Serie>((Serie x) => x.parametro == Parametro.Precipitacion);
+            List<Serie> series4 = series3.ToList<Serie>();
+            double p602 = FuncionesMultiples.GetP602(serie3.Datos.Average(), series4[0].Datos.Average());
+            double num2 = 0;
+            foreach (DataRow dataRow in dataTable.Rows)
+            {
+                nums1.Add(Convert.ToDouble(dataRow.ItemArray[0]));
+                nums2.Add(1.13 * Convert.ToDouble(dataRow.ItemArray[1]));
+            }
+            num2 = p602 / nums2[scale.Position];
+            foreach (DataRow dataRow1 in dataTable.Rows)
+            {
+                nums3.Add(num2 * Convert.ToDouble(dataRow1.ItemArray[1]));
+            }
+            serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums2.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Observado, Temporalidad.Simultanea));
+            serie3.estacion.Series.Add(new Serie(serie3.Name, serie3.estacion, nums1.ToArray(), nums3.ToArray(), Parametro.FrecuenciaExcedencia, Tipo.Svt, Temporalidad.Simultanea));
         }
 
         private void ShowMapSettings2(object c, EventArgs s)
