@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using basesclimatologicas;
 using Brisato;
 using MathLib;
@@ -30,16 +27,7 @@ public class BuscarOnlineTests : IDisposable
                 s.AppendFormat(CultureInfo.InvariantCulture, "D;{0}001;0;{1:yyyy-MM-dd};{0}\n", k, f);
             File.WriteAllText(Path.Combine(served, k + ".EST"), s.ToString());
         }
-        var libre = new TcpListener(IPAddress.Loopback, 0);
-        libre.Start();
-        int port = ((IPEndPoint)libre.LocalEndpoint).Port;
-        libre.Stop();
-        server = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory \"{served}\"")
-            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-        server.BeginErrorReadLine();
-        server.BeginOutputReadLine();
-        buscar.UrlBase = $"http://127.0.0.1:{port}/";
-        for (int i = 0; i < 100 && buscar.GetOnlineVersion() == 0; i++) Thread.Sleep(100);
+        server = ClimateDataTests.Serve(served);
     }
 
     public void Dispose()

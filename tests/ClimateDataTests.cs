@@ -29,16 +29,23 @@ public class ClimateDataTests : IDisposable
         Directory.CreateDirectory(data); // database 26 installed at an older version
         File.WriteAllText(Path.Combine(data, "26.EST"), "26 datos\n");
         File.WriteAllText(Path.Combine(data, "26.ver"), "202301");
+        server = Serve(served);
+    }
+
+    /// <summary>Serves the folder on a free 127.0.0.1 port with python3 -m http.server and points buscar.UrlBase at it.</summary>
+    internal static Process Serve(string served)
+    {
         var libre = new TcpListener(IPAddress.Loopback, 0);
         libre.Start();
         int port = ((IPEndPoint)libre.LocalEndpoint).Port;
         libre.Stop();
-        server = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory \"{served}\"")
+        Process server = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory \"{served}\"")
             { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
         server.BeginErrorReadLine();
         server.BeginOutputReadLine();
         buscar.UrlBase = $"http://127.0.0.1:{port}/";
         for (int i = 0; i < 100 && buscar.GetOnlineVersion() == 0; i++) Thread.Sleep(100);
+        return server;
     }
 
     public void Dispose()
