@@ -345,18 +345,29 @@ namespace exartimata
         {
             base.OnColumnHeaderMouseDoubleClick(e);
             ColumProp f = new ColumProp();
-            f.listView1.Items.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Nombre")))));
+            f.listView1.Items.Add(StringDecoder.Decode("Nombre de la Columna"));
             f.listView1.Items[0].SubItems.Add(Columns[e.ColumnIndex].Name);
-            f.listView1.Items.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Tipo")))));
-            if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("String")))))
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Cadena")))));
-            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Double")))))
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Numerico")))));
-            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Int32")))))
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Numerico")))));
-            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Decimal")))))
-                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Numerico")))));
-            else f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(SecondaryStringDecoder.Decode(TertiaryStringDecoder.Decode(QuaternaryStringDecoder.Decode("Desconocido")))));
+            f.listView1.Items.Add(StringDecoder.Decode("PŪɲͮ"));
+            if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode("System.Single"))
+            {
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("True"));
+            }
+            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode("System.Double"))
+            {
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("True"));
+            }
+            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode("LŪɷ̱г"))
+            {
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("False"));
+            }
+            else if (Columns[e.ColumnIndex].ValueType.Name == StringDecoder.Decode(""))
+            {
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode(""));
+            }
+            else
+            {
+                f.listView1.Items[1].SubItems.Add(StringDecoder.Decode("False"));
+            }
             f.ShowDialog();
         }
 

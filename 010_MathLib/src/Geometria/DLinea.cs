@@ -91,6 +91,15 @@ namespace MathLib.Geometria
             this.Gradient = (this.Start.Y - this.End.Y) / (this.Start.X - this.End.X);
 
         }
+        public System.Drawing.PointF p1 { get { return new System.Drawing.PointF((float)this.Start.X, (float)this.Start.Y); } }
+        public System.Drawing.PointF p2 { get { return new System.Drawing.PointF((float)this.End.X, (float)this.End.Y); } }
+
+        // Two segments cross where their lines meet inside both boxes.
+        public Tuple<bool, System.Drawing.PointF> IsCorssingLine(DLinea Linea)
+        {
+            System.Drawing.PointF punto = this.PInterseccion(Linea);
+            return new Tuple<bool, System.Drawing.PointF>(!this.IsParalela(Linea) && this.ISInBox(punto) && Linea.ISInBox(punto), punto);
+        }
         public bool IsParalela(DLinea Linea)
         {
             // Compares the gradients exactly.

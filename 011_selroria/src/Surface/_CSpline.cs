@@ -1,3 +1,5 @@
+using Line = MathLib.Geometria.DLinea;
+using Punto2D = MathLib.Geometria.DPunto;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +31,113 @@ namespace Surface
             this.Interpoint = interpoints.ToList();
             this.Interpoint = this.Points;
             this.z = Cota;
+        }
+
+        private void AgrupaLineas()
+        {
+            int control = 1;
+            //Genera las líneas pasadas en puntos
+            List<Line> listLines = new List<Line>();
+            // n points give n - 1 segments. With fewer than two points no segment is built, and
+            // the scan below does nothing.
+            while (control < Points.Count)
+            {
+                //Genero una línea
+                Line l = new Line(new Punto2D(Points[control - 1].X, Points[control - 1].Y),
+                                  new Punto2D(Points[control].X, Points[control].Y));
+                //Añado la línea recién generada a la lista de líneas
+                listLines.Add(l);
+                control++;
+            }
+
+            control = 0;
+            //Recorro cada línea
+            while (control < listLines.Count)
+            {
+                //Seleccionamos cada línea de la lista
+                Line current = listLines[control];
+                //Índices de las líneas que cortan a la línea actual
+                List<int> IndexPointComparados = new List<int>();
+                //Puntos de corte encontrados
+                List<PointF> ClasificadosP = new List<PointF>();
+                int naci = 0;
+                while (naci < listLines.Count)
+                {
+                    //No se compara la línea consigo misma
+                    if (control != naci)
+                    {
+                        Tuple<bool, PointF> res = current.IsCorssingLine(listLines[naci]);
+
+                        if (res.Item1)
+                        {
+                            IndexPointComparados.Add(naci);
+                            ClasificadosP.Add(res.Item2);
+                        }
+                    }
+                    naci++;
+                }
+                //Si hay más de un punto que casa con la línea actual
+                if (IndexPointComparados.Count > 1)
+                {
+                    naci = 0;
+                    bool flag = false;
+                    // Crossing points are checked in pairs, stepping by two. Only two consecutive
+                    // equal points, found through two different segments, trigger a rebuild.
+                    while (naci + 1 < IndexPointComparados.Count)
+                    {
+                        if (ClasificadosP[naci] == ClasificadosP[naci + 1])
+                        {
+                            //No se tratan los cortes entre la primera y la última línea
+                            if (!(IndexPointComparados[naci] == 0 && IndexPointComparados[naci + 1] == listLines.Count - 1) &&
+                                !(IndexPointComparados[naci + 1] == 0 && IndexPointComparados[naci] == listLines.Count - 1))
+                            {
+                                //Reconstruye los puntos saltando el bucle entre las dos líneas
+                                Points = new List<PointF>();
+                                if (listLines.Count > 0)
+                                {
+                                    Points.Add(listLines[0].p1);
+                                    int idx = 0;
+                                    while (idx < listLines.Count)
+                                    {
+                                        // On reaching the first crossing segment, the crossing
+                                        // point is added and idx jumps to the second segment.
+                                        // After the increment, the points between the two segments
+                                        // are skipped and the loop is cut out.
+                                        if (idx == IndexPointComparados[naci])
+                                        {
+                                            Points.Add(ClasificadosP[naci]);
+                                            idx = IndexPointComparados[naci + 1];
+                                            flag = true;
+                                        }
+                                        else
+                                        {
+                                            Points.Add(listLines[idx].p2);
+                                        }
+                                        idx++;
+                                    }
+                                }
+                            }
+                        }
+                        naci += 2;
+                    }
+
+                    //Si se han modificado los puntos, se vuelven a generar las líneas
+                    if (flag)
+                    {
+                        control = 1;
+                        listLines = new List<Line>();
+                        while (control < Points.Count)
+                        {
+                            Line l = new Line(new Punto2D(Points[control - 1].X, Points[control - 1].Y),
+                                              new Punto2D(Points[control].X, Points[control].Y));
+                            listLines.Add(l);
+                            control++;
+                        }
+                        control = 0;
+                    }
+                }
+                control++;
+            }
         }
     }
 
