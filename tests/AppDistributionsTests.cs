@@ -35,6 +35,8 @@ public class AppDistributionsTests : IDisposable
 
     public void Dispose()
     {
+        Dialogs.Set(Dialogs.Get(form, "worker"), "keepRunning", false); // a progress loop left by a failed job ends before its form goes
+        for (int i = 0; i < 500 && !Idle; i++) { Application.DoEvents(); Thread.Sleep(20); }
         form.Dispose();
         dialogs.Dispose();
         Directory.Delete(dir, true);
@@ -138,6 +140,9 @@ public class AppDistributionsTests : IDisposable
         Dialogs.Click(form, "OnRefreshClick");
         Dialogs.WaitFor(() => Service.FDistribuciones.Any(d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos && !before.Contains(d)) && Idle);
         Assert.Same(Service.Resumen, Grid("distributionGrid").DataSource);
+        Distribucion fitted = before.Single(d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos), optimised = Service.FDistribuciones.Single(d => d.Tipo == fitted.Tipo);
+        Assert.True(optimised.Error <= fitted.Error, $"{optimised.Error} > {fitted.Error}");
+        Assert.InRange(optimised.Sdata.p, 0.70, 0.95);
         Assert.Empty(dialogs.Messages);
     }
 

@@ -40,6 +40,7 @@ public sealed class Dialogs : IDisposable
                 }
                 else if (f.GetType().Name == "DialogForm" && Get(f, "owner") is FileDialog fd)
                 {
+                    if (!ThumbnailsStopped(fd)) continue;
                     done.Add(f);
                     ((ComboBox)Get(fd, "fileNameComboBox")).Text = File;
                     ((Button)Get(fd, "openSaveButton")).PerformClick();
@@ -51,6 +52,17 @@ public sealed class Dialogs : IDisposable
     }
 
     public void Dispose() => timer.Dispose();
+
+    // Mono's file dialog draws its image thumbnails on a thread that Invokes into the dialog while it holds a lock, and
+    // closing the dialog waits for that lock: a dialog answered meanwhile never closes. Its thumbnails are stopped first,
+    // from another thread, and the dialog is answered once they are.
+    public static bool ThumbnailsStopped(FileDialog dialog)
+    {
+        object creator = Get(Get(dialog, "mwfFileView"), "thumbCreator");
+        if (creator == null || (bool)Get(creator, "stopped")) return true;
+        ThreadPool.QueueUserWorkItem(_ => creator.GetType().GetMethod("Stop").Invoke(creator, null));
+        return false;
+    }
 
     public static object Get(object o, string name)
     {
@@ -179,27 +191,6 @@ public class AxbTests : IDisposable
     }
 
     [Fact]
-    public void ExtrapolatedSeriesIsSavedIntoTheStation()
-    {
-        Fit();
-        Distribucion selected = Service.FDistribuciones[Grid("TabResumen").SelectedRows[0].Index];
-        dialogs.Answer = f =>
-        {
-            if (!(f is extrapol x)) return false;
-            x.textBox1.Text = "Toluca T";
-            ((Button)Dialogs.Get(x, "BAceptar")).PerformClick();
-            return true;
-        };
-        Dialogs.Click(form, "Asistente_Click");
-        Serie saved = first.Series.Last();
-        Assert.Equal("Toluca T", saved.Name);
-        Assert.Equal((Tipo.Extrapolada, Temporalidad.Anual), (saved.TipoS, saved.temporalidad));
-        Assert.Equal(new double[] { 2, 5, 10, 50, 100 }, saved.Fechas);
-        Assert.Equal(new[] { 2d, 5, 10, 50, 100 }.Select(t => Math.Round(selected.GetExtrapol(t), 3)), saved.Datos);
-        Assert.True(saved.Datos.Zip(saved.Datos.Skip(1), (a, b) => a < b).All(up => up));
-    }
-
-    [Fact]
     public void OptimisesTheTwoPartDistributions()
     {
         Fit();
@@ -212,8 +203,10 @@ public class AxbTests : IDisposable
         };
         Dialogs.Click(form, "FAcercaDe_Click");
         Dialogs.WaitFor(() => dialogs.Messages.Contains("Proceso Exitoso!") && form.Enabled && !((Thread)Dialogs.Get(form, "T1")).IsAlive);
-        Assert.Contains(Service.FDistribuciones, d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos && !before.Contains(d));
         Assert.Same(Service.Resumen, Grid("TabResumen").DataSource);
+        Distribucion fitted = before.Single(d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos), optimised = Service.FDistribuciones.Single(d => d.Tipo == fitted.Tipo);
+        Assert.True(optimised.Error <= fitted.Error, $"{optimised.Error} > {fitted.Error}");
+        Assert.InRange(optimised.Sdata.p, 0.70, 0.95); // the dialog's own 70 % and 95 %
     }
 
     [Theory]

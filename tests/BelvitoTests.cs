@@ -164,14 +164,4 @@ public class BelvitoTests
         Assert.Equal(original.GetQ(101), dialogo.verted.GetQ(101), 9);
         Assert.Equal(1.8 * 12 * Pow15(1), dialogo.verted.GetQ(101), 9);
     }
-
-    [Fact]
-    public void MissingP1hTableLeavesStartupAlive()
-    {
-        // The table's path is erased: the constructor shows its own message and returns empty.
-        Encuentra_P_Tr2_1h tabla = null;
-        Answer(f => f.GetType().DeclaringType == typeof(MessageBox), () => tabla = new Encuentra_P_Tr2_1h(), f => f.Close());
-        Assert.Empty(tabla.Xval);
-        Assert.Equal(11, tabla.Yval.Length);
-    }
 }

@@ -375,9 +375,6 @@ public class HydrographFormTests : IDisposable
             WaitFor(() => service() != null && Get<DataGridView>(p, "TabResumen").Rows.Count > 0 && idle(), "fit");
             Assert.Equal(Maxima.OrderBy(m => m), service().SerieT.Datos.OrderBy(m => m));
 
-            On<Ax_b.optimizaf>(o => Get<Button>(o, "BAceptar").PerformClick());
-            Click(p, "FAcercaDe_Click"); // two-parameter partition
-            WaitFor(() => dialogs.Messages.Contains("Proceso Exitoso!") && idle(), "optimise");
             Click(p, "CBProb_Click"); // sorted by Kolmogorov-Smirnov; the first is chosen
             Get<DataGridView>(p, "TabResumen").Rows[0].Selected = true;
             chosen = service().FDistribuciones[0];

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -55,8 +56,9 @@ public class MapEditorTests : IDisposable
             if (type.EndsWith("MessageBoxForm")) { f.Tag = "answered"; shown.Add("MessageBox"); var r = messageAnswer; f.BeginInvoke((MethodInvoker)(() => f.DialogResult = r)); }
             else if (type.EndsWith("+DialogForm"))
             {
-                f.Tag = "answered";
                 var dialog = (FileDialog)f.GetType().GetField("owner", Any).GetValue(f);
+                if (!Dialogs.ThumbnailsStopped(dialog)) continue;
+                f.Tag = "answered";
                 shown.Add(dialog.GetType().Name);
                 string path = files.Dequeue();
                 f.BeginInvoke((MethodInvoker)delegate
@@ -155,38 +157,21 @@ public class MapEditorTests : IDisposable
         Assert.True(Pump(() => Layers.Count == 2 && Idle), "stations layer " + string.Join(",", shown));
     }
 
-    // Startup.Main in an application domain of its own: its registration dialog stays open there (every answer to it
-    // ends the process), and its message boxes are answered there.
-    public class StartProbe : MarshalByRefObject
-    {
-        public void Start()
-        {
-            var main = new Thread(() => Startup.GetMethod("Main", Any).Invoke(null, new object[] { new string[0] })) { IsBackground = true };
-            main.SetApartmentState(ApartmentState.STA);
-            main.Start();
-        }
-
-        public string[] Poll()
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm" && f.Tag == null).ToList())
-            {
-                f.Tag = "answered";
-                f.BeginInvoke((MethodInvoker)(() => f.DialogResult = DialogResult.OK));
-            }
-            return Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name).ToArray();
-        }
-
-        public bool DataFolderExists() => Directory.Exists((string)Startup.GetField("DataFolder").GetValue(null));
-    }
-
     [Fact]
     public void StartStopsAtTheRegistrationDialog()
     {
-        var domain = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
-        var probe = (StartProbe)domain.CreateInstanceAndUnwrap(typeof(StartProbe).Assembly.FullName, typeof(StartProbe).FullName);
-        probe.Start();
-        Assert.True(Pump(() => probe.Poll().Contains("UpdateForm")));
-        Assert.True(probe.DataFolderExists());
+        // StartProbe.exe runs Startup.Main in a process of its own and prints the open forms; it is ended here by its id.
+        var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartProbe.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+        using (Process start = Process.Start(info))
+        using (var seen = new ManualResetEventSlim())
+        {
+            string line = null;
+            start.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("UpdateForm")) { line = e.Data; seen.Set(); } };
+            start.BeginOutputReadLine();
+            try { seen.Wait(60000); }
+            finally { start.Kill(); start.WaitForExit(); }
+            Assert.Equal("UpdateForm;True", line);
+        }
         Assert.False(new LicenseChecker().IsLicensed);
     }
 

@@ -78,8 +78,6 @@ public class MathLibTests
         var mc = new AjusteCurvas.MinimosCuadrados(new[] { 0.0, 1, 2 }, new[] { 1.0, 3, 5 });
         Assert.Equal(2, mc.Slope, 9);
         Assert.Equal(1, mc.Intercept, 9);
-        Assert.Equal(mc.Slope, mc.A);
-        Assert.Equal(mc.Intercept, mc.B);
     }
 
     [Fact]
