@@ -84,6 +84,8 @@ public class AppDistributionsTests : IDisposable
 
         Dialogs.Click(form, "OnSortCriterionOne"); // Kolmogorov-Smirnov
         Assert.Equal(Service.FDistribuciones.OrderBy(d => Math.Abs(d.KolmogorovD)).Select(d => d.Tipo), Service.FDistribuciones.Select(d => d.Tipo));
+        ((ToolStripMenuItem)Dialogs.Get(form, "criterionItemSix")).PerformClick(); // Anderson-Darling: the smallest, the best, first
+        Assert.Equal(Service.FDistribuciones.OrderBy(d => d.AndersonD).Select(d => d.Tipo), Service.FDistribuciones.Select(d => d.Tipo));
         Assert.Same(Service.Resumen, grid.DataSource);
         grid.Rows[1].Selected = true;
 
@@ -103,6 +105,30 @@ public class AppDistributionsTests : IDisposable
         double p = new SerieData(Caudales, 4, 0.9).p;
         Dialogs.WaitFor(() => Service.SerieT.p == p && Idle);
         Assert.Equal(((int)(p * 100)).ToString(), ((ToolStripTextBox)Dialogs.Get(form, "confidenceTextBox")).Text);
+    }
+
+    [Fact]
+    public void ARefusedFileLeavesTheLoadedSeries()
+    {
+        OpenAndFit();
+        AplicaDistribucionF fitted = Service;
+        dialogs.File = Path.Combine(dir, "Corta.txt");
+        File.WriteAllLines(dialogs.File, new[] { "1", "2", "3" }); // fewer than 6 values: refused
+        Dialogs.Click(form, "OnOpenFileClick");
+        Assert.Single(dialogs.Messages);
+        Dialogs.Click(form, "OnCalculateClick");
+        Dialogs.WaitFor(() => Service != fitted && Idle);
+        Assert.Equal(Caudales.OrderBy(q => q), Service.SerieT.Datos.OrderBy(q => q));
+    }
+
+    [Fact]
+    public void ExportToAnExtensionItDoesNotWriteStopsItsProgress()
+    {
+        OpenAndFit();
+        dialogs.File = Path.Combine(dir, "Resultados.xlsx"); // the dialog's first filter; the code writes its two own extensions
+        Dialogs.Click(form, "HandleSaveClick");
+        Dialogs.WaitFor(() => dialogs.Messages.Count == 1 && Idle, 20);
+        Assert.False(File.Exists(dialogs.File));
     }
 
     [Fact]

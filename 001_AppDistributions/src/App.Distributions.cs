@@ -440,6 +440,7 @@ namespace App.Distributions
                         else
                         {
                             MessageBox.Show("Guardado del resultado. Existe algún problema con el archivo seleccionado en el formato de archivo. Proceso de guardado incorrecto");
+                            this.worker.keepRunning = false;
                         }
                     }
                 }

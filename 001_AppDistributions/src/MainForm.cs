@@ -113,20 +113,21 @@ namespace App.Distributions
                 return;
             try
             {
-                values = new List<double>();
+                List<double> read = new List<double>();
                 StreamReader reader = new StreamReader(dialog.FileName);
                 string line = reader.ReadLine();
                 while (line != null)
                 {
-                    values.Add(Convert.ToDouble(line));
+                    read.Add(Convert.ToDouble(line));
                     line = reader.ReadLine();
                 }
-                if (values.Count < 6)
+                if (read.Count < 6)
                 {
                     reader.Close();
                     MessageBox.Show(StringDecoder.Decode(""));
                     return;
                 }
+                values = read;
                 StartWorkers();
                 runButton.Enabled = true;
                 saveButton.Enabled = true;

@@ -75,7 +75,7 @@ namespace Brisato
                     FDistribuciones = FDistribuciones.OrderByDescending(i => i.NS).ToList();
                     break;
                 case CriterioBAj.Anderson_Darling:
-                    FDistribuciones = FDistribuciones.OrderByDescending(i => i.AndersonD).ToList();
+                    FDistribuciones = FDistribuciones.OrderBy(i => i.AndersonD).ToList();
                     break;
                 default:
                     break;
