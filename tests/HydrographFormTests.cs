@@ -284,6 +284,8 @@ public class HydrographFormTests : IDisposable
             var tree = Get<TreeView>(f, "resultsTree");
             tree.SelectedNode = tree.Nodes[0].Nodes[4].Nodes[1]; // Tr 10: routed hydrograph and summary
             Assert.Contains("Minuto de máximo nivel:" + MathLib.tiempo.HorasAHHMM(transits[3].Tmax), Get<TextBox>(f, "NotesTextBox").Text);
+            foreach (vertedor v in spillways) // each spillway's peak in this return period's own routing
+                Assert.Contains(" " + v.nombre + " _Q: " + Math.Round(transits[3].elevaciones.Max(v.GetQ), Project.Option) + " ", Get<TextBox>(f, "NotesTextBox").Text);
             Assert.Equal(transits[3].elevaciones.Count, Get<Chart>(f, "outflowChart").Series[0].Points.Count);
         });
     }

@@ -176,6 +176,18 @@ public class MapEditorTests : IDisposable
     }
 
     [Fact]
+    public void SettingsAcceptedAgainKeepTheUtmZoneOfAGeographicProject()
+    {
+        NewProject();
+        foreach (int? zone in new int?[] { 15, null }) // zone 15, then the dialog accepted untouched
+        {
+            dialogs.Enqueue(("StationSettingsForm", f => { if (zone != null) Get<NumericUpDown>(f, "decimalPlacesUpDown").Value = zone.Value; Get<Button>(f, "acceptButton").PerformClick(); }));
+            Click("ShowPreferences");
+        }
+        Assert.Equal((MathLib.SistemaReferencia.Geografico, 15), (Project.ReferenceSystem, Project.DecimalPlaces));
+    }
+
+    [Fact]
     public void ProjectSavedAsAndOpenedReadsBackEqual()
     {
         NewProject();

@@ -412,6 +412,7 @@ namespace MapEditor
                         this.thresholdUpDown.Value = (decimal)Startup.Records[Startup.RetryCount].Threshold;
                         this.projectPathBox.Text = Startup.Records[Startup.RetryCount].Label + @"\" + Startup.Records[Startup.RetryCount].Description + ".hkm";
                         this.layerCombo.SelectedIndex = (int)Startup.Records[Startup.RetryCount].StartYear;
+                        this.decimalPlacesUpDown.Value = Convert.ToDecimal(Startup.Records[Startup.RetryCount].DecimalPlaces);
                     }
 
                     this.ConditionsList.SetItemCheckState(0, CheckState.Checked); //Datos Diarios (Por Defecto)
@@ -465,7 +466,6 @@ namespace MapEditor
                     if (Startup.Records[Startup.RetryCount].ReferenceSystem == MathLib.SistemaReferencia.UnidadesCartesianas)
                     {
                         this.referenceSystemCombo.SelectedIndex = 1;
-                        this.decimalPlacesUpDown.Value = Convert.ToDecimal(Startup.Records[Startup.RetryCount].DecimalPlaces);
                     }
                     if (Startup.Records[Startup.RetryCount].ReferenceSystem == MathLib.SistemaReferencia.Geografico)
                     {
