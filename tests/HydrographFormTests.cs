@@ -16,7 +16,7 @@ using Brisato;
 using MapEditor;
 using Xunit;
 
-// HydrographForm, IdfForm and Ax_b.Principal as MainForm opens them, in the project MapEditorTests makes (its NewProject:
+// HydrographForm and IdfForm as MainForm opens them, in the project MapEditorTests makes (its NewProject:
 // MainForm behind the licence, a basin layer around 99 W 19 N); from then on the dialogs are answered here, with
 // AxbTests' Dialogs. The station 98001 at the basin's centre comes from a station file written here (20 years of daily
 // rain); the test adds its 24-hour and 1-hour maxima by return period, the series the IDF jobs read.
@@ -361,32 +361,5 @@ public class HydrographFormTests : IDisposable
             Assert.Equal(P1(10) * factor, cell(3, "60"), 1e-3);
             Assert.Equal(P1(10) * factor, Y(chart.Series[3].Points[3]), 1e-3);
         });
-    }
-
-    [Fact]
-    public void FrequencyAnalysisExtrapolatesIntoTheStation()
-    {
-        Distribucion chosen = null;
-        With<Ax_b.Principal>("OnPrincipalSettingsClick", p =>
-        {
-            Func<AplicaDistribucionF> service = () => Get<AplicaDistribucionF>(p, "Distribuciones");
-            Func<bool> idle = () => p.Enabled && !Get<Thread>(p, "T1").IsAlive;
-            Serie annual = Station.Series.Single(x => x.parametro == Parametro.Precipitacion && x.TipoS == Tipo.Maximos && x.temporalidad == Temporalidad.Anual);
-            Assert.Equal(new[] { annual.Name }, Get<ListBox>(p, "DistribucionesPro").Items.Cast<string>()); // the station's annual maxima
-            Click(p, "BCorrelate_Click");
-            WaitFor(() => service() != null && Get<DataGridView>(p, "TabResumen").Rows.Count > 0 && idle(), "fit");
-            Assert.Equal(Maxima.OrderBy(m => m), service().SerieT.Datos.OrderBy(m => m));
-
-            Click(p, "CBProb_Click"); // sorted by Kolmogorov-Smirnov; the first is chosen
-            Get<DataGridView>(p, "TabResumen").Rows[0].Selected = true;
-            chosen = service().FDistribuciones[0];
-            On<Ax_b.extrapol>(x => { x.textBox1.Text = "P24 Tr"; Get<Button>(x, "BAceptar").PerformClick(); });
-            Click(p, "Asistente_Click");
-        });
-        Serie saved = Station.Series.Last();
-        Assert.Equal(("P24 Tr", Tipo.Max24H), (saved.Name, saved.TipoS));
-        Assert.Equal(Trs, saved.Fechas);
-        Assert.Equal(Trs.Select(t => Math.Round(chosen.GetExtrapol(t), Project.Option)), saved.Datos);
-        With<HydrographForm>("OnMapSettingsClick", f => Assert.Equal(new[] { "P24", "P24 Tr" }, Get<ListBox>(f, "SeriesListBox").Items.Cast<string>()));
     }
 }

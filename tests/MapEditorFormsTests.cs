@@ -16,7 +16,7 @@ using Xunit;
 
 // The analysis forms as MainForm's menus open them, on a project made the way a user makes one: File > New, a basin
 // layer, Tools > Project settings, and the station search, over four stations the test writes in data/96FORMAS.EST
-// (1990-2001 daily rain on odd days; station k's rain is K[k] times one pattern, so all four are proportional;
+// (1990-2001, or from 1980 for Ax_b, daily rain on odd days; station k's rain is K[k] times one pattern, so all are proportional;
 // 96004 lacks June 1995). Dialogs (AxbTests.cs) answers message boxes and file dialogs; each form is driven by
 // the test while it is shown, then closed.
 [Collection("MapEditor")]
@@ -27,7 +27,10 @@ public class MapEditorFormsTests : IDisposable
     static AnalysisSettings Project => Records[0];
     static readonly string StationFile = Path.Combine(Application.StartupPath, "data", "96FORMAS.EST");
     static readonly string[] Codes = { "96001", "96002", "96003", "96004" };
-    static readonly int[] K = { 2, 3, 4, 5 };
+    static readonly int[] K = { 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+    // Five more stations, written for the isolines so that they cross enough triangles.
+    static readonly PointF[] Extra = { new PointF(105.05f, 25.08f), new PointF(104.98f, 25.09f), new PointF(104.90f, 25.07f), new PointF(105.06f, 24.92f), new PointF(104.97f, 24.91f) };
+    static string Code(int k) => k < 4 ? Codes[k] : "9601" + (k - 4);
     readonly string dir = Path.Combine(Path.GetTempPath(), "forms_" + Path.GetRandomFileName());
     readonly Dialogs dialogs = new Dialogs();
     readonly Dictionary<Type, Action<Form>> answers = new Dictionary<Type, Action<Form>>();
@@ -39,7 +42,7 @@ public class MapEditorFormsTests : IDisposable
     static IEnumerable<DateTime> Days(int year) { for (var d = new DateTime(year, 1, 1); d.Year == year; d = d.AddDays(1)) yield return d; }
     static double Month(int k, int y, int m) => Days(y).Where(d => d.Month == m && !Lacks(k, d)).Sum(d => Rain(k, d));
     static double Year(int k, int y) => Days(y).Where(d => !Lacks(k, d)).Sum(d => Rain(k, d));
-    Estacion Station(int k) => Project.Stations.EstacionesT.Single(e => e.Codigo == Codes[k]);
+    Estacion Station(int k) => Project.Stations.EstacionesT.Single(e => e.Codigo == Code(k));
     static Serie Of(Estacion e, Tipo t, Temporalidad tm) => Of(e.Series, t, tm);
     static Serie Of(IEnumerable<Serie> series, Tipo t, Temporalidad tm) => series.First(s => s.parametro == Parametro.Precipitacion && s.TipoS == t && s.temporalidad == tm);
     List<selroria.MapaF.MapLayer> Layers => main.mapHost.MapView.SelectedMap.Layers;
@@ -51,16 +54,7 @@ public class MapEditorFormsTests : IDisposable
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; // the forms parse and print dates with the current culture
         Directory.CreateDirectory(dir);
-        var text = new StringBuilder();
-        for (int k = 0; k < 4; k++)
-        {
-            text.AppendFormat(CultureInfo.InvariantCulture, "E;{0};Estacion {1};{2};{3};1500;OPERANDO\n", Codes[k], k, 105.03 - 0.06 * (k % 2) - 0.01 * k, 25.03 - 0.05 * (k / 2));
-            for (int y = 1990; y <= 2001; y++)
-                foreach (DateTime d in Days(y).Where(d => !Lacks(k, d)))
-                    text.AppendFormat(CultureInfo.InvariantCulture, "D;{0};0;{1:yyyy-MM-dd};{2}\n", Codes[k], d, Rain(k, d));
-        }
-        Directory.CreateDirectory(Path.GetDirectoryName(StationFile));
-        File.WriteAllText(StationFile, text.ToString());
+        WriteStations(1990);
         Records.Clear();
         Startup.GetField("RetryCount").SetValue(null, 0);
         dialogs.Answer = f => answers.TryGetValue(f.GetType(), out var a) && Answered(f, a);
@@ -86,9 +80,30 @@ public class MapEditorFormsTests : IDisposable
             Get<NumericUpDown>(f, "decimalPlacesUpDown").Value = 13;
             Get<Button>(f, "acceptButton").PerformClick();
         }, close: false);
+        SearchStations();
+    }
+
+    static void WriteStations(int firstYear, int count = 4)
+    {
+        var text = new StringBuilder();
+        for (int k = 0; k < count; k++)
+        {
+            text.AppendFormat(CultureInfo.InvariantCulture, "E;{0};Estacion {1};{2};{3};1500;OPERANDO\n", Code(k), k,
+                k < 4 ? 105.03 - 0.06 * (k % 2) - 0.01 * k : Extra[k - 4].X, k < 4 ? 25.03 - 0.05 * (k / 2) : Extra[k - 4].Y);
+            for (int y = firstYear; y <= 2001; y++)
+                foreach (DateTime d in Days(y).Where(d => !Lacks(k, d)))
+                    text.AppendFormat(CultureInfo.InvariantCulture, "D;{0};0;{1:yyyy-MM-dd};{2}\n", Code(k), d, Rain(k, d));
+        }
+        Directory.CreateDirectory(Path.GetDirectoryName(StationFile));
+        File.WriteAllText(StationFile, text.ToString());
+    }
+
+    void SearchStations(int count = 4)
+    {
+        var before = Project.Stations;
         Get<NumericUpDown>(main, "scaleSelector").Value = 20000;
         Dialogs.Click(main, "HandleScaleChanged"); // station search around the basin
-        Dialogs.WaitFor(() => Layers.Count == 2 && Idle);
+        Dialogs.WaitFor(() => Project.Stations != before && Project.Stations.EstacionesT.Count == count && Idle);
     }
 
     public void Dispose()
@@ -427,16 +442,92 @@ public class MapEditorFormsTests : IDisposable
         }
     }
 
-    [Fact]
-    public void IdfIsolinesWithTheFactorEditor()
+    // The station search from 1980 on (Ax_b fits series of more than 15 years), then Ax_b.Principal through its menu: the
+    // annual maxima of the first stations fitted, the first distribution's 24-hour depths by return period saved into
+    // each. Returns the saved series.
+    List<Serie> SaveFromAxb(int stations)
     {
-        var extra = new[] { new PointF(105.05f, 25.08f), new PointF(104.98f, 25.09f), new PointF(104.90f, 25.07f), new PointF(105.06f, 24.92f), new PointF(104.97f, 24.91f) };
-        for (int i = 0; i < extra.Length; i++) // five more stations, so that the isolines cross enough triangles
-            Project.Stations.EstacionesT.Add(new Estacion { Codigo = "9601" + i, CoorGeo = new Ubicacion(extra[i].X, extra[i].Y, 1500), Series = new List<Serie>() });
-        foreach (Estacion e in Project.Stations.EstacionesT) // each station's 24-hour maxima by return period, as Ax_b saves them
-            e.Series.Add(new Serie("P24", e, Project.ReturnPeriods.ToArray(), Project.ReturnPeriods.Select(t => (50 + 20 * Math.Log(t)) * (1 + e.Codigo[4] % 4)).ToArray(),
-                Parametro.Precipitacion, Tipo.Extrapolada, Temporalidad.Anual));
-        WithTrackerTable(Isolines);
+        WriteStations(1980, Math.Max(4, stations));
+        SearchStations(Math.Max(4, stations));
+        var saved = new List<Serie>();
+        With<Ax_b.Principal>("OnPrincipalSettingsClick", p =>
+        {
+            for (int k = 0; k < stations; k++)
+            {
+                Get<ComboBox>(p, "estaciones").SelectedIndex = k;
+                var fitted = Get<AplicaDistribucionF>(p, "Distribuciones");
+                Dialogs.Click(p, "BCorrelate_Click");
+                Wait(() => Get<AplicaDistribucionF>(p, "Distribuciones") != fitted && Get<DataGridView>(p, "TabResumen").Rows.Count > 0 && p.Enabled && Get<System.Threading.Thread>(p, "T1")?.IsAlive != true);
+                Get<DataGridView>(p, "TabResumen").Rows[0].Selected = true;
+                Distribucion chosen = Get<AplicaDistribucionF>(p, "Distribuciones").FDistribuciones[0];
+                On<Ax_b.extrapol>(x => { x.textBox1.Text = "P24"; Get<Button>(x, "BAceptar").PerformClick(); });
+                Dialogs.Click(p, "Asistente_Click");
+                saved.Add(Station(k).Series.Last());
+                Assert.Equal(("P24", Tipo.Max24H), (saved.Last().Name, saved.Last().TipoS));
+                Assert.Equal(Project.ReturnPeriods, saved.Last().Fechas);
+                Assert.Equal(Project.ReturnPeriods.Select(t => Math.Round(chosen.GetExtrapol(t), Project.Option)), saved.Last().Datos);
+            }
+        });
+        return saved;
+    }
+
+    [Fact]
+    public void PointIdfTableWithoutOneHourSeries()
+    {
+        Serie p24 = SaveFromAxb(1)[0];
+        With<IdfForm>("ShowMapSettings", f =>
+        {
+            Assert.InRange(Get<NumericUpDown>(f, "numericArea").Value, 440, 455); // the basin, 0.2 x 0.2 degrees at 25 N, in km2
+            int messages = dialogs.Messages.Count;
+            Dialogs.Click(f, "buttonPlot_Click"); // power law through the 1-hour depth (0.6 P24, no 1-hour series) and P24
+            var table = (DataTable)Get<DataGridView>(f, "tableResults").DataSource;
+            Assert.Equal(Project.ReturnPeriods, table.Rows.Cast<DataRow>().Select(r => (double)r[0]));
+            for (int i = 0; i < p24.Datos.Length; i++)
+                Assert.Equal(new[] { 0.6 * p24.Datos[i], p24.Datos[i] }, new[] { (double)table.Rows[i]["60"], (double)table.Rows[i]["1440"] }, new Close());
+            Assert.Equal(messages, dialogs.Messages.Count);
+        });
+    }
+
+    sealed class Close : IEqualityComparer<double>
+    {
+        public bool Equals(double a, double b) => Math.Abs(a - b) < 1e-3;
+        public int GetHashCode(double a) => 0;
+    }
+
+    [Fact]
+    public void IdfIsolinesWithoutTheP1hTable()
+    {
+        List<Serie> p24 = SaveFromAxb(9);
+        Dialogs.Click(main, "ShowViewer");
+        var form = Application.OpenForms.OfType<ContourThemeForm>().Single();
+        Assert.Equal(Enumerable.Repeat(0.6, 9), Get<List<double>>(form, "factores")); // the table gives nothing: the default factor ...
+        Assert.Equal(Enumerable.Repeat(true, 9), Get<List<bool>>(form, "indicadores")); // ... flagged
+        string[] listed = null;
+        On<SeriesForm2>(f => // the factor editor lists them
+        {
+            try { listed = Get<ListView>(f, "stationsListView").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray(); }
+            finally { Get<Button>(f, "acceptButton").PerformClick(); }
+        });
+        Dialogs.Click(form, "UNT");
+        Assert.Equal(p24.Select(c => c.estacion.Codigo + " " + 0.6), listed);
+        var factors = Get<List<double>>(form, "factores");
+        Dialogs.Click(form, "SelectAll");
+        Get<NumericUpDown>(form, "numDuracion").Value = 2; // hours
+        Get<NumericUpDown>(form, "numIntervalo").Value = 1;
+        dialogs.File = Path.Combine(dir, "isolineas.shp");
+        int layers = Layers.Count;
+        Dialogs.Click(form, "CreateTheme");
+        Wait(() => Layers.Count == layers + 2 && Idle); // the isolines and their nodes
+        form.Close();
+        Assert.True(File.Exists(dialogs.File));
+        var nodes = new ShapeRW.Shapefile(Path.Combine(dir, "proyecto_años2_2min.shp"));
+        for (int i = 0; i < 9; i++)
+        {
+            var row = nodes.Table.Rows[i];
+            int k = p24.FindIndex(x => x.estacion.Codigo == row["PK"].ToString().Trim());
+            var idf = new belvito.IdfModel(0, false, 1.0, p24[k], factors[k], 0, 0, Project.Option, 5.0, 24 * 60);
+            Assert.Equal(idf.GetDatoII(2, 120, 0, 0), Convert.ToDouble(row["Intensidad"]), 4);
+        }
     }
 
     // The P(Tr 2, 1 h) table by convective storms and mean rain that Startup.Tracker reads: its file's name is erased, so
@@ -447,45 +538,6 @@ public class MapEditorFormsTests : IDisposable
         tracker.Xval = new List<double> { 0, 100, 200 };
         for (int j = 0; j < tracker.Yval.Length; j++) tracker.Yval[j] = new List<double> { 10 + 3 * j, 30 + 5 * j, 50 + 7 * j };
         try { job(tracker); } finally { tracker.Xval = new List<double>(); foreach (var y in tracker.Yval) y.Clear(); }
-    }
-
-    void Isolines(belvito.Encuentra_P_Tr2_1h tracker)
-    {
-        Dialogs.Click(main, "ShowViewer");
-        var form = Application.OpenForms.OfType<ContourThemeForm>().Single();
-        var factors = Get<List<double>>(form, "factores");
-        Assert.Equal(tracker.GetData(Station(0).ntconv, 50).Item1 / ((50 + 20 * Math.Log(2)) * 2), factors[0], 6); // P(Tr 2, 1 h) / P(Tr 2, 24 h)
-        On<SeriesForm2>(f =>
-        {
-            var list = Get<ListView>(f, "stationsListView");
-            list.Items[1].Focused = list.Items[1].Selected = true;
-            Get<NumericUpDown>(f, "sunHoursUpDown").Value = 60; // station 96002's convective storms
-            Get<Button>(f, "recalculateButton").PerformClick();
-            Get<Button>(f, "acceptButton").PerformClick();
-        });
-        Dialogs.Click(form, "UNT");
-        factors = Get<List<double>>(form, "factores");
-        Assert.Equal(tracker.GetData(60, 50).Item1 / ((50 + 20 * Math.Log(2)) * 3), factors[1], 4);
-        var available = Get<ListBox>(form, "listaDisponibles");
-        foreach (int i in new[] { 3, 0, 0, 0, 0, 0, 0, 0, 0 }) { available.SelectedIndex = i; Dialogs.Click(form, "ChNT"); } // 96004 first
-        Get<NumericUpDown>(form, "numDuracion").Value = 2; // hours
-        Get<NumericUpDown>(form, "numIntervalo").Value = 1;
-        dialogs.File = Path.Combine(dir, "isolineas.shp");
-        Dialogs.Click(form, "CreateTheme");
-        Wait(() => Layers.Count == 4 && Idle);
-        form.Close();
-        Assert.True(File.Exists(dialogs.File));
-        var nodes = new ShapeRW.Shapefile(Path.Combine(dir, "proyecto_años2_2min.shp"));
-        var stations = Project.Stations.EstacionesT;
-        for (int i = 0; i < 9; i++)
-        {
-            var row = nodes.Table.Rows[i];
-            int k = stations.FindIndex(e => e.Codigo == row["PK"].ToString().Trim());
-            var idf = new belvito.IdfModel(0, false, 1.0, stations[k].Series.Last(), factors[k], 0, 0, Project.Option, 5.0, 24 * 60);
-            Assert.Equal(idf.GetDatoII(2, 120, 0, 0), Convert.ToDouble(row["Intensidad"]), 4);
-            Assert.Equal(nodes.Layers[i].punto.X, Convert.ToDouble(row["X"]), 3);
-        }
-        Assert.Equal(Codes[3], nodes.Table.Rows[0]["PK"].ToString().Trim());
     }
 
     [Fact]

@@ -86,7 +86,9 @@ namespace MapEditor
                 foreach (Serie pe in seriesMaximas)
                 {
                     int tanteo = Estadistica.GetIndex(pe.Fechas.ToArray(), 2.0);
-                    var datos = Startup.Tracker.GetData(pe.estacion.ntconv, pe.NMediaPre);
+                    Tuple<double, bool> datos;
+                    try { datos = Startup.Tracker.GetData(pe.estacion.ntconv, pe.NMediaPre); }
+                    catch (ArgumentOutOfRangeException) { datos = Tuple.Create(0.6 * pe.Datos[tanteo], true); } // no P(Tr2,1h) table: HydrographForm's default factor, flagged
                     double valorconvfondo = datos.Item1;
 
                     indicadores.Add(datos.Item2);

@@ -81,7 +81,8 @@ namespace MapEditor
    {
     this.tableResults.Presicion = Startup.Records[Startup.RetryCount].Option;
     this.Values = new List<Double>();
-    this.numericArea.Value =(decimal) (this.Map.SelectedMap.Layers[Startup.Records[Startup.RetryCount].StartYear.Value].ShapeFile.Area / 1000000.0);
+    ShapeRW.Shapefile basin = this.Map.SelectedMap.Layers[Startup.Records[Startup.RetryCount].StartYear.Value].ShapeFile; // in km2, through UTM as HydrographForm does
+    this.numericArea.Value =(decimal) ((Startup.Records[Startup.RetryCount].ReferenceSystem != MathLib.SistemaReferencia.Latitud_Longitud ? GeoTools.transforma_UTM.GetAreaGeoToUTM(basin) : basin.Area) / 1000000.0);
 
     this.Stations = Startup.Records[Startup.RetryCount].Stations;
 
@@ -313,7 +314,9 @@ namespace MapEditor
     }
 
     this.SelectedSeries = this.PrimarySeries[this.listSeries.SelectedIndex];
-    Serie secondary = this.SecondarySeries[this.listSeries.SelectedIndex];
+    // A station without a 1-hour series: its depths are the 24-hour ones by HydrographForm's default P1h/P24h factor.
+    Serie secondary = this.listSeries.SelectedIndex < this.SecondarySeries.Count ? this.SecondarySeries[this.listSeries.SelectedIndex]
+     : new Serie(this.SelectedSeries.Name, this.SelectedSeries.estacion, this.SelectedSeries.Fechas, this.SelectedSeries.Datos.Select(d => 0.6 * d).ToArray(), Parametro.Precipitacion, Tipo.MaximaHoraria, this.SelectedSeries.temporalidad);
 
     if (this.radioPotential.Checked)
     {
