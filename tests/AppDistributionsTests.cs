@@ -36,7 +36,7 @@ public class AppDistributionsTests : IDisposable
     public void Dispose()
     {
         Dialogs.Set(Dialogs.Get(form, "worker"), "keepRunning", false); // a progress loop left by a failed job ends before its form goes
-        for (int i = 0; i < 500 && !Idle; i++) { Application.DoEvents(); Thread.Sleep(20); }
+        Dialogs.Settle(() => Idle);
         form.Dispose();
         dialogs.Dispose();
         Directory.Delete(dir, true);

@@ -81,6 +81,9 @@ public sealed class Dialogs : IDisposable
 
     public static void Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
 
+    // Pumps, at most 10 s and asserting nothing, until a job's progress loop has ended: a test's form goes only then.
+    public static void Settle(Func<bool> done) { for (int i = 0; i < 500 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); } }
+
     // Pumps the test thread's messages until done() holds (the jobs' threads Invoke into it).
     public static void WaitFor(Func<bool> done, int seconds = 120)
     {
@@ -122,6 +125,8 @@ public class AxbTests : IDisposable
 
     public void Dispose()
     {
+        Dialogs.Set(Dialogs.Get(form, "steph"), "CorreProgess", false); // a progress loop left by a failed job ends
+        Dialogs.Settle(() => (Dialogs.Get(form, "T1") as Thread)?.IsAlive != true);
         form.Dispose();
         dialogs.Dispose();
         Directory.Delete(dir, true);

@@ -108,6 +108,8 @@ public class MapEditorFormsTests : IDisposable
 
     public void Dispose()
     {
+        main.Exporter.IsBusy = false; // a failed job's progress loop ends before the form goes
+        Dialogs.Settle(() => main.Enabled);
         main.Dispose();
         CultureInfo.CurrentCulture = culture;
         dialogs.Dispose();

@@ -41,7 +41,7 @@ public class MapEditorTests : IDisposable
 
     public void Dispose()
     {
-        if (form != null) { messageAnswer = DialogResult.No; form.Close(); form.Dispose(); }
+        if (form != null) { messageAnswer = DialogResult.No; form.Exporter.IsBusy = false; Dialogs.Settle(() => form.Enabled); form.Close(); form.Dispose(); } // a failed job's progress loop ends first
         answerer.Stop();
         File.Delete(stationFile);
         try { Directory.Delete(dir, true); } catch { }
