@@ -81,8 +81,8 @@ public sealed class Dialogs : IDisposable
 
     public static void Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
 
-    // Pumps, at most 10 s and asserting nothing, until a job's progress loop has ended: a test's form goes only then.
-    public static void Settle(Func<bool> done) { for (int i = 0; i < 500 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); } }
+    // Pumps, at most ms and asserting nothing, until a job's progress loop has ended: a test's form goes only then.
+    public static void Settle(Func<bool> done, int ms = 10000) { for (int i = 0; i < ms / 20 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); } }
 
     // Pumps the test thread's messages until done() holds (the jobs' threads Invoke into it).
     public static void WaitFor(Func<bool> done, int seconds = 120)

@@ -108,8 +108,8 @@ public class MapEditorFormsTests : IDisposable
 
     public void Dispose()
     {
-        main.Exporter.IsBusy = false; // a failed job's progress loop ends before the form goes
-        Dialogs.Settle(() => main.Enabled);
+        main.Exporter.IsBusy = false; // the exporter's progress loop sees it within 0.7 s and ends 0.3 s later
+        Dialogs.Settle(() => false, 1200);
         main.Dispose();
         CultureInfo.CurrentCulture = culture;
         dialogs.Dispose();

@@ -41,7 +41,8 @@ public class MapEditorTests : IDisposable
 
     public void Dispose()
     {
-        if (form != null) { messageAnswer = DialogResult.No; form.Exporter.IsBusy = false; Dialogs.Settle(() => form.Enabled); form.Close(); form.Dispose(); } // a failed job's progress loop ends first
+        // The exporter's progress loop sees IsBusy within 0.7 s and ends 0.3 s later: it is given that time before the form goes.
+        if (form != null) { messageAnswer = DialogResult.No; form.Exporter.IsBusy = false; Dialogs.Settle(() => false, 1200); form.Close(); form.Dispose(); }
         answerer.Stop();
         File.Delete(stationFile);
         try { Directory.Delete(dir, true); } catch { }
