@@ -485,15 +485,12 @@ public class MapEditorFormsTests : IDisposable
             var table = (DataTable)Get<DataGridView>(f, "tableResults").DataSource;
             Assert.Equal(Project.ReturnPeriods, table.Rows.Cast<DataRow>().Select(r => (double)r[0]));
             for (int i = 0; i < p24.Datos.Length; i++)
-                Assert.Equal(new[] { 0.6 * p24.Datos[i], p24.Datos[i] }, new[] { (double)table.Rows[i]["60"], (double)table.Rows[i]["1440"] }, new Close());
+            {
+                Assert.Equal(0.6 * p24.Datos[i], (double)table.Rows[i]["60"], 1e-3);
+                Assert.Equal(p24.Datos[i], (double)table.Rows[i]["1440"], 1e-3);
+            }
             Assert.Equal(messages, dialogs.Messages.Count);
         });
-    }
-
-    sealed class Close : IEqualityComparer<double>
-    {
-        public bool Equals(double a, double b) => Math.Abs(a - b) < 1e-3;
-        public int GetHashCode(double a) => 0;
     }
 
     [Fact]
