@@ -164,7 +164,7 @@ public class AppDistributionsTests : IDisposable
             return true;
         };
         Dialogs.Click(form, "OnRefreshClick");
-        Dialogs.WaitFor(() => Service.FDistribuciones.Any(d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos && !before.Contains(d)) && Idle);
+        Dialogs.WaitFor(() => Idle && Service.FDistribuciones.Any(d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos && !before.Contains(d))); // the list only once the job has left it
         Assert.Same(Service.Resumen, Grid("distributionGrid").DataSource);
         Distribucion fitted = before.Single(d => d.Tipo == Distribuciones.Gumbel_Doble_Momentos), optimised = Service.FDistribuciones.Single(d => d.Tipo == fitted.Tipo);
         Assert.True(optimised.Error <= fitted.Error, $"{optimised.Error} > {fitted.Error}");

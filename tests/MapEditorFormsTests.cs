@@ -60,6 +60,11 @@ public class MapEditorFormsTests : IDisposable
         dialogs.Answer = f => answers.TryGetValue(f.GetType(), out var a) && Answered(f, a);
 
         main = new MainForm();
+        try { Open(); } catch { Dispose(); throw; } // xunit disposes no test whose constructor failed: its windows go here
+    }
+
+    void Open()
+    {
         bool shown = false;
         main.Shown += (s, e) => shown = true;
         main.Show();

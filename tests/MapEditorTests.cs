@@ -42,7 +42,7 @@ public class MapEditorTests : IDisposable
     public void Dispose()
     {
         // The exporter's progress loop sees IsBusy within 0.7 s and ends 0.3 s later: it is given that time before the form goes.
-        if (form != null) { messageAnswer = DialogResult.No; form.Exporter.IsBusy = false; Dialogs.Settle(() => false, 1200); form.Close(); form.Dispose(); }
+        if (form != null) { messageAnswer = DialogResult.No; form.Exporter.IsBusy = false; Dialogs.Settle(() => false, 1200); Dialogs.Settle(() => Saved); form.Close(); form.Dispose(); }
         answerer.Stop();
         File.Delete(stationFile);
         try { Directory.Delete(dir, true); } catch { }
@@ -90,6 +90,7 @@ public class MapEditorTests : IDisposable
     List<selroria.MapaF.MapLayer> Layers => Map.MapView.SelectedMap.Layers;
     AnalysisSettings Project => Records[0];
     bool Idle => !form.Exporter.IsBusy && form.Enabled;
+    bool Saved => Get<Thread>(form, "BackgroundThread")?.IsAlive != true; // SaveMapFile's thread has ended
 
     static string Shapefile(string path, Shape_Tipo tipo, params PointF[][] partes)
     {
@@ -197,9 +198,9 @@ public class MapEditorTests : IDisposable
         files.Enqueue(Path.Combine(dir, "copia.kpc"));
         Click("OnSaveMapAsClick");
         string saved = Path.Combine(dir, "copia" + StringDecoder.Decode("*ŦɯͲ")); // the extension SaveMapFile writes
-        Assert.True(Pump(() => File.Exists(saved) && !form.Exporter.IsBusy));
+        Assert.True(Pump(() => File.Exists(saved) && Saved));
         Click("OnLoadLayersClick"); // save again: the first copy becomes the backup
-        Assert.True(Pump(() => File.Exists(saved + StringDecoder.Decode("*šɣͪ"))));
+        Assert.True(Pump(() => File.Exists(saved + StringDecoder.Decode("*šɣͪ")) && Saved)); // the project is only cleared once written
 
         var before = Project;
         Records.Clear();
