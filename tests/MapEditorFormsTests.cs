@@ -113,8 +113,7 @@ public class MapEditorFormsTests : IDisposable
 
     public void Dispose()
     {
-        main.Exporter.IsBusy = false; // the exporter's progress loop sees it within 0.7 s and ends 0.3 s later
-        Dialogs.Settle(() => false, 1200);
+        MapEditorTests.EndExporter(main);
         main.Dispose();
         CultureInfo.CurrentCulture = culture;
         dialogs.Dispose();

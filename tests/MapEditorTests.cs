@@ -41,12 +41,14 @@ public class MapEditorTests : IDisposable
 
     public void Dispose()
     {
-        // The exporter's progress loop sees IsBusy within 0.7 s and ends 0.3 s later: it is given that time before the form goes.
-        if (form != null) { messageAnswer = DialogResult.No; form.Exporter.IsBusy = false; Dialogs.Settle(() => false, 1200); Dialogs.Settle(() => Saved); form.Close(); form.Dispose(); }
+        if (form != null) { messageAnswer = DialogResult.No; EndExporter(form); Dialogs.Settle(() => Saved); form.Close(); form.Dispose(); }
         answerer.Stop();
         File.Delete(stationFile);
         try { Directory.Delete(dir, true); } catch { }
     }
+
+    // The exporter's progress loop sees IsBusy within 0.7 s and ends 0.3 s later: it is given that time before the form goes.
+    internal static void EndExporter(MainForm form) { form.Exporter.IsBusy = false; Dialogs.Settle(() => false, 1200); }
 
     void Answer()
     {
