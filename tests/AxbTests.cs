@@ -23,21 +23,18 @@ public sealed class Dialogs : IDisposable
     public string File;
     public Func<Form, bool> Answer = f => false;
     readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-    readonly HashSet<Form> done = new HashSet<Form>();
+    static readonly HashSet<Form> done = new HashSet<Form>();
+    static Dialogs current;
 
     public Dialogs()
     {
+        current = this;
         timer.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (!f.Visible || !f.Modal || done.Contains(f)) continue;
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    done.Add(f);
-                    lock (Messages) Messages.Add((string)Get(f, "msgbox_text"));
-                    f.BeginInvoke(new MethodInvoker(f.Close));
-                }
+                if (f.GetType().Name == "MessageBoxForm") Close(f);
                 else if (f.GetType().Name == "DialogForm" && Get(f, "owner") is FileDialog fd)
                 {
                     if (!ThumbnailsStopped(fd)) continue;
@@ -52,6 +49,28 @@ public sealed class Dialogs : IDisposable
     }
 
     public void Dispose() => timer.Dispose();
+
+    static void Close(Form box)
+    {
+        done.Add(box);
+        if (current != null) lock (current.Messages) current.Messages.Add((string)Get(box, "msgbox_text"));
+        box.BeginInvoke(new MethodInvoker(box.Close));
+    }
+
+    // A program's message box on one of its worker threads runs a second X message loop: the two loops took each
+    // other's X events (a window of the test thread then waited for ever). While one is open the test thread pumps
+    // nothing and answers it from here.
+    static void Pump()
+    {
+        bool open = false;
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        {
+            if (f.GetType().Name != "MessageBoxForm" || !f.InvokeRequired) continue;
+            open = true;
+            if (f.Visible && f.Modal && !done.Contains(f)) Close(f);
+        }
+        if (!open) Application.DoEvents();
+    }
 
     // Mono's file dialog draws its image thumbnails on a thread that Invokes into the dialog while it holds a lock, and
     // closing the dialog waits for that lock: a dialog answered meanwhile never closes. Its thumbnails are stopped first,
@@ -82,15 +101,15 @@ public sealed class Dialogs : IDisposable
     public static void Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
 
     // Pumps, at most ms and asserting nothing, until a job's progress loop has ended: a test's form goes only then.
-    public static void Settle(Func<bool> done, int ms = 10000) { for (int i = 0; i < ms / 20 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); } }
+    public static void Settle(Func<bool> done, int ms = 10000) { for (int i = 0; i < ms / 20 && !done(); i++) { Pump(); Thread.Sleep(20); } }
 
     // Pumps the test thread's messages until done() holds (the jobs' threads Invoke into it).
     public static void WaitFor(Func<bool> done, int seconds = 120)
     {
         var sw = Stopwatch.StartNew();
-        while (!done() && sw.Elapsed.TotalSeconds < seconds) { Application.DoEvents(); Thread.Sleep(20); }
+        while (!done() && sw.Elapsed.TotalSeconds < seconds) { Pump(); Thread.Sleep(20); }
         Assert.True(done(), "timed out" + string.Join("|", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Enabled)));
-        for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(10); }
+        for (int i = 0; i < 10; i++) { Pump(); Thread.Sleep(10); }
     }
 }
 

@@ -112,9 +112,7 @@ public class HydrographFormTests : IDisposable
 
     static void WaitFor(Func<bool> done, string what)
     {
-        var end = DateTime.Now.AddSeconds(120);
-        while (DateTime.Now < end && !done()) { Application.DoEvents(); Thread.Sleep(20); }
-        Assert.True(done(), what);
+        try { Dialogs.WaitFor(done); } catch (Exception e) { throw new Exception(what, e); }
     }
 
     // RainButton: the design storm and hydrograph of every return period, on the form's threads.

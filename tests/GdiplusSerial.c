@@ -1,0 +1,37 @@
+/* Test-run helper, not part of the programs: libgdiplus (6.1, as Debian builds it, with Pango) measures and draws text
+ * through one Pango font map for the whole process, and Pango's font maps are not safe on two threads at once. The
+ * programs show message boxes from their worker threads while the test thread paints their windows, and the two
+ * threads' text calls corrupted the heap (aborts in a Font's finaliser, in malloc_consolidate). Mono's dllmap
+ * (mono.config, written by Tests.csproj) sends System.Drawing's calls here; the text calls below take one lock and go
+ * on to libgdiplus, every other call resolves to libgdiplus itself. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <pthread.h>
+
+static pthread_mutex_t text_lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+
+#define SERIAL(name, params, args) \
+	int name params \
+	{ \
+		static int (*real) params; \
+		int status; \
+		if (!real) \
+			real = dlsym (RTLD_NEXT, #name); \
+		pthread_mutex_lock (&text_lock); \
+		status = real args; \
+		pthread_mutex_unlock (&text_lock); \
+		return status; \
+	}
+
+typedef void *P;
+SERIAL (GdipDrawString, (P g, P s, int n, P f, P r, P fmt, P b), (g, s, n, f, r, fmt, b))
+SERIAL (GdipMeasureString, (P g, P s, int n, P f, P r, P fmt, P box, P fitted, P lines), (g, s, n, f, r, fmt, box, fitted, lines))
+SERIAL (GdipMeasureCharacterRanges, (P g, P s, int n, P f, P r, P fmt, int count, P regions), (g, s, n, f, r, fmt, count, regions))
+SERIAL (GdipGetEmHeight, (P family, int style, P out), (family, style, out))
+SERIAL (GdipGetCellAscent, (P family, int style, P out), (family, style, out))
+SERIAL (GdipGetCellDescent, (P family, int style, P out), (family, style, out))
+SERIAL (GdipGetLineSpacing, (P family, int style, P out), (family, style, out))
+SERIAL (GdipGetFontHeight, (P f, P g, P out), (f, g, out))
+SERIAL (GdipGetFontHeightGivenDPI, (P f, float dpi, P out), (f, dpi, out))
+SERIAL (GdipAddPathString, (P path, P s, int n, P family, int style, float em, P r, P fmt), (path, s, n, family, style, em, r, fmt))
+SERIAL (GdipAddPathStringI, (P path, P s, int n, P family, int style, float em, P r, P fmt), (path, s, n, family, style, em, r, fmt))
