@@ -74,12 +74,13 @@ public class MapEditorTests : IDisposable
         }
     }
 
-    static bool Pump(Func<bool> done, int ms = 30000)
+    bool Pump(Func<bool> done, int ms = 30000)
     {
         var end = DateTime.Now.AddMilliseconds(ms);
         while (DateTime.Now < end)
         {
-            Application.DoEvents();
+            if (Dialogs.OtherThreadsBoxOpen()) Answer(); // and no pumping meanwhile: see Dialogs.Pump
+            else Application.DoEvents();
             if (done()) return true;
             Thread.Sleep(20);
         }
