@@ -60,14 +60,14 @@ public sealed class Dialogs : IDisposable
     // A program's message box on one of its worker threads runs a second X message loop: the two loops took each
     // other's X events (a window of the test thread then waited for ever). While one is open the test thread pumps
     // nothing and answers it from here.
-    public static bool OtherThreadsBoxOpen() =>
-        Application.OpenForms.Cast<Form>().ToArray().Any(f => f.GetType().Name == "MessageBoxForm" && f.InvokeRequired);
+    public static Form[] OtherThreadsBoxes() =>
+        Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.InvokeRequired).ToArray();
 
     static void Pump()
     {
-        if (!OtherThreadsBoxOpen()) { Application.DoEvents(); return; }
-        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-            if (f.GetType().Name == "MessageBoxForm" && f.InvokeRequired && f.Visible && f.Modal && !done.Contains(f)) Close(f);
+        Form[] boxes = OtherThreadsBoxes();
+        if (boxes.Length == 0) Application.DoEvents();
+        foreach (Form f in boxes) if (f.Visible && f.Modal && !done.Contains(f)) Close(f);
     }
 
     // Mono's file dialog draws its image thumbnails on a thread that Invokes into the dialog while it holds a lock, and

@@ -79,7 +79,7 @@ public class MapEditorTests : IDisposable
         var end = DateTime.Now.AddMilliseconds(ms);
         while (DateTime.Now < end)
         {
-            if (Dialogs.OtherThreadsBoxOpen()) Answer(); // and no pumping meanwhile: see Dialogs.Pump
+            if (Dialogs.OtherThreadsBoxes().Length > 0) Answer(); // and no pumping meanwhile: see Dialogs.Pump
             else Application.DoEvents();
             if (done()) return true;
             Thread.Sleep(20);
