@@ -53,15 +53,16 @@ public sealed class Dialogs : IDisposable
     static void Close(Form box)
     {
         done.Add(box);
-        if (current != null) lock (current.Messages) current.Messages.Add((string)Get(box, "msgbox_text"));
+        if (current != null && box.GetType().Name == "MessageBoxForm") lock (current.Messages) current.Messages.Add((string)Get(box, "msgbox_text"));
         box.BeginInvoke(new MethodInvoker(box.Close));
     }
 
-    // A program's message box on one of its worker threads runs a second X message loop: the two loops took each
-    // other's X events (a window of the test thread then waited for ever). While one is open the test thread pumps
-    // nothing and answers it from here.
+    // A program's message box or other dialog on one of its worker threads runs a second X message loop: the two loops
+    // took each other's X events (a window of the test thread then waited for ever). While one is open the test thread
+    // pumps nothing and closes it from here, also one that no test expects (the station search's list of unread
+    // stations, left open by a test that timed out on it, hung the next test's window).
     public static Form[] OtherThreadsBoxes() =>
-        Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.InvokeRequired).ToArray();
+        Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired && f.Modal).ToArray();
 
     static void Pump()
     {
