@@ -3,10 +3,11 @@
  * programs show message boxes from their worker threads while the test thread paints their windows, and the two
  * threads' text calls corrupted the heap (aborts in a Font's finaliser, in malloc_consolidate). Mono's dllmap
  * (mono.config, written by Tests.csproj) sends System.Drawing's calls here; the text calls below take one lock and go
- * on to libgdiplus, every other call resolves to libgdiplus itself. */
+ * on to libgdiplus, every other call resolves to libgdiplus itself (and to libX11, below). */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <pthread.h>
+#include <unistd.h>
 
 static pthread_mutex_t text_lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 
@@ -35,3 +36,22 @@ SERIAL (GdipGetFontHeight, (P f, P g, P out), (f, g, out))
 SERIAL (GdipGetFontHeightGivenDPI, (P f, float dpi, P out), (f, dpi, out))
 SERIAL (GdipAddPathString, (P path, P s, int n, P family, int style, float em, P r, P fmt), (path, s, n, family, style, em, r, fmt))
 SERIAL (GdipAddPathStringI, (P path, P s, int n, P family, int style, float em, P r, P fmt), (path, s, n, family, style, em, r, fmt))
+
+/* Mono's X11 driver waits in XIfEvent, after scrolling a window (a TreeView expanding), for that window's GraphicsExpose
+ * or NoExpose event. A worker thread's message box runs a second message loop on the same display, and when that loop
+ * read the event first the wait never ended. The dllmap sends libX11's calls here too: the wait polls, and after two
+ * seconds it gives up as if the event were NoExpose (the scrolled area is then not repainted). */
+int XCheckIfEvent (P display, int *event, int (*predicate) (P, P, P), P arg);
+
+int
+XIfEvent (P display, int *event, int (*predicate) (P, P, P), P arg)
+{
+	int i;
+	for (i = 0; i < 400; i++) {
+		if (XCheckIfEvent (display, event, predicate, arg))
+			return 0;
+		usleep (5000);
+	}
+	*event = 14; /* the event's type: NoExpose */
+	return 0;
+}
