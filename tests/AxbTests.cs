@@ -68,7 +68,7 @@ public sealed class Dialogs : IDisposable
     {
         Form[] boxes = OtherThreadsBoxes();
         if (boxes.Length == 0) Application.DoEvents();
-        foreach (Form f in boxes) if (f.Visible && f.Modal && !done.Contains(f)) Close(f);
+        foreach (Form f in boxes) if (f.Visible && !done.Contains(f)) Close(f);
     }
 
     // Mono's file dialog draws its image thumbnails on a thread that Invokes into the dialog while it holds a lock, and
