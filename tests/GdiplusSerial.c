@@ -1,15 +1,18 @@
 /* Test-run helper, not part of the programs: libgdiplus (6.1, as Debian builds it, with Pango) measures and draws text
- * through one Pango font map for the whole process, and Pango's font maps are not safe on two threads at once. The
- * programs show message boxes from their worker threads while the test thread paints their windows, and the two
- * threads' text calls corrupted the heap (aborts in a Font's finaliser, in malloc_consolidate). Mono's dllmap
- * (mono.config, written by Tests.csproj) sends System.Drawing's calls here; the text calls below take one lock and go
- * on to libgdiplus, every other call resolves to libgdiplus itself (and to libX11, below). */
+ * through one Pango font map for the whole process, and Pango's font maps are not safe on two threads at once. Nor is
+ * cairo's list of a display's X11 surfaces: cairo_xlib_surface_create adds a surface to it without the display's lock
+ * that destroying a surface takes, so a window painted on one thread while a Graphics is deleted on another left a
+ * freed surface in the list, and later surfaces were linked through its freed memory. The programs show message boxes
+ * from their worker threads while the test thread paints their windows, and the two threads' calls corrupted the heap
+ * (aborts in a Font's finaliser, in malloc_consolidate, in free). Mono's dllmap (mono.config, written by Tests.csproj)
+ * sends System.Drawing's calls here; the calls below take one lock and go on to libgdiplus, every other call resolves
+ * to libgdiplus itself (and to libX11, below). */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <pthread.h>
 #include <unistd.h>
 
-static pthread_mutex_t text_lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+static pthread_mutex_t serial_lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 
 #define SERIAL(name, params, args) \
 	int name params \
@@ -18,9 +21,9 @@ static pthread_mutex_t text_lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 		int status; \
 		if (!real) \
 			real = dlsym (RTLD_NEXT, #name); \
-		pthread_mutex_lock (&text_lock); \
+		pthread_mutex_lock (&serial_lock); \
 		status = real args; \
-		pthread_mutex_unlock (&text_lock); \
+		pthread_mutex_unlock (&serial_lock); \
 		return status; \
 	}
 
@@ -36,6 +39,9 @@ SERIAL (GdipGetFontHeight, (P f, P g, P out), (f, g, out))
 SERIAL (GdipGetFontHeightGivenDPI, (P f, float dpi, P out), (f, dpi, out))
 SERIAL (GdipAddPathString, (P path, P s, int n, P family, int style, float em, P r, P fmt), (path, s, n, family, style, em, r, fmt))
 SERIAL (GdipAddPathStringI, (P path, P s, int n, P family, int style, float em, P r, P fmt), (path, s, n, family, style, em, r, fmt))
+SERIAL (GdipCreateFromXDrawable_linux, (P drawable, P display, P graphics), (drawable, display, graphics))
+SERIAL (GdipCreateFromHDC, (P hdc, P graphics), (hdc, graphics))
+SERIAL (GdipDeleteGraphics, (P g), (g))
 
 /* Mono's X11 driver waits in XIfEvent, after scrolling a window (a TreeView expanding), for that window's GraphicsExpose
  * or NoExpose event. A worker thread's message box runs a second message loop on the same display, and when that loop
