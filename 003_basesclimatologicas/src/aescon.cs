@@ -4,7 +4,7 @@ namespace basesclimatologicas
 {
     public enum parametrosclimatologicos
     {
-        Precipitacion=0,Evaporacion=1,Temperatura_Observada=2,Temperatura_Maxima=3,Temperatura_Minima=4,Granizo=5,Neblina=6,Cobertura_de_Cielo=7,Tormentas_Electricas=8,nulo=8
+        Precipitacion=0,Evaporacion=1,Temperatura_Observada=2,Temperatura_Maxima=3,Temperatura_Minima=4,Granizo=5,Neblina=6,Cobertura_de_Cielo=7,Tormentas_Electricas=8,nulo=9
     }
     /// <summary>
     /// Each value matches the same-numbered member of parametrosclimatologicos, so converting
