@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace exartimata
 {
-	public class BasicTable : DataGridView
+	public partial class BasicTable : DataGridView
 	{
 		public void CopyDataSelectToClipboard()
 		{
