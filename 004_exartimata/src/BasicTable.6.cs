@@ -57,6 +57,9 @@ namespace exartimata {
 							if (row.Cells[ i].Value != null) {
 								b.Append( row.Cells[ i].Value.ToString() + ",");
 							}
+							else {
+								b.Append(",");
+							}
 						}
 					}
 				}

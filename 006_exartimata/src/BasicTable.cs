@@ -472,6 +472,8 @@ namespace exartimata
                         {
                             if (r.Cells[i].Value != null)
                                 data.Append(r.Cells[i].Value.ToString() + StringDecoder.Decode("\u000B"));
+                            else
+                                data.Append(StringDecoder.Decode("\u000B"));
                         }
                         else
                             data.Append(StringDecoder.Decode("\u000B"));
@@ -481,6 +483,8 @@ namespace exartimata
                         if (Columns[i].Visible)
                             if (r.Cells[i].Value != null)
                                 data.Append(r.Cells[i].Value.ToString() + StringDecoder.Decode("\u0008"));
+                            else
+                                data.Append(StringDecoder.Decode("\u0008"));
                     }
 
                 }
@@ -511,6 +515,8 @@ namespace exartimata
                         {
                             if (r.Cells[i].Value != null)
                                 data.Append(r.Cells[i].Value.ToString() + StringDecoder.Decode("\u000B"));
+                            else
+                                data.Append(StringDecoder.Decode("\u000B"));
                         }
                         else
                         {
@@ -523,6 +529,8 @@ namespace exartimata
                         if (Columns[i].Visible)
                             if (r.Cells[i].Value != null)
                                 data.Append(r.Cells[i].Value.ToString() + StringDecoder.Decode("-"));
+                            else
+                                data.Append(StringDecoder.Decode("-"));
                     }
 
                 }
@@ -554,6 +562,8 @@ namespace exartimata
                         {
                             if (r.Cells[i].Value != null)
                                 data.Append(r.Cells[i].Value.ToString() + StringDecoder.Decode("\u000B"));
+                            else
+                                data.Append(StringDecoder.Decode("\u000B"));
                         }
                         else
                         {
@@ -566,6 +576,8 @@ namespace exartimata
                         if (Columns[i].Visible)
                             if (r.Cells[i].Value != null)
                                 data.Append(r.Cells[i].Value.ToString() + StringDecoder.Decode("-"));
+                            else
+                                data.Append(StringDecoder.Decode("-"));
                     }
 
                 }
