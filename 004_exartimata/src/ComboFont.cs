@@ -14,6 +14,7 @@ namespace exartimata
     {
         public List<FontFamily> Fuentes;
         List<string> Indexes;
+        System.Drawing.Font pendiente;
 
         public ComboFont()
         {
@@ -41,6 +42,12 @@ namespace exartimata
                 Indexes.Add(familyName);
             }
             AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.None;
+            if (pendiente != null)
+            {
+                var p = pendiente;
+                pendiente = null;
+                SetFuente(p);
+            }
         }
         
         /// <summary>
@@ -57,6 +64,12 @@ namespace exartimata
         {
             // Matches the exact family name of the font; a font whose family is not installed is
             // not found, and a message box is shown.
+            if (Indexes == null)
+            {
+                // The list is not filled until the control is created; the font is selected then.
+                pendiente = Fuentee;
+                return true;
+            }
             int index = Indexes.FindIndex(x => x == Fuentee.Name);
             if ((index) >= (0))
             {
