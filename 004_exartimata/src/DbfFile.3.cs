@@ -184,9 +184,9 @@ namespace exartimata
 				{
 					if (myFields[j].Length > myMaxLengthArray[j])
 					{
-						// Remove keeps the first width minus one characters, so a truncated value
-						// is one short and is padded back by the loop below.
-						myFields[j] = myFields[j].Remove(myMaxLengthArray[j] - 1);
+						// Remove keeps the first width characters, so a truncated value
+						// fills the column exactly.
+						myFields[j] = myFields[j].Remove(myMaxLengthArray[j]);
 					}
 
 					//Left justify

@@ -390,7 +390,7 @@ namespace exartimata
                 {
 
                     if (datFi[jc].Length > Colun_Size[jc])
-                        datFi[jc] = datFi[jc].Remove(Colun_Size[jc] - 1);
+                        datFi[jc] = datFi[jc].Remove(Colun_Size[jc]);
                     while (datFi[jc].Length < Colun_Size[jc])
                         datFi[jc] += "!";
 

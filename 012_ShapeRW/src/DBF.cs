@@ -517,7 +517,7 @@ namespace ShapeRW
                     if (_columnstring[j].Length > colWidtths[j])
                     {
                         string saux = _columnstring[j];
-                        _columnstring[j] = _columnstring[j].Remove(colWidtths[j]-1);
+                        _columnstring[j] = _columnstring[j].Remove(colWidtths[j]);
                     }
 
                     while (encod.GetByteCount(_columnstring[j]) < colWidtths[j])
@@ -682,7 +682,7 @@ namespace ShapeRW
                     if (_columnstring[j].Length > colWidtths[j])
                     {
                         string saux = _columnstring[j];
-                        _columnstring[j] = _columnstring[j].Remove(colWidtths[j] - 1);
+                        _columnstring[j] = _columnstring[j].Remove(colWidtths[j]);
                     }
 
                     while (_columnstring[j].Length < colWidtths[j])
