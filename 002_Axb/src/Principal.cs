@@ -1603,12 +1603,12 @@ namespace Ax_b
                     if (j == r.ItemArray.Length - 1)
                     {
                         //Agregamos el texto a la cadena
-                        sb.Append(r.ItemArray[j].ToString() + "\n");
+                        sb.Append(exartimata.Funciones_plus_componentes.CampoCSV(r.ItemArray[j].ToString()) + "\n");
                     }
                     else
                     {
                         //Agregamos el texto a la cadena
-                        sb.Append(r.ItemArray[j].ToString() + ",");
+                        sb.Append(exartimata.Funciones_plus_componentes.CampoCSV(r.ItemArray[j].ToString()) + ",");
                     }
                 }
             }

@@ -40,7 +40,7 @@ namespace exartimata {
 					if (i == row.Cells.Count - 1) {
 						if ( this.Columns[ i].Visible) {
 							if (row.Cells[ i].Value != null) {
-								b.Append( row.Cells[ i].Value.ToString() + "\n");
+								b.Append( Funciones_plus_componentes.CampoCSV( row.Cells[ i].Value.ToString()) + "\n");
 							}
 							else {
 								b.Append("\n");
@@ -55,7 +55,7 @@ namespace exartimata {
 					else {
 						if ( this.Columns[ i].Visible) {
 							if (row.Cells[ i].Value != null) {
-								b.Append( row.Cells[ i].Value.ToString() + ",");
+								b.Append( Funciones_plus_componentes.CampoCSV( row.Cells[ i].Value.ToString()) + ",");
 							}
 							else {
 								b.Append(",");

@@ -88,7 +88,7 @@ namespace exartimata
                 foreach (DataColumn column in d_tabla_tmp.Columns)
                 {
                     // This builds the same layout as the tab version, with commas instead of tabs.
-                    // Values are written exactly as ToString returns them.
+                    // Values containing a comma, quote or line break are enclosed in quotes.
                     s_buffer.Append(column.ColumnName + ",");
                 }
 
@@ -105,11 +105,11 @@ namespace exartimata
                         int numColumnas = dataRow.ItemArray.Length - 1;
                         if (indiceColumna == numColumnas)
                         {
-                            s_buffer.Append(dataRow.ItemArray[indiceColumna].ToString() + "\n");
+                            s_buffer.Append(CampoCSV(dataRow.ItemArray[indiceColumna].ToString()) + "\n");
                         }
                         else
                         {
-                            s_buffer.Append(dataRow.ItemArray[indiceColumna].ToString() + ",");
+                            s_buffer.Append(CampoCSV(dataRow.ItemArray[indiceColumna].ToString()) + ",");
                         }
                     }
                 }
@@ -122,6 +122,15 @@ namespace exartimata
             {
                 MessageBox.Show("Error inesperado al copiar los datos");
             }
+        }
+
+        internal static string CampoCSV(string valor)
+        {
+            if (valor.IndexOfAny(new char[] { ',', '"', '\n', '\r' }) >= 0)
+            {
+                return "\"" + valor.Replace("\"", "\"\"") + "\"";
+            }
+            return valor;
         }
         /// <summary>
         /// Permite copiar el contenido de un DataTable al portapapeles, para posteriormente pegarlo en un programa externo como Excel o Word
