@@ -107,8 +107,8 @@ namespace exartimata
             base.Refresh();
 
             // Mirroring into Tabla starts only after the first Refresh, because junto starts as
-            // true.
-            junto = false;
+            // true, and stays off while the grids differ in row count.
+            junto = DataSource != null && RowCount != Tabla.RowCount;
         }
         protected override void OnVisibleChanged(EventArgs e)
         {
@@ -164,7 +164,7 @@ namespace exartimata
             }
         }
        
-        internal virtual void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
         {
                         e.Cancel = true;
         }

@@ -97,7 +97,7 @@ namespace exartimata
                 }
             }
             base.Refresh();
-            No_cambia_seleccion = false;
+            No_cambia_seleccion = this.DataSource != null && this.RowCount != Tabla.RowCount;
         }
         protected override void OnVisibleChanged(System.EventArgs e)
         {

@@ -34,7 +34,7 @@ namespace exartimata
         }
 
 
-        internal virtual void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
         {
             e.Cancel = true;
         }
