@@ -30,9 +30,9 @@ namespace MathLib.Geometria
 
         public DPunto Clone()
         {
-            // Returns this same instance, so changes made through the result also change this
-            // point.
-            DPunto punto = this;
+            // Returns a new instance with the same coordinates, so changes made through the result
+            // do not change this point.
+            DPunto punto = new DPunto(this.X, this.Y);
             return punto;
         }
     }
