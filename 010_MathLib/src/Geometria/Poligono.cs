@@ -45,15 +45,15 @@ namespace MathLib.Geometria
                 bool esOreja = true;
                 if (this.EsConvexo(punto))
                 {
-                    DPunto anterior = vertices[indice - 1];
-                    DPunto siguiente = vertices[indice + 1];
+                    DPunto anterior = vertices[(indice - 1 + vertices.Length) % vertices.Length];
+                    DPunto siguiente = vertices[(indice + 1) % vertices.Length];
                     Triangulacion triangulo = new Triangulacion(anterior, punto, siguiente);
-                    for (int w = vertices.GetLowerBound(0); (w < vertices.GetUpperBound(0)); w++)
+                    for (int w = vertices.GetLowerBound(0); (w <= vertices.GetUpperBound(0)); w++)
                     {
                         DPunto x = vertices[w];
                         if (!(x.Equals(punto) || (x.Equals(anterior) || x.Equals(siguiente))))
                         {
-                            bool y = (this.PuntoEnTriangulo(triangulo, punto) == false);
+                            bool y = (this.PuntoEnTriangulo(triangulo, x) == false);
 
                             if (y == true)
                             {
@@ -134,8 +134,8 @@ namespace MathLib.Geometria
         private bool EsConvexo(DPunto punto)
         {
             int i = IndiceDe(punto);
-            DPunto anterior = Puntos[i - 1];
-            DPunto siguiente = Puntos[i + 1];
+            DPunto anterior = Puntos[(i - 1 + Puntos.Count) % Puntos.Count];
+            DPunto siguiente = Puntos[(i + 1) % Puntos.Count];
             Triangulacion triangulo = new Triangulacion(anterior, punto, siguiente);
             double f = triangulo.GetArea();
             if (f < 0)
