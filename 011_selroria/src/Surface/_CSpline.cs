@@ -100,13 +100,15 @@ namespace Surface
                                     while (idx < listLines.Count)
                                     {
                                         // On reaching the first crossing segment, the crossing
-                                        // point is added and idx jumps to the second segment.
+                                        // point is added and idx jumps to the second segment,
+                                        // whose end point is added too.
                                         // After the increment, the points between the two segments
                                         // are skipped and the loop is cut out.
                                         if (idx == IndexPointComparados[naci])
                                         {
                                             Points.Add(ClasificadosP[naci]);
                                             idx = IndexPointComparados[naci + 1];
+                                            Points.Add(listLines[idx].p2);
                                             flag = true;
                                         }
                                         else
