@@ -811,13 +811,16 @@ namespace selroria
             if (SelectedMap.SelectedLayer != null)
             {
                 // When a table is linked, it clears its own selection and TablaSeleccion is
-                // refreshed, which expects TablaSeleccion to be set as well; Reload is only called
+                // refreshed when it is set; Reload is only called
                 // when no table is linked.
                 if (Tabla != null)
                 {
                     SelectedMap.SelectedLayer.SelectedParts.Clear();
                     Tabla.ClearSelection();
-                    TablaSeleccion.Refresh();
+                    if (TablaSeleccion != null)
+                    {
+                        TablaSeleccion.Refresh();
+                    }
                 }
                 else
                 {

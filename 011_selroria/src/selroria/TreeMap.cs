@@ -289,7 +289,7 @@ namespace selroria
                     {
                         Atribtable.DataSource = mapa.SelectedMap.Layers[pi].AtribTable;
                         Atribtable.Tabla = mapa.SelectedMap.Layers[pi].AtribTable;
-                        mapa.TablaSeleccion.Refresh();
+                        mapa.TablaSeleccion?.Refresh();
                     }
                 }
                 e.Node.SelectedImageIndex = e.Node.ImageIndex;
@@ -395,7 +395,7 @@ namespace selroria
                         {
                             Atribtable.DataSource = mapa.SelectedMap.Layers[pi].AtribTable;
                             Atribtable.Tabla = mapa.SelectedMap.Layers[pi].AtribTable;
-                            mapa.TablaSeleccion.Refresh();
+                            mapa.TablaSeleccion?.Refresh();
                         }
                     }
                 }
