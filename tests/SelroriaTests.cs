@@ -117,6 +117,15 @@ public class SelroriaTests
             map.Arrastra(new Point(100, 100), new Point(200, 200));
             Assert.True(map.BoudingBox.Xmax < 40);
             Assert.Equal(new[] { 0.0, 40, 0, 30 }, new[] { map.SelectedMap.Layers[0].BoudingBox.Xmin, map.SelectedMap.Layers[0].BoudingBox.Xmax, map.SelectedMap.Layers[0].BoudingBox.Ymin, map.SelectedMap.Layers[0].BoudingBox.Ymax });
+
+            // Zoom out on a wide, low rectangle (195 x 10 px: the tool puts its corner 5 px from the
+            // press): the whole view goes into it, so its height sets the factor, 300 / 10.
+            map.Height = 300;
+            map.FullScrean();
+            double alto = map.GetY(0) - map.GetY(map.Height);
+            map.zoomtipo = _zoomTipo.ZoomMenos;
+            map.Arrastra(new Point(100, 145), new Point(300, 160));
+            Assert.InRange((map.GetY(0) - map.GetY(map.Height)) / alto, 29.9, 30.1);
         }
         Directory.Delete(dir, true);
     }

@@ -537,7 +537,7 @@ namespace selroria
 
             }
             by = (GetX(Width) - GetX(0) )/ (aye - axe);
-            cxx = (GetX(0) - GetX(Height) )/ (amx - amy);
+            cxx = Math.Abs(GetY(Height) - GetY(0) )/ (amx - amy);
             double powd = 0;
 
             if (by >  cxx)
