@@ -74,12 +74,12 @@ namespace ShapeRW
                     if (c > 0)
                     {
                         sumaax = sumaax + ((puntos[c - 1].X) * (puntos[c].Y));
-                        sumaay = -1.0 * (sumaay + (puntos[c].X) * (puntos[c - 1].Y));
+                        sumaay = sumaay + (puntos[c].X) * (puntos[c - 1].Y);
 
                         if (c == puntos_cantidad - 1)
                         {
-                            sumaax = sumaax + (puntos[c].X) * (puntos[1].Y);
-                            sumaay = sumaay + (puntos[1].X) * (puntos[c].Y);
+                            sumaax = sumaax + (puntos[c].X) * (puntos[0].Y);
+                            sumaay = sumaay + (puntos[0].X) * (puntos[c].Y);
                         }
                         
                     }
@@ -89,7 +89,7 @@ namespace ShapeRW
                 }
                 // This is recomputed after each part from the running sums, and only the last
                 // value is kept.
-                area = Math.Abs(0.5 * (sumaax * sumaay));
+                area = Math.Abs(0.5 * (sumaax - sumaay));
             }
 
 
@@ -181,12 +181,12 @@ namespace ShapeRW
                     if (c > 0)
                     {
                         sumaax = sumaax + ((puntos[c - 1].X) * (puntos[c].Y));
-                        sumaay = -1.0 * (sumaay + (puntos[c].X) * (puntos[c - 1].Y));
+                        sumaay = sumaay + (puntos[c].X) * (puntos[c - 1].Y);
 
                         if (c == puntos_cantidad - 1)
                         {
-                            sumaax = sumaax + (puntos[c].X) * (puntos[1].Y);
-                            sumaay = sumaay + (puntos[1].X) * (puntos[c].Y);
+                            sumaax = sumaax + (puntos[c].X) * (puntos[0].Y);
+                            sumaay = sumaay + (puntos[0].X) * (puntos[c].Y);
                         }
 
                     }
@@ -194,7 +194,7 @@ namespace ShapeRW
                     centroide.Y += y1;
                     c++; ;
                 }
-                area = Math.Abs(0.5 * (sumaax * sumaay));
+                area = Math.Abs(0.5 * (sumaax - sumaay));
             }
 
 
