@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 
 namespace exartimata {
-	public class BasicTable : DataGridView {
+	public partial class BasicTable : DataGridView {
 
 		public string CopyDataCSV( bool @as) {
 

@@ -8,7 +8,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 
 namespace exartimata {
-    public class BasicTable : DataGridView{
+    public partial class BasicTable : DataGridView{
          /// <summary>
          /// Builds tab-separated text with one header line of visible column names, then one line
          /// per selected row; hidden columns are skipped in both so the fields line up.
