@@ -3,7 +3,7 @@ namespace MapEditor
     public partial class HydrographForm
     {
         /// <summary>
-        /// Texts HydrographForm.4 passes to Localizer.Translate. They are not in the tree: they stay empty.
+        /// Texts HydrographForm.Analysis passes to Localizer.Translate. They are not in the tree: they stay empty.
         /// </summary>
         public static class Messages
         {

@@ -6,7 +6,7 @@ using exartimata;
 namespace MapEditor
 {
     /// <summary>
-    /// Two tables one above the other (HydrographForm.5: global parameters and hyetographs, IDF table and parameters,
+    /// Two tables one above the other (HydrographForm.ResultsTree: global parameters and hyetographs, IDF table and parameters,
     /// hydrograph and rain of one return period).
     /// </summary>
     public class TableViewerForm : Form
