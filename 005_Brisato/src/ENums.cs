@@ -9,7 +9,7 @@ namespace Brisato
         Precipitacion, Evaporacion, Tem_obs, Temp_max, Temp_min, Granizo, Neblina, Cobertura_Cielo,
         Tormentas_Electricas, Evapotranspiracion, Vol_Esc,PMax24H,ExtrapoladoPMax24H,ExtrapoladoPMax1H
         ,Intensidad,Gasto,Area_Elevacion,
-        // Derived return-period series (007 MainForm.4/.13)
+        // Derived return-period series (007 MainForm.SeriesProcessing/.HMaxExtrapolation)
         NoDefinida,
         // Names callers use for existing values
         P = Precipitacion, prec = Precipitacion, Precipitación = Precipitacion, No_Especificado = Precipitacion, QMED = Precipitacion,
@@ -19,7 +19,7 @@ namespace Brisato
     {
         Totales, Maximos, Media, Minima, Diasclluvia, Vacios,CantidadDatos,TormentaConvectiva
         ,Max24H,Max1H,
-        // Derived return-period series (007 MainForm.13; MainForm.4 calls the last two Observado/Svt)
+        // Derived return-period series (007 MainForm.HMaxExtrapolation; MainForm.SeriesProcessing calls the last two Observado/Svt)
         HMax02Con, HMax05Con, HMax10Con, HMax25Con, HMax50Con, HMax100Con, HMax500Con, HMax1000Con, HMaxxseries, HMaxxxaj,
         // Names callers use for existing values (SeriesEditorForm/SeriesFillForm order of the ProcesaSeriesDiarias arrays)
         Original = Totales, Total = Totales, recorridos = Totales, analysis = Totales, Diaria = Maximos, Promedios = Media, Minimos = Minima,
@@ -30,7 +30,7 @@ namespace Brisato
     public enum Temporalidad
     {
         Diaria, Mensual, Anual,
-        // Return-period series (007 MainForm.13)
+        // Return-period series (007 MainForm.HMaxExtrapolation)
         Simultanea,
         // Names callers use for existing values
         Diario = Diaria, mensual = Mensual, M = Mensual, Decada = Mensual

@@ -46,7 +46,7 @@ namespace ShapeRW
         private const int _version = 1000;
         private static Shape_Tipo tipo;
 
-        // One call at a time: the record tables are static fields (MainForm.5 runs this on its own thread)
+        // One call at a time: the record tables are static fields (MainForm.Lifecycle runs this on its own thread)
         [MethodImpl(MethodImplOptions.Synchronized)]
         public static void shapefile(string path, DataTable dbf, Shape_Tipo _tipo, bounding lims, Layer[] shape)
         {
@@ -99,7 +99,7 @@ namespace ShapeRW
             DBF.WriteDBF(dbfPath, dbf, Encoding.Default);
         }
 
-        // One call at a time: the record tables are static fields (MainForm.5 runs this on its own thread)
+        // One call at a time: the record tables are static fields (MainForm.Lifecycle runs this on its own thread)
         [MethodImpl(MethodImplOptions.Synchronized)]
         public static void shapefile(string path, DataTable dbf, Shape_Tipo _tipo, bounding lims, Layer[] shape, bool posible_memo)
         {

@@ -1,4 +1,4 @@
-// Stand-in for MapEditor's update server client (MainForm.4.cs ConfirmAndRestart): the server is an outside host that
+// Stand-in for MapEditor's update server client (MainForm.SeriesProcessing.cs ConfirmAndRestart): the server is an outside host that
 // is not rebuilt, so SendVersionReport always answers false ("no update"). Compiled into MapEditor.exe.
 namespace MapEditor
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace MapEditor
 {
     /// <summary>
-    /// Handlers MainForm.6.cs wires and the helpers the other parts call.
+    /// Handlers MainForm.InitializeComponent.cs wires and the helpers the other parts call.
     /// </summary>
     public partial class MainForm : Form
     {
