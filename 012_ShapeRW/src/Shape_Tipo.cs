@@ -21,7 +21,7 @@ namespace ShapeRW
         Poligono = Polygon,
         PolilineaZ = PolyLineZ, PoliLineaZ = PolyLineZ, LineaZ = PolyLineZ,
         PoligonoZ = PolygonZ,
-        // MapaF.2 etiqueta por centroide los polígonos con tercera coordenada, los que el lector da como PolygonZ
+        // MapaF.Themes etiqueta por centroide los polígonos con tercera coordenada, los que el lector da como PolygonZ
         PolygonM = PolygonZ
     }
 }
