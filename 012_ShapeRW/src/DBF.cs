@@ -86,22 +86,22 @@ namespace ShapeRW
 
                 switch (_DATAINFO[x].Type)
                 {
-                    case "B":
+                    case "C":
                         _fulldata.Columns[x].DefaultValue = "";
                         break;
-                    case "E":
+                    case "D":
                         _fulldata.Columns[x].DefaultValue = new DateTime(int.Parse("1"), int.Parse("1"), int.Parse("1"));
                         break;
-                    case "U":
+                    case "T":
                         _fulldata.Columns[x].DefaultValue = new DateTime(int.Parse("1"), int.Parse("1"), int.Parse("1"));
                         break;
-                    case "G":
+                    case "F":
                         _fulldata.Columns[x].DefaultValue = (float)Math.Round(0.0, _DATAINFO[x].FieldDecimal);
                         break;
-                    case "M":
+                    case "L":
                         _fulldata.Columns[x].DefaultValue = true;
                         break;
-                    case "O":
+                    case "N":
                         if (_DATAINFO[x].FieldDecimal > 0)
                             _fulldata.Columns[x].DefaultValue = Math.Round(0.0, _DATAINFO[x].FieldDecimal);
                         else
@@ -131,11 +131,11 @@ namespace ShapeRW
                     string convert = _encoding.GetString(buffer);
                     switch (o.Type)
                     {
-                        case "B":
+                        case "C":
                             convert = Decimales(convert);
                             _fulldata.Rows[_fulldata.Rows.Count - 1][j] = Decimales(convert);
                             break;
-                        case "E":
+                        case "D":
                             byte[] fecha;
 
                             fecha = new byte[4]; Array.Copy(buffer, 0, fecha, 0, 4);
@@ -160,25 +160,25 @@ namespace ShapeRW
                             catch
                             { }
                             break;
-                        case "U":
+                        case "T":
                             long julian = BitConverter.ToInt32(buffer, 0);
                             long milsecs = BitConverter.ToInt32(buffer, 4) * 10000L;
                             _fulldata.Rows[_fulldata.Rows.Count - 1][j] = JulianToDateTime(julian).AddTicks(milsecs);
                             break;
-                        case "G":
+                        case "F":
                             double number = Math.Round(Convert.ToDouble(convert), o.FieldDecimal);
                             if (esDecimal(number.ToString()))
                                 _fulldata.Rows[_fulldata.Rows.Count - 1][j] = number;
                             else
                                 _fulldata.Rows[_fulldata.Rows.Count - 1][j] = 0.0;
                             break;
-                        case "M":
-                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = "TtYy".IndexOf((char)buffer[0]) >= 0;
-                            break;
                         case "L":
                             _fulldata.Rows[_fulldata.Rows.Count - 1][j] = "TtYy".IndexOf((char)buffer[0]) >= 0;
                             break;
-                        case "O":
+                        case "M":
+                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = "TtYy".IndexOf((char)buffer[0]) >= 0;
+                            break;
+                        case "N":
                             {
                                 bool convertible = esDecimal(convert);
                                 if (convertible)
@@ -399,15 +399,15 @@ namespace ShapeRW
             {
                 colWidtths.Add(0);
                 auxWidtths.Add(0);
-                colTypes.Add("B");
+                colTypes.Add("C");
 
                 if (grid.Columns[x].DataType == null)
                 {
-                    grid.Columns[x].DataType = getType("B");
+                    grid.Columns[x].DataType = getType("C");
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.String")
                 {
-                    colTypes[x] = "B";
+                    colTypes[x] = "C";
                     if (grid.Columns[x].MaxLength <= 0)
                     {
                         foreach (DataRow row in grid.Rows)
@@ -434,26 +434,26 @@ namespace ShapeRW
 
                 if (grid.Columns[x].DataType.ToString() == "System.Int32")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int32.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Int16")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int16.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
 
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Int64")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int64.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Boolean")
                 {
-                    colTypes[x] = "M";
+                    colTypes[x] = "L";
                     colWidtths[x] = Boolean.FalseString.ToString().Length;
                     auxWidtths[x] = 0;
                 }
@@ -462,7 +462,7 @@ namespace ShapeRW
                     || grid.Columns[x].DataType.ToString() == "System.Float"
                     || grid.Columns[x].DataType.ToString() == "System.Decimal")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
 
                     if (grid.Columns[x].DefaultValue != null)
                     {
@@ -563,15 +563,15 @@ namespace ShapeRW
             {
                 colWidtths.Add(0);
                 auxWidtths.Add(0);
-                colTypes.Add("B");
+                colTypes.Add("C");
 
                 if (grid.Columns[x].DataType == null)
                 {
-                    grid.Columns[x].DataType = getType("B");
+                    grid.Columns[x].DataType = getType("C");
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.String")//string
                 {
-                    colTypes[x] = "B";
+                    colTypes[x] = "C";
                     if (grid.Columns[x].MaxLength <= 0)
                     {
                         foreach (DataRow row in grid.Rows)
@@ -598,26 +598,26 @@ namespace ShapeRW
 
                 if (grid.Columns[x].DataType.ToString() == "System.Int32")//int
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int32.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Int16")//int
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int16.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
 
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Int64")//int
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int64.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Boolean")//bool
                 {
-                    colTypes[x] = "M";
+                    colTypes[x] = "L";
                     colWidtths[x] = Boolean.FalseString.ToString().Length;
                     auxWidtths[x] = 0;
                 }
@@ -626,7 +626,7 @@ namespace ShapeRW
                     || grid.Columns[x].DataType.ToString() == "System.Float"
                     || grid.Columns[x].DataType.ToString() == "System.Decimal")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
 
                     if (grid.Columns[x].DefaultValue != null)
                     {
@@ -729,15 +729,15 @@ namespace ShapeRW
             {
                 colWidtths.Add(0);
                 auxWidtths.Add(0);
-                colTypes.Add("B");
+                colTypes.Add("C");
 
                 if (grid.Columns[x].DataType == null)
                 {
-                    grid.Columns[x].DataType = getType("B");
+                    grid.Columns[x].DataType = getType("C");
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.String")
                 {
-                    colTypes[x] = "B";
+                    colTypes[x] = "C";
                     if (grid.Columns[x].MaxLength <= 0)
                     {
                         foreach (DataRow row in grid.Rows)
@@ -756,26 +756,26 @@ namespace ShapeRW
 
                 if (grid.Columns[x].DataType.ToString() == "System.Int32")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int32.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Int16")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int16.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
 
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Int64")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
                     colWidtths[x] = Int64.MinValue.ToString().Length;
                     auxWidtths[x] = 0;
                 }
                 if (grid.Columns[x].DataType.ToString() == "System.Boolean")
                 {
-                    colTypes[x] = "M";
+                    colTypes[x] = "L";
                     colWidtths[x] = Boolean.FalseString.ToString().Length;
                     auxWidtths[x] = 0;
                 }
@@ -784,7 +784,7 @@ namespace ShapeRW
                     || grid.Columns[x].DataType.ToString() == "System.Float"
                     || grid.Columns[x].DataType.ToString() == "System.Decimal")
                 {
-                    colTypes[x] = "O";
+                    colTypes[x] = "N";
 
                     if (grid.Columns[x].DefaultValue != null)
                     {
@@ -858,25 +858,25 @@ namespace ShapeRW
             Type r = null;
             switch (type)
             {
-                case "B":
+                case "C":
                     r = Type.GetType("System.String");
                     break;
-                case "E":
+                case "D":
                     r = Type.GetType("System.DateTime");
                     break;
-                case "U":
+                case "T":
                     r = Type.GetType("System.DateTime");
                     break;
-                case "G":
+                case "F":
                     r = Type.GetType("System.Double");
-                    break;
-                case "M":
-                    r = Type.GetType("System.Boolean");
                     break;
                 case "L":
                     r = Type.GetType("System.Boolean");
                     break;
-                case "O":
+                case "M":
+                    r = Type.GetType("System.Boolean");
+                    break;
+                case "N":
                     if (lenght > 0)
                         r = Type.GetType("System.Double");
                     else
@@ -895,22 +895,22 @@ namespace ShapeRW
             switch (obj.GetType().ToString())
             {
                 case "System.String":
-                    r = "B";
+                    r = "C";
                     break;
                 case "System.DateTime":
-                    r = "E";
+                    r = "D";
                     break;
                 case "System.Double":
-                    r = "G";
+                    r = "F";
                     break;
                 case "System.Boolean":
-                    r = "M";
+                    r = "L";
                     break;
                 case "System.Int32":
-                    r = "O";
+                    r = "N";
                     break;
                 case "System.Int16":
-                    r = "O";
+                    r = "N";
                     break;
                 default:
                     break;
@@ -924,22 +924,22 @@ namespace ShapeRW
             switch (obj)
             {
                 case "System.String":
-                    r = "B";
+                    r = "C";
                     break;
                 case "System.DateTime":
-                    r = "E";
+                    r = "D";
                     break;
                 case "System.Double":
-                    r = "G";
+                    r = "F";
                     break;
                 case "System.Boolean":
-                    r = "M";
+                    r = "L";
                     break;
                 case "System.Int32":
-                    r = "O";
+                    r = "N";
                     break;
                 case "System.Int16":
-                    r = "O";
+                    r = "N";
                     break;
                 default:
                     break;
