@@ -99,19 +99,19 @@ namespace exartimata
                 }
                 switch (COLUMNS[filComuntas].Type)
                 {
-                    case "S":
+                    case "C":
                         Data.Columns[filComuntas].DefaultValue = String.Empty;
                         break;
+                    case "D":
+                        Data.Columns[filComuntas].DefaultValue = new DateTime(int.Parse("0001"), int.Parse("1"), int.Parse("1"));
+                        break;
+                    case "T":
+                        Data.Columns[filComuntas].DefaultValue = new DateTime(int.Parse("0001"), int.Parse("1"), int.Parse("1"));
+                        break;
                     case "F":
-                        Data.Columns[filComuntas].DefaultValue = new DateTime(int.Parse("0001"), int.Parse("1"), int.Parse("1"));
-                        break;
-                    case "L":
-                        Data.Columns[filComuntas].DefaultValue = new DateTime(int.Parse("0001"), int.Parse("1"), int.Parse("1"));
-                        break;
-                    case "B":
                         Data.Columns[filComuntas].DefaultValue =(Single) Math.Round( 0.00, COLUMNS[filComuntas].FieldDecimal);
                         break;
-                    case "D":
+                    case "L":
                         Data.Columns[filComuntas].DefaultValue = true;
                         break;
                     case "N":
@@ -152,11 +152,11 @@ namespace exartimata
                     switch (col.Type)
                     {
 
-                        case "S":
+                        case "C":
                             val = trim (val);
                             Data.Rows[Data.Rows.Count - 1][filas] = trim(val);
                             break;
-                        case "F":
+                        case "D":
                             System.Array.Copy(bit, 0, marg = new byte[4], 0, 4);
                             year = encod.GetString(marg);
 
@@ -181,13 +181,13 @@ namespace exartimata
                             catch { }
                            
                             break ;
-                        case "L":
+                        case "T":
                             Int32 dato1 = BitConverter.ToInt32(bit, 0);
                             Int64 dato2 = BitConverter.ToInt32(bit,4); dato2 *= 10000;
                            
                             Data.Rows[Data.Rows.Count - 1][filas] = JD_To_Date(dato1).AddTicks(dato2);
                             break;
-                        case "B":
+                        case "F":
 
                             double c = (Math.Round(System.Convert.ToDouble(val), col.FieldDecimal));
                             bool nD = isInt(c.ToString());
@@ -196,7 +196,7 @@ namespace exartimata
                             else
                                 Data.Rows[Data.Rows.Count - 1][filas] = 0.00;
                             break;
-                        case "D":
+                        case "L":
                             Data.Rows[Data.Rows.Count - 1][filas] = System.BitConverter.ToBoolean(bit, 0);
                             break;
                         case "M":
@@ -279,16 +279,16 @@ namespace exartimata
             {
                 Colun_Size.Add(0);
                 Colun_Decimals.Add(0);
-                Tipos.Add("S");
+                Tipos.Add("C");
 
                 if (Data.Columns[i].DataType == null)
                 {
-                    Data.Columns[i].DataType= GetType("S", 0);
+                    Data.Columns[i].DataType= GetType("C", 0);
 
                 }
                 if (Data.Columns[i].DataType.ToString() == "System.String")
                 {
-                    Tipos[i] = "S";
+                    Tipos[i] = "C";
                     if (Data.Columns[i].MaxLength <= 0)
                     {
                         foreach (DataRow item in Data.Rows )
@@ -326,7 +326,7 @@ namespace exartimata
                 }
                 else if (Data.Columns[i].DataType.ToString() == "System.Boolean")
                 {
-                    Tipos[i] = "D";
+                    Tipos[i] = "L";
                     Colun_Size[i] = Boolean.FalseString.ToString().Length;
                     Colun_Decimals[i] = 0;
                   }
@@ -438,16 +438,16 @@ namespace exartimata
             {
                 Colun_Size.Add(0);
                 Colun_Decimals.Add(0);
-                Tipos.Add("S");
+                Tipos.Add("C");
 
                 if (Data.Columns[i].DataType == null)
                 {
-                    Data.Columns[i].DataType = GetType("S", 0);
+                    Data.Columns[i].DataType = GetType("C", 0);
 
                 }
                 if (Data.Columns[i].DataType.ToString() =="System.String")
                 {
-                    Tipos[i] = "S";
+                    Tipos[i] = "C";
                     if (Data.Columns[i].MaxLength <= 0)
                     {
                         foreach (DataRow item in Data.Rows)
@@ -483,7 +483,7 @@ namespace exartimata
                 }
                 else if (Data.Columns[i].DataType.ToString() == "System.Boolean")
                 {
-                    Tipos[i] = "D";
+                    Tipos[i] = "L";
                     Colun_Size[i] = Boolean.FalseString.ToString().Length;
                     Colun_Decimals[i] = 0;
                 }
@@ -560,15 +560,15 @@ namespace exartimata
             string Senial = Tipo;
             switch (Senial)
             {
-                case "B": Typeja = Type.GetType("System.Double"); break;
-                case "F": Typeja = Type.GetType("System.DateTime"); break;
-                case "D": Typeja = Type.GetType("System.Boolean"); break;
+                case "F": Typeja = Type.GetType("System.Double"); break;
+                case "D": Typeja = Type.GetType("System.DateTime"); break;
+                case "L": Typeja = Type.GetType("System.Boolean"); break;
                 case "N":
                     Typeja = Type.GetType("System.String");
                     break;
-                case "L": Typeja = Type.GetType("System.DateTime"); break;
+                case "T": Typeja = Type.GetType("System.DateTime"); break;
                 case "M": Typeja = Type.GetType("System.Boolean"); break;
-                case "S": Typeja = Type.GetType("System.String");  break;
+                case "C": Typeja = Type.GetType("System.String");  break;
             }
 
                 return Typeja;
