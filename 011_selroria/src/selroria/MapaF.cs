@@ -282,42 +282,42 @@ namespace selroria
             #endregion
 
             #region carga
-            foreach (PointF lllY in p)
+            foreach (PointF punto in p)
             {
-             pp.Add(new Punto3D(lllY.X, lllY.Y, (float)v[j3]));
+             pp.Add(new Punto3D(punto.X, punto.Y, (float)v[j3]));
                     j3++;
 
             }
            j3=0;
             
-            List<CSpline> puntosss = InterpolCSpline.GetSplines(pp.ToArray(), k,3,0);
-            List<ShapeRW.Layer> csshjk = new List<ShapeRW.Layer>();
+            List<CSpline> curvas = InterpolCSpline.GetSplines(pp.ToArray(), k,3,0);
+            List<ShapeRW.Layer> capas = new List<ShapeRW.Layer>();
             List<double> Xss = new List<double>();
             List<double> Yss = new List<double>();
 
-            foreach (CSpline cvbn  in puntosss)
+            foreach (CSpline curva  in curvas)
             {
                 List<double> X = new List<double>();
                 List<double> Y = new List<double>();
                 
-                foreach (PointF poun in cvbn.Points)
+                foreach (PointF poun in curva.Points)
                 {
                     X.Add(poun.X);
                     Y.Add(poun.Y);
                 }
                 List<int> parte = new List<int>();
                 parte.Add(0);
-                csshjk.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, cvbn.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
+                capas.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, curva.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
                 Xss=Xss.Concat(X).ToList();
                 Yss = Yss.Concat(Y).ToList();
                 j3++;
-                campos.Rows.Add(j3, cvbn.z);
+                campos.Rows.Add(j3, curva.z);
             }
 
             
-            if (csshjk.Count > 0)
+            if (capas.Count > 0)
             {
-                ShapeRW.crear.shapefile(ruta,campos,ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), csshjk.ToArray());
+                ShapeRW.crear.shapefile(ruta,campos,ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), capas.ToArray());
                 return true;
             }
             else return false;
@@ -334,42 +334,42 @@ namespace selroria
             #endregion
 
             #region carga
-            foreach (PointF lllY in p)
+            foreach (PointF punto in p)
             {
-                pp.Add(new Punto3D(lllY.X, lllY.Y, (float)v[j3]));
+                pp.Add(new Punto3D(punto.X, punto.Y, (float)v[j3]));
                 j3++;
 
             }
             j3 = 0;
 
-            List<CSpline> puntosss = InterpolCSpline.GetSplinesHermit(pp.ToArray(), k,n ,cy);
-            List<ShapeRW.Layer> csshjk = new List<ShapeRW.Layer>();
+            List<CSpline> curvas = InterpolCSpline.GetSplinesHermit(pp.ToArray(), k,n ,cy);
+            List<ShapeRW.Layer> capas = new List<ShapeRW.Layer>();
             List<double> Xss = new List<double>();
             List<double> Yss = new List<double>();
 
-            foreach (CSpline cvbn in puntosss)
+            foreach (CSpline curva in curvas)
             {
                 List<double> X = new List<double>();
                 List<double> Y = new List<double>();
 
-                foreach (PointF poun in cvbn.Points)
+                foreach (PointF poun in curva.Points)
                 {
                     X.Add(poun.X);
                     Y.Add(poun.Y);
                 }
                 List<int> parte = new List<int>();
                 parte.Add(0);
-                csshjk.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, cvbn.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
+                capas.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, curva.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
                 Xss = Xss.Concat(X).ToList();
                 Yss = Yss.Concat(Y).ToList();
                 j3++;
-                campos.Rows.Add(j3, cvbn.z);
+                campos.Rows.Add(j3, curva.z);
             }
 
 
-            if (csshjk.Count > 0)
+            if (capas.Count > 0)
             {
-                ShapeRW.crear.shapefile(ruta, campos, ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), csshjk.ToArray());
+                ShapeRW.crear.shapefile(ruta, campos, ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), capas.ToArray());
                 return true;
             }
             else return false;
@@ -386,23 +386,23 @@ namespace selroria
             #endregion
 
             #region carga
-            foreach (PointF lllY in p)
+            foreach (PointF punto in p)
             {
-                pp.Add(new Punto3D(lllY.X, lllY.Y, (float)v[j3]));
+                pp.Add(new Punto3D(punto.X, punto.Y, (float)v[j3]));
                 j3++;
 
             }
             j3 = 0;
 
-            List<CSpline> puntosss = InterpolCSpline.GetSplines(pp.ToArray(), k, 3, 0);
+            List<CSpline> curvas = InterpolCSpline.GetSplines(pp.ToArray(), k, 3, 0);
             #region Proyectado
 
             if (Proyectado) 
             {
 
-                for (int imc1 = 0;imc1<puntosss.Count;imc1++)
+                for (int imc1 = 0;imc1<curvas.Count;imc1++)
                 {
-                    CSpline pol = puntosss[imc1];
+                    CSpline pol = curvas[imc1];
                     for (int j1 = 0; j1 < pol.Interpoint.Count; j1++)
                     {
                         PointF point = pol.Interpoint[j1];
@@ -413,33 +413,33 @@ namespace selroria
                 }
             }
             #endregion
-            List<ShapeRW.Layer> csshjk = new List<ShapeRW.Layer>();
+            List<ShapeRW.Layer> capas = new List<ShapeRW.Layer>();
             List<double> Xss = new List<double>();
             List<double> Yss = new List<double>();
 
-            foreach (CSpline cvbn in puntosss)
+            foreach (CSpline curva in curvas)
             {
                 List<double> X = new List<double>();
                 List<double> Y = new List<double>();
 
-                foreach (PointF poun in cvbn.Points)
+                foreach (PointF poun in curva.Points)
                 {
                     X.Add(poun.X);
                     Y.Add(poun.Y);
                 }
                 List<int> parte = new List<int>();
                 parte.Add(0);
-                csshjk.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, cvbn.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
+                capas.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, curva.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
                 Xss = Xss.Concat(X).ToList();
                 Yss = Yss.Concat(Y).ToList();
                 j3++;
-                campos.Rows.Add(j3, cvbn.z);
+                campos.Rows.Add(j3, curva.z);
             }
 
 
-            if (csshjk.Count > 0)
+            if (capas.Count > 0)
             {
-                ShapeRW.crear.shapefile(ruta, campos, ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), csshjk.ToArray());
+                ShapeRW.crear.shapefile(ruta, campos, ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), capas.ToArray());
                 return true;
             }
             else return false;
@@ -456,23 +456,23 @@ namespace selroria
             #endregion
 
             #region carga
-            foreach (PointF lllY in p)
+            foreach (PointF punto in p)
             {
-                pp.Add(new Punto3D(lllY.X, lllY.Y, (float)v[j3]));
+                pp.Add(new Punto3D(punto.X, punto.Y, (float)v[j3]));
                 j3++;
 
             }
             j3 = 0;
 
-            List<CSpline> puntosss = InterpolCSpline.GetSplinesHermit(pp.ToArray(), k, n, u);
+            List<CSpline> curvas = InterpolCSpline.GetSplinesHermit(pp.ToArray(), k, n, u);
             #region Proyectado
 
             if (Proyectado)
             {
 
-                for (int imc1 = 0; imc1 < puntosss.Count; imc1++)
+                for (int imc1 = 0; imc1 < curvas.Count; imc1++)
                 {
-                    CSpline pol = puntosss[imc1];
+                    CSpline pol = curvas[imc1];
                     for (int j1 = 0; j1 < pol.Interpoint.Count; j1++)
                     {
                         PointF point = pol.Interpoint[j1];
@@ -482,33 +482,33 @@ namespace selroria
                 }
             }
             #endregion
-            List<ShapeRW.Layer> csshjk = new List<ShapeRW.Layer>();
+            List<ShapeRW.Layer> capas = new List<ShapeRW.Layer>();
             List<double> Xss = new List<double>();
             List<double> Yss = new List<double>();
 
-            foreach (CSpline cvbn in puntosss)
+            foreach (CSpline curva in curvas)
             {
                 List<double> X = new List<double>();
                 List<double> Y = new List<double>();
 
-                foreach (PointF poun in cvbn.Points)
+                foreach (PointF poun in curva.Points)
                 {
                     X.Add(poun.X);
                     Y.Add(poun.Y);
                 }
                 List<int> parte = new List<int>();
                 parte.Add(0);
-                csshjk.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, cvbn.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
+                capas.Add(new ShapeRW.Layer(ShapeRW.Shape_Tipo.Spline, curva.Points.ToArray(), new ShapeRW.bounding(X.Min(), X.Max(), Y.Min(), Y.Max()), parte.ToArray()));
                 Xss = Xss.Concat(X).ToList();
                 Yss = Yss.Concat(Y).ToList();
                 j3++;
-                campos.Rows.Add(j3, cvbn.z);
+                campos.Rows.Add(j3, curva.z);
             }
 
 
-            if (csshjk.Count > 0)
+            if (capas.Count > 0)
             {
-                ShapeRW.crear.shapefile(ruta, campos, ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), csshjk.ToArray());
+                ShapeRW.crear.shapefile(ruta, campos, ShapeRW.Shape_Tipo.Spline, new ShapeRW.bounding(Xss.Min(), Xss.Max(), Yss.Min(), Yss.Max()), capas.ToArray());
                 return true;
             }
             else return false;
