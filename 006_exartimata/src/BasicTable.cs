@@ -491,7 +491,7 @@ namespace exartimata
             }
             Clipboard.SetText(data.ToString());
         }
-        public string CopyDataCSV(bool cfvgbhnjb)
+        public string CopyDataCSV(bool comoTexto)
         {
             // Create a string to hold the data.
             StringBuilder data = new StringBuilder();
@@ -538,7 +538,7 @@ namespace exartimata
 
             return data.ToString();
         }
-        public string CopyDataSelectToClipboard(bool cfvgbhnjb)
+        public string CopyDataSelectToClipboard(bool comoTexto)
         {
             // Create a string to hold the data.
             StringBuilder data = new StringBuilder();
