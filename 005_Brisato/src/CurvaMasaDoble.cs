@@ -55,18 +55,18 @@ namespace Brisato
         {
             try
             {
-                var asd = new DataTable();
-                asd.TableName = "Times";
-                asd.Columns.Add("Tiempo", typeof(double));
-                asd.Columns.Add("Acumulado " + name, typeof(double));
+                var tabla = new DataTable();
+                tabla.TableName = "Times";
+                tabla.Columns.Add("Tiempo", typeof(double));
+                tabla.Columns.Add("Acumulado " + name, typeof(double));
                 var jo = 0;
                 foreach (var x in Xvalues)
                 {
-                    asd.Rows.Add(new object[] {x,Yvalues[jo]});
+                    tabla.Rows.Add(new object[] {x,Yvalues[jo]});
                     jo++;
                 }
                 
-                exartimata.Funciones_plus_componentes.CopyDataToClipboard(asd);
+                exartimata.Funciones_plus_componentes.CopyDataToClipboard(tabla);
                 MessageBox.Show("Copiado al portapapeles");
             }
             catch

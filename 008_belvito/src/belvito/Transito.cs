@@ -132,9 +132,9 @@ public class Transito
         MaxFlow = gastos_transitados.Max();int lll;
         lll = Estadistica.GetIndex(gastos_transitados.ToArray(), MaxFlow);
          Tmax = tiempos[lll];
-        int lpl = gastos_transitados.IndexOf(MaxFlow);
+        int indicePico = gastos_transitados.IndexOf(MaxFlow);
         GastoPico = MaxFlow;
-        Tpico = tiempos[lpl];
+        Tpico = tiempos[indicePico];
         volumentotale = volumenese.Sum();
         volumentotals = volacumu.Sum();
         foreach (var item in Vertedores)
@@ -243,12 +243,11 @@ public class Transito
             #region datos finales
             tt--;
             MaxFlow = gastos_transitados.Max();
-            int lol;
-            lol = Estadistica.GetIndex(gastos_transitados.ToArray(), MaxFlow);
-            Tmax = tiempos[lol];
-            int lpl = gastos_transitados.IndexOf(MaxFlow);
+            int indiceMaximo = Estadistica.GetIndex(gastos_transitados.ToArray(), MaxFlow);
+            Tmax = tiempos[indiceMaximo];
+            int indicePico = gastos_transitados.IndexOf(MaxFlow);
             GastoPico = MaxFlow;
-            Tpico = tiempos[lpl];
+            Tpico = tiempos[indicePico];
             volumentotale = volumenese.Sum();
             volumentotals = volacumu.Sum();
             foreach (var item in Vertedores)
@@ -385,12 +384,11 @@ public class Transito
             #region datos finales
             tt--;
             MaxFlow = gastos_transitados.Max();
-            int lol;
-            lol = Estadistica.GetIndex(gastos_transitados.ToArray(), MaxFlow);
-            Tmax = tiempos[lol];
-            int lpl = gastos_transitados.IndexOf(MaxFlow);
+            int indiceMaximo = Estadistica.GetIndex(gastos_transitados.ToArray(), MaxFlow);
+            Tmax = tiempos[indiceMaximo];
+            int indicePico = gastos_transitados.IndexOf(MaxFlow);
             GastoPico = MaxFlow;
-            Tpico = tiempos[lpl];
+            Tpico = tiempos[indicePico];
             volumentotale = volumenese.Sum();
             volumentotals = volacumu.Sum();
             foreach (var item in Vertedores)
