@@ -55,9 +55,7 @@ namespace exartimata
         /// </summary>
         public FontFamily GetValue()
         {
-            var f = Fuentes;
-            var basura = f[this.SelectedIndex];
-            return basura;
+            return Fuentes[this.SelectedIndex];
         }
 
         public bool SetFuente(System.Drawing.Font Fuentee)

@@ -15,8 +15,7 @@ namespace exartimata
         {
             get
             {
-                DataGridView valor = Tabla;
-                return valor;
+                return Tabla;
             }
             set
             {

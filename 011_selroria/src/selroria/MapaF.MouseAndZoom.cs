@@ -87,8 +87,6 @@ namespace selroria
         {
             
             double sz = (a - eo / 2.0f) / Math.Abs(er) + Center.X;
-            double lol;
-            
 
 
             if (!(sz / sz == 1))
@@ -96,21 +94,17 @@ namespace selroria
        sz= 0;
  }
             
-            lol     = Math.Round(sz, 4);
-            return lol;
+            return Math.Round(sz, 4);
         }
 
         public double GetY(double a)
         {
             double sz = (a- en / 2.0f) / er + Center.Y;
-            double lol;
-            
           if (!(sz / sz == 1))
   {
        sz= 0;
  }
-            lol =  Math.Round(sz, 4);
-            return lol;
+            return Math.Round(sz, 4);
         }
 
         private double GetX1(double a)
