@@ -116,6 +116,10 @@ public class AppDistributionsTests : IDisposable
         File.WriteAllLines(dialogs.File, new[] { "1", "2", "3" }); // fewer than 6 values: refused
         Dialogs.Click(form, "OnOpenFileClick");
         Assert.Single(dialogs.Messages);
+        File.WriteAllLines(dialogs.File, Caudales.Select(q => q.ToString()).Concat(new[] { "" })); // a blank last line: refused too
+        Dialogs.Click(form, "OnOpenFileClick");
+        Assert.Equal(2, dialogs.Messages.Count);
+        Assert.True(form.Visible); // the program goes on
         Dialogs.Click(form, "OnCalculateClick");
         Dialogs.WaitFor(() => Service != fitted && Idle);
         Assert.Equal(Caudales.OrderBy(q => q), Service.SerieT.Datos.OrderBy(q => q));
@@ -177,18 +181,27 @@ public class AppDistributionsTests : IDisposable
     {
         string file = Path.Combine(dir, "ajustes.bin");
         Dialogs.Set(settings, "settingsFile", file); // the program's own name for it is erased
+        DialogResult typed = DialogResult.Abort;
         dialogs.Answer = f =>
         {
             if (!(f is DistributionDialog d)) return false;
-            ((NumericUpDown)Dialogs.Get(d, "maxDistributionsNumeric")).Value = 3;
-            ((NumericUpDown)Dialogs.Get(d, "minimumNumeric")).Value = 0.0005m;
-            ((NumericUpDown)Dialogs.Get(d, "precisionNumeric")).Value = 1500;
-            ((CheckedListBox)Dialogs.Get(d, "distributionsCheckedList")).SetItemChecked((int)Distribuciones.Frechet, false);
-            d.PersistCheckBox.Checked = true;
-            ((Button)Dialogs.Get(d, "acceptButton")).PerformClick();
+            d.BeginInvoke(new MethodInvoker(() => // after this answer: the message box it opens is answered meanwhile
+            {
+                var nuevo = (TextBox)Dialogs.Get(d, "newValueTextBox");
+                nuevo.Text = "diez"; // not a number: refused, the dialog and its edits stay
+                Dialogs.Call(d, "newValueTextBox_KeyUp", nuevo, new KeyEventArgs(Keys.Return));
+                typed = d.DialogResult;
+                ((NumericUpDown)Dialogs.Get(d, "maxDistributionsNumeric")).Value = 3;
+                ((NumericUpDown)Dialogs.Get(d, "minimumNumeric")).Value = 0.0005m;
+                ((NumericUpDown)Dialogs.Get(d, "precisionNumeric")).Value = 1500;
+                ((CheckedListBox)Dialogs.Get(d, "distributionsCheckedList")).SetItemChecked((int)Distribuciones.Frechet, false);
+                d.PersistCheckBox.Checked = true;
+                ((Button)Dialogs.Get(d, "acceptButton")).PerformClick();
+            }));
             return true;
         };
         Dialogs.Click(form, "OnSettingsClick");
+        Assert.Equal((DialogResult.None, 1), (typed, dialogs.Messages.Count));
         Assert.Equal(3, form.Precision);
         Assert.False(form.Flags[(int)Distribuciones.Frechet]);
 

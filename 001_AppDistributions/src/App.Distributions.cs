@@ -168,12 +168,11 @@ namespace App.Distributions
                             this.curveChart.Titles[1].Text = StringDecoder.Decode("Vų");
                             this.curveChart.Series[0].ChartType = SeriesChartType.Point;
                             this.curveChart.Series[0].Color = Color.Red;
-                            int flagIndex = 0;
                             Brisato.Distribucion[] distributions = this.distributionService.FDistribuciones.ToArray();
                             for (int j = 0; j < distributions.Length; j++)
                             {
                                 Brisato.Distribucion distribution = distributions[j];
-                                bool isVisible = this.Flags[flagIndex];
+                                bool isVisible = this.Flags[(int)distribution.Tipo];
                                 if (isVisible)
                                 {
                                     this.curveChart.Series.Add(distribution.Tipo.ToString());
@@ -189,13 +188,13 @@ namespace App.Distributions
                                 Brisato.Distribucion[] currentDistributions = this.distributionService.FDistribuciones.ToArray();
                                 for (int j = 0; j < currentDistributions.Length; j++)
                                 {
-                                    bool isSeriesVisible = this.Flags[seriesIndex];
+                                    bool isSeriesVisible = this.Flags[(int)currentDistributions[j].Tipo];
                                     if (isSeriesVisible)
                                     {
-                                        bool hasValue = this.distributionService.FDistribuciones[seriesIndex].Calculado[pointIndex] > 0.0;
+                                        bool hasValue = currentDistributions[j].Calculado[pointIndex] > 0.0;
                                         if (hasValue)
                                         {
-                                            this.curveChart.Series[seriesIndex + 1].Points.AddXY(Math.Round(this.distributionService.FDistribuciones[0].Trs[pointIndex], this.Precision), Math.Round(this.distributionService.FDistribuciones[seriesIndex].Calculado[pointIndex], this.Precision));
+                                            this.curveChart.Series[seriesIndex + 1].Points.AddXY(Math.Round(this.distributionService.FDistribuciones[0].Trs[pointIndex], this.Precision), Math.Round(currentDistributions[j].Calculado[pointIndex], this.Precision));
                                         }
                                         seriesIndex++;
                                     }
@@ -225,12 +224,11 @@ namespace App.Distributions
                             this.curveChart.Series.Add(StringDecoder.Decode("AťɷͭѲ"));
                             this.curveChart.Series[0].ChartType = SeriesChartType.Point;
                             this.curveChart.Series[0].Color = Color.Red;
-                            int flagIndex = 0;
                             Brisato.Distribucion[] distributions = this.distributionService.FDistribuciones.ToArray();
                             for (int j = 0; j < distributions.Length; j++)
                             {
                                 Brisato.Distribucion distribution = distributions[j];
-                                bool isVisible = this.Flags[flagIndex];
+                                bool isVisible = this.Flags[(int)distribution.Tipo];
                                 if (isVisible)
                                 {
                                     this.curveChart.Series.Add(distribution.Tipo.ToString());
@@ -246,13 +244,13 @@ namespace App.Distributions
                                 Brisato.Distribucion[] currentDistributions = this.distributionService.FDistribuciones.ToArray();
                                 for (int j = 0; j < currentDistributions.Length; j++)
                                 {
-                                    bool isSeriesVisible = this.Flags[seriesIndex];
+                                    bool isSeriesVisible = this.Flags[(int)currentDistributions[j].Tipo];
                                     if (isSeriesVisible)
                                     {
-                                        bool hasValue = this.distributionService.FDistribuciones[seriesIndex].Calculado[pointIndex] > 0.0;
+                                        bool hasValue = currentDistributions[j].Calculado[pointIndex] > 0.0;
                                         if (hasValue)
                                         {
-                                            this.curveChart.Series[seriesIndex + 1].Points.AddXY(1.0 - Math.Round(this.distributionService.FDistribuciones[0].ProbReal[pointIndex], this.Precision), Math.Round(this.distributionService.FDistribuciones[seriesIndex].Calculado[pointIndex], this.Precision));
+                                            this.curveChart.Series[seriesIndex + 1].Points.AddXY(1.0 - Math.Round(this.distributionService.FDistribuciones[0].ProbReal[pointIndex], this.Precision), Math.Round(currentDistributions[j].Calculado[pointIndex], this.Precision));
                                         }
                                         seriesIndex++;
                                     }
@@ -283,8 +281,7 @@ namespace App.Distributions
                             this.curveChart.Titles[1].Text = StringDecoder.Decode("Vų");
                             this.curveChart.Series[0].ChartType = SeriesChartType.Point;
                             this.curveChart.Series[0].Color = Color.Red;
-                            int flagIndex = 0;
-                            bool isVisible = this.Flags[flagIndex];
+                            bool isVisible = this.Flags[(int)distribution.Tipo];
                             if (isVisible)
                             {
                                 this.curveChart.Series.Add(distribution.Tipo.ToString());
@@ -300,7 +297,7 @@ namespace App.Distributions
                                 bool hasSelection = this.distributionGrid.SelectedRows.Count > 0;
                                 if (hasSelection)
                                 {
-                                    bool isSeriesVisible = this.Flags[seriesIndex];
+                                    bool isSeriesVisible = this.Flags[(int)distribution.Tipo];
                                     if (isSeriesVisible)
                                     {
                                         bool hasValue = distribution.Calculado[pointIndex] > 0.0;
@@ -338,9 +335,8 @@ namespace App.Distributions
                             this.curveChart.Titles[1].Text = "";
                             this.curveChart.Series[0].ChartType = SeriesChartType.Point;
                             this.curveChart.Series[0].Color = Color.Red;
-                            int flagIndex = 0;
                             Brisato.Distribucion distribution = this.distributionService.FDistribuciones[this.distributionGrid.SelectedRows[0].Index];
-                            bool isVisible = this.Flags[flagIndex];
+                            bool isVisible = this.Flags[(int)distribution.Tipo];
                             if (isVisible)
                             {
                                 this.curveChart.Series.Add(distribution.Tipo.ToString());
@@ -356,7 +352,7 @@ namespace App.Distributions
                                 bool hasSelection = this.distributionGrid.SelectedRows.Count > 0;
                                 if (hasSelection)
                                 {
-                                    bool isSeriesVisible = this.Flags[seriesIndex];
+                                    bool isSeriesVisible = this.Flags[(int)distribution.Tipo];
                                     if (isSeriesVisible)
                                     {
                                         bool hasValue = distribution.Calculado[pointIndex] > 0.0;

@@ -56,7 +56,11 @@ namespace App.Distributions {
 
                         int index = 0;
                         bool isNew = true;
-                        int newValue = Convert.ToInt32(newValueTextBox.Text);
+                        int newValue;
+                        if (!int.TryParse(newValueTextBox.Text, out newValue)) {
+                            MessageBox.Show(StringDecoder.Decode(""));
+                            return;
+                        }
 
                         while (index < valuesListBox.Items.Count) {
                             if (Values[index] == newValue) {

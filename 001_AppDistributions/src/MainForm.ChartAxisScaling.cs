@@ -23,10 +23,8 @@ namespace App.Distributions {
                             chart.ChartAreas[0].AxisY.Title = StringDecoder.Decode("Sťɯͭѳ");
                             chart.Legends[0].IsTextAutoFit = true;
                             chart.Legends[0].LegendItemOrder = LegendItemOrder.Auto;
-                            int PosicionDistribucion;
-                            PosicionDistribucion = 0;
                             foreach (Brisato.Distribucion calculadora in distributionService.FDistribuciones) {
-                                if (Flags[PosicionDistribucion]) {
+                                if (Flags[(int)calculadora.Tipo]) {
                                     chart.Series.Add(Brisato.AplicaDistribucionF.GetNameDi(calculadora.Tipo).ToString());
                                     chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Spline;
                                 }
@@ -35,15 +33,15 @@ namespace App.Distributions {
                             chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Point;
                             chart.Series[chart.Series.Count - 1].Color = System.Drawing.Color.Red;
                             foreach (double serie in distributionService.SerieT.Datos) {
-                                chart.Series[contador].Points.AddXY(Math.Round(distributionService.FDistribuciones[0].Trs[index], Precision), serie);
+                                chart.Series[chart.Series.Count - 1].Points.AddXY(Math.Round(distributionService.FDistribuciones[0].Trs[index], Precision), serie);
                                 int PosicionDi;
                                 PosicionDi = 0;
                                 foreach (Brisato.Distribucion di in distributionService.FDistribuciones) {
                                     MinYvalue.Add(di.Calculado.Min());
                                     Maxyvalue.Add(di.Calculado.Max());
-                                    if (Flags[PosicionDi]) {
-                                        if (distributionService.FDistribuciones[PosicionDi].Calculado[index] > 0) {
-                                            chart.Series[PosicionDi].Points.AddXY(Math.Round(distributionService.FDistribuciones[0].Trs[index], Precision), Math.Round(distributionService.FDistribuciones[PosicionDi].Calculado[index], Precision));
+                                    if (Flags[(int)di.Tipo]) {
+                                        if (di.Calculado[index] > 0) {
+                                            chart.Series[PosicionDi].Points.AddXY(Math.Round(distributionService.FDistribuciones[0].Trs[index], Precision), Math.Round(di.Calculado[index], Precision));
                                         }
                                         PosicionDi++;
                                     }
@@ -70,10 +68,8 @@ namespace App.Distributions {
                             chart.ChartAreas[0].AxisY.Title = StringDecoder.Decode("Sťɯͭѳ");
                             chart.Legends[0].IsTextAutoFit = true;
                             chart.Legends[0].LegendItemOrder = LegendItemOrder.Auto;
-                            int PosicionDistribucion;
-                            PosicionDistribucion = 0;
                             foreach (Brisato.Distribucion calculadora in distributionService.FDistribuciones) {
-                                if (Flags[PosicionDistribucion]) {
+                                if (Flags[(int)calculadora.Tipo]) {
                                     chart.Series.Add(Brisato.AplicaDistribucionF.GetNameDi(calculadora.Tipo).ToString());
                                     chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Spline;
                                 }
@@ -88,9 +84,9 @@ namespace App.Distributions {
                                 foreach (Brisato.Distribucion di in distributionService.FDistribuciones) {
                                     MinYvalue.Add(di.Calculado.Min());
                                     Maxyvalue.Add(di.Calculado.Max());
-                                    if (Flags[PosicionDi]) {
-                                        if (distributionService.FDistribuciones[PosicionDi].Calculado[index] > 0) {
-                                            chart.Series[PosicionDi].Points.AddXY((1 - Math.Round(distributionService.FDistribuciones[0].ProbReal[index], Precision)), Math.Round(distributionService.FDistribuciones[PosicionDi].Calculado[index], Precision));
+                                    if (Flags[(int)di.Tipo]) {
+                                        if (di.Calculado[index] > 0) {
+                                            chart.Series[PosicionDi].Points.AddXY((1 - Math.Round(distributionService.FDistribuciones[0].ProbReal[index], Precision)), Math.Round(di.Calculado[index], Precision));
                                         }
                                         PosicionDi++;
                                     }
@@ -123,9 +119,7 @@ namespace App.Distributions {
                             chart.Series[0].Color = System.Drawing.Color.Red;
                             chart.Legends[0].IsTextAutoFit = true;
                             chart.Legends[0].LegendItemOrder = LegendItemOrder.Auto;
-                            int PosicionDi;
-                            PosicionDi = 0;
-                            if (Flags[PosicionDi]) {
+                            if (Flags[(int)Di.Tipo]) {
                                 chart.Series.Add(Brisato.AplicaDistribucionF.GetNameDi(Di.Tipo).ToString());
                                 chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Spline;
                                 chart.Series[chart.Series.Count - 1].Color = CreateRandomColor();
@@ -135,7 +129,7 @@ namespace App.Distributions {
                                 int PosicionDj;
                                 PosicionDj = 0;
                                 if (distributionGrid.SelectedRows.Count > 0) {
-                                    if (Flags[PosicionDj]) {
+                                    if (Flags[(int)Di.Tipo]) {
                                         if (Di.Calculado[index] > 0) {
                                             chart.Series[(PosicionDj + 1)].Points.AddXY(Math.Round(Di.Trs[index], Precision), Math.Round(Di.Calculado[index], Precision));
                                         }
@@ -169,15 +163,13 @@ namespace App.Distributions {
                             chart.ChartAreas[0].AxisY.Title = StringDecoder.Decode("Sťɯͭѳ");
                             chart.Series[0].ChartType = SeriesChartType.Point;
                             chart.Series[0].Color = System.Drawing.Color.Red;
-                            int PosicionDi;
-                            PosicionDi = 0;
                             if (distributionGrid.SelectedRows.Count == 0) {
                                 distributionGrid.Rows[0].Selected = true;
                             }
                             Brisato.Distribucion Di = distributionService.FDistribuciones[distributionGrid.SelectedRows[0].Index];
                             MinYvalue.Add(Di.Calculado.Min());
                             Maxyvalue.Add(Di.Calculado.Max());
-                            if (Flags[PosicionDi]) {
+                            if (Flags[(int)Di.Tipo]) {
                                 chart.Series.Add(Di.Tipo.ToString());
                                 chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Spline;
                                 chart.Series[chart.Series.Count - 1].Color = CreateRandomColor();
@@ -187,7 +179,7 @@ namespace App.Distributions {
                                 int PosicionDj;
                                 PosicionDj = 0;
                                 if (distributionGrid.SelectedRows.Count > 0) {
-                                    if (Flags[PosicionDj]) {
+                                    if (Flags[(int)Di.Tipo]) {
                                         if (Di.Calculado[index] > 0) {
                                             chart.Series[(PosicionDj + 1)].Points.AddXY((1 - Math.Round(Di.ProbReal[index], Precision)), Math.Round(Di.Calculado[index], Precision));
                                         }

@@ -139,7 +139,6 @@ namespace App.Distributions
             catch
             {
                 MessageBox.Show(StringDecoder.Decode(""));
-                Application.Exit();
             }
         }
 
