@@ -211,6 +211,13 @@ public class AxbTests : IDisposable
         Dialogs.Call(form, "Tspeash_Scroll", track, EventArgs.Empty);
         Fit();
         Assert.Equal(new SerieData(Caudales, 3, 0.9).p, Service.SerieT.p);
+
+        double[] leidos = Caudales.Select(q => 2 * q).ToArray(); // a series opened from a file is the one fitted
+        dialogs.File = Path.Combine(dir, "Serie.txt");
+        File.WriteAllLines(dialogs.File, leidos.Select(q => q.ToString()));
+        Dialogs.Click(form, "BaserDatos_Click");
+        Dialogs.WaitFor(() => Service.SerieT.Datos.Max() == leidos.Max() && form.Enabled && !((Thread)Dialogs.Get(form, "T1")).IsAlive);
+        Assert.Equal(leidos.OrderBy(q => q), Service.SerieT.Datos.OrderBy(q => q));
     }
 
     [Fact]

@@ -140,7 +140,7 @@ namespace Ax_b
                     return;
                 }
 
-                PreprocesaBRD();
+                PreprocesaBRD(true);
 
                 Correl.Enabled = true;
                 Guardar.Enabled = true;
@@ -153,11 +153,11 @@ namespace Ax_b
             }
         }
 
-        private void PreprocesaBRD()
+        private void PreprocesaBRD(bool desdeArchivo = false)
         {
             try
             {
-                t = Listaa[DistribucionesPro.SelectedIndex].Datos.ToList();
+                if (!desdeArchivo) t = Listaa[DistribucionesPro.SelectedIndex].Datos.ToList();
                 if (t.Count > 15)
                 {
                     this.steph.CorreProgess = true;
