@@ -374,11 +374,11 @@ namespace Brisato
                     }
                 }
             }
-            while (W0.ThreadState == System.Threading.ThreadState.Running) { }
-            while (W1.ThreadState == System.Threading.ThreadState.Running) { }
-            while (W2.ThreadState == System.Threading.ThreadState.Running) { }
-            while (W3.ThreadState == System.Threading.ThreadState.Running) { }
-            while (W4.ThreadState == System.Threading.ThreadState.Running) { }
+            while (W0.IsAlive) { }
+            while (W1.IsAlive) { }
+            while (W2.IsAlive) { }
+            while (W3.IsAlive) { }
+            while (W4.IsAlive) { }
             timer.Stop();
             Ordena(cri2);
         }

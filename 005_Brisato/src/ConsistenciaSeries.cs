@@ -140,23 +140,23 @@ namespace Brisato
 
             for (; ; ) 
             {
-                if(!(HelmertThread.ThreadState == ThreadState.Running) ) break;
+                if(!HelmertThread.IsAlive) break;
             }
             for (; ; ) 
             {
-                if(!(SecuenciasThread.ThreadState == ThreadState.Running) ) break;
+                if(!SecuenciasThread.IsAlive) break;
             }
             for (; ; ) 
             {
-                if(!(ManKendalThread.ThreadState == ThreadState.Running) ) break;
+                if(!ManKendalThread.IsAlive) break;
             }
             for (; ; ) 
             {
-                if(!(AndersonThread.ThreadState == ThreadState.Running) ) break;
+                if(!AndersonThread.IsAlive) break;
             }
             for (; ; ) 
             {
-                if(!(TStudentThread.ThreadState == ThreadState.Running) ) break;
+                if(!TStudentThread.IsAlive) break;
             }
 
             for (iserie = 0; iserie < Series.Count; iserie++)

@@ -200,17 +200,17 @@ namespace MathLib
             Thread CC = new Thread(new ThreadStart(MTCramer));
             CC.Start();
 
-            while (Oh.ThreadState == ThreadState.Running)
+            while (Oh.IsAlive)
             { }
-            while (Of.ThreadState == ThreadState.Running)
+            while (Of.IsAlive)
             { }
-            while (Os.ThreadState == ThreadState.Running)
+            while (Os.IsAlive)
             { }
-            while (An.ThreadState == ThreadState.Running)
+            while (An.IsAlive)
             { }
-            while (TSt.ThreadState == ThreadState.Running)
+            while (TSt.IsAlive)
             { }
-            while (CC.ThreadState == ThreadState.Running)
+            while (CC.IsAlive)
             { }
         }
 
