@@ -132,6 +132,7 @@ public class BrisatoTests : IDisposable
         double[] f = Meses(2001, 2002), d = f.Select(x => Math.Round(100 * (x - Math.Truncate(x))) + 10 * (Math.Truncate(x) - 2001)).ToArray();
         Serie s = new Serie("m", null, f, d, Parametro.Precipitacion, Tipo.Totales, Temporalidad.Mensual);
         Assert.Equal(0, s.NumVac);
+        Assert.Equal(0, new Serie("v", null, new double[0], new double[0], Parametro.Precipitacion, Tipo.Max24H, Temporalidad.Anual).ffinal); // a station with no maxima
         DataTable t = s.SerieToTable();
         // October ("2001.1" as text) stays October; rows: 2001, 2002, mean, maximum, minimum
         Assert.Equal(new object[] { 10.0, 20.0, 15.0, 20.0, 10.0 }, t.Rows.Cast<DataRow>().Take(5).Select(r => r["Octubre"]));
@@ -211,6 +212,9 @@ public class BrisatoTests : IDisposable
         Assert.True(a.OptimizaDosP(0.65, 0.98));
         Assert.True(a.FDistribuciones.Single(d => d.Tipo == Distribuciones.Gumbel_Doble_MC).Error <= antes + 1e-9);
 
+        // a series with three values above zero still splits into its two parts
+        Assert.Equal(2, new SerieData(new[] { 0, 12.5, 0, 40, 0, 21 }, 3, 0.8).SerieP1.Count);
+
         AplicaDistribucionF b = new AplicaDistribucionF(x, 3, 0.8, CriterioBAj.Nash_Sutcliffe, todas, 5, 3e-4, 4e-6);
         Assert.Equal(29, b.FDistribuciones.Count);
         Assert.Equal(b.FDistribuciones.Select(d => d.NS).OrderByDescending(e => e), b.FDistribuciones.Select(d => d.NS));
@@ -261,6 +265,12 @@ public class BrisatoTests : IDisposable
         var dia = Series_Llenado.CompletaSerie(sd, refsD, Series_Llenado.Metodo.InversoDist, 2001.0101, 2001.0131);
         Assert.Equal(1, dia.Item3);
         Assert.Equal(3.0, Valor(dia, 2001.0115));
+        // daily across the new year, December 30 2001 to January 2 2002, without January 1
+        double[] fa = new[] { new DateTime(2001, 12, 30), new DateTime(2001, 12, 31), new DateTime(2002, 1, 1), new DateTime(2002, 1, 2) }.Select(Fecha).ToArray();
+        Serie sy = En(0, 0, fa.Where(x => x != fa[2]).ToArray(), new[] { 1.0, 1, 1 }, Temporalidad.Diaria);
+        var anio = Series_Llenado.CompletaSerie(sy, new List<Serie> { En(10, 0, fa, fa.Select(x => 2.0).ToArray(), Temporalidad.Diaria), En(0, 20, fa, fa.Select(x => 7.0).ToArray(), Temporalidad.Diaria) }, Series_Llenado.Metodo.InversoDist, fa[0], fa[3]);
+        Assert.Equal(fa, anio.Item1);
+        Assert.Equal(3.0, Valor(anio, fa[2]));
     }
 
     [Fact]

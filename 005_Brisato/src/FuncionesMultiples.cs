@@ -589,7 +589,7 @@ namespace Brisato
                 {
 
                     Result.Columns.Add("Fecha", typeof(string));
-                    Result.Columns[0].MaxLength = 6;
+                    Result.Columns[0].MaxLength = 20;
 
                     Result.Columns.Add("Data", typeof(double));
                     int j = 0;

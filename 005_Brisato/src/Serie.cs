@@ -70,7 +70,7 @@ namespace Brisato
             Fechas = fechas;
             Datos = datos;
 
-            if (tipo == Tipo.Max24H)
+            if (tipo == Tipo.Max24H && Fechas.Length > 0)
             {
                 finicial = Convert.ToDouble((Fechas[0]).ToString());
                 ffinal = Convert.ToDouble((Fechas[Fechas.Length - 1]).ToString());

@@ -71,7 +71,7 @@ namespace Brisato
             double p1=0;
             int k1=0;
             n1 = (int)(N * (1 - this.p));
-            if (n1 < 3) { n1 = 3; };
+            if (n1 < 3) { n1 = Math.Min(3, N - 1); };
             this.p = (N - n1) / (double)(N);
             while (k1 < n1)
             {

@@ -625,7 +625,7 @@ namespace Brisato
                         // Once the day reaches 31, either the next month's day 01 starts
                         // (2001.0331 becomes 2001.0401), or the truncated year plus 1.0101 gives
                         // January 1 of the next year.
-                        if (Convert.ToInt32(fechallena * 10 - ((Math.Truncate(fechallena)) * 10)) < 12)
+                        if (Convert.ToInt32(fechallena * 100 - ((Math.Truncate(fechallena)) * 100)) < 12)
                         {
                             fechallena = Math.Round(Convert.ToDouble(fechallena.ToString().Substring(0, 7)) + 0.0101, 4);
                         }
@@ -1075,7 +1075,7 @@ namespace Brisato
                     }
                     else
                     {
-                        if (Convert.ToInt32(fechallena * 10 - ((Math.Truncate(fechallena)) * 10)) < 12)
+                        if (Convert.ToInt32(fechallena * 100 - ((Math.Truncate(fechallena)) * 100)) < 12)
                         {
                             fechallena = Math.Round(Convert.ToDouble(fechallena.ToString().Substring(0, 7)) + 0.0101, 4);
                         }
