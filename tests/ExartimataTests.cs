@@ -31,6 +31,8 @@ public class ExartimataTests
         if (origen) DbfFile.WriteDBFOrigen(path, table, Encoding.ASCII);
         else DbfFile.WriteDBF(path, table, Encoding.ASCII);
         DataTable read = new DbfFile(path, Encoding.ASCII).BData;
+        // the shapefile reader takes the same file: its date fields (flag byte 0) read back too
+        Assert.Equal(new DateTime(2003, 12, 31), new ShapeRW.DBF(path, Encoding.ASCII).BData.Rows[1]["FECHA"]);
         File.Delete(path);
 
         Assert.Equal(new[] { "NOMBRE", "CLAVE", "LLUVIA", "FECHA", "ACTIVA" },

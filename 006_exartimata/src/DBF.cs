@@ -167,7 +167,7 @@ namespace exartimata
 
                             day = encod.GetString(marg);
 
-                            Data.Rows[Data.Rows.Count - 1][filas] = DBNull.Value ;
+                            if (Data.Columns[filas].AllowDBNull) Data.Rows[Data.Rows.Count - 1][filas] = DBNull.Value ;
                             try
                             {
                                 if (isInt(year) && isInt(month) && isInt(day) ) 

@@ -148,7 +148,7 @@ namespace ShapeRW
                             Array.Copy(buffer, 6, fecha, 0, 2);
                             day = _encoding.GetString(fecha);
 
-                            _fulldata.Rows[_fulldata.Rows.Count - 1][j] = DBNull.Value;
+                            if (_fulldata.Columns[j].AllowDBNull) _fulldata.Rows[_fulldata.Rows.Count - 1][j] = DBNull.Value;
                             try
                             {
                                 if (esDecimal(year) && esDecimal(month) && esDecimal(day))
