@@ -97,6 +97,19 @@ public class SelroriaTests
             tabla.Rows[2].Selected = true;
             Assert.Equal(new[] { 2 }, map.SelectedMap.SelectedLayer.SelectedParts);
 
+            // Sorted by name, falling (the view a header click sorts): rows and shapes still pair by
+            // the row's data, both ways, and the grid that clones the table's selection copies the selected row.
+            var clon = new exartimata.TableSelectClone { tabla = tabla, Top = 200 };
+            tablas.Controls.Add(clon);
+            tabla.Tabla.DefaultView.Sort = "NOMBRE DESC";
+            map.seleccionaecerca(new Point(65, 240));
+            Assert.Equal(new[] { 2 }, tabla.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
+            tabla.ClearSelection();
+            tabla.Rows[0].Selected = true;
+            Assert.Equal(new[] { 2 }, map.SelectedMap.SelectedLayer.SelectedParts);
+            clon.Refresh();
+            Assert.Equal("zonas2", clon.Rows[0].Cells[0].Value);
+
             // A draw with no room for its bitmap fails, and the next ones still run.
             map.Dock = DockStyle.None;
             map.Width = 0;

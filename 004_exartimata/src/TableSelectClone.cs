@@ -57,7 +57,7 @@ namespace exartimata
              {
                  // Uses the grid row index as the table row index, so the source grid must not be
                  // sorted or filtered.
-                 data.ImportRow(((DataTable)Tabla.DataSource).Rows[row.Index]);
+                 data.ImportRow(((DataRowView)row.DataBoundItem).Row);
              }
              // Marks imported rows unchanged so the copy shows no pending edits.
              data.AcceptChanges();

@@ -51,7 +51,7 @@ namespace exartimata
 
             foreach (DataGridViewRow fila in Tabla.SelectedRows)
             {
-                DT.ImportRow(((DataTable)Tabla.DataSource).Rows[fila.Index]);
+                DT.ImportRow(((DataRowView)fila.DataBoundItem).Row);
             }
 
             DT.AcceptChanges();

@@ -62,8 +62,8 @@ namespace selroria
                     cargado = true;
                 }
                 ClearSelection();
-                foreach (int i in capa.SelectedParts)
-                    Rows[i].Selected = true;
+                foreach (DataGridViewRow fila in Rows)
+                    if (capa.SelectedParts.Contains(Tabla.Rows.IndexOf(((DataRowView)fila.DataBoundItem).Row))) fila.Selected = true;
                 reflejando = false;
             }
             base.Refresh();
@@ -80,7 +80,7 @@ namespace selroria
                 return;
             List<int> partes = new List<int>();
             foreach (DataGridViewRow fila in SelectedRows)
-                partes.Add(fila.Index);
+                partes.Add(Tabla.Rows.IndexOf(((DataRowView)fila.DataBoundItem).Row));
             av.SelectedMap.SelectedLayer.SelectedParts = partes;
             if (av.TablaSeleccion != null)
                 av.TablaSeleccion.Refresh();
