@@ -279,6 +279,11 @@ public class HydrographFormTests : IDisposable
                 for (int k = 0; k < t.tiempos.Count; k++)
                     Assert.Equal(spillways.Sum(v => v.GetQ(t.elevaciones[k])), t.gastos_transitados[k], 9);
             }
+            // the exported table of every hydrograph: each return period's routing in its own columns
+            var table = (DataTable)f.GetType().GetMethod("BuildTimeSeriesTable", Any).Invoke(f, null);
+            int columnas = 4 + spillways.Count, ultima = 1 + (Trs.Length - 1) * columnas;
+            Assert.Equal(1 + Trs.Length * columnas, table.Columns.Count);
+            Assert.Equal(Math.Round(transits.Last().elevaciones.Max(), Project.Option), table.Rows.Cast<DataRow>().Where(r => r[ultima + 1] != DBNull.Value).Max(r => (double)r[ultima + 1]));
             var tree = Get<TreeView>(f, "resultsTree");
             tree.SelectedNode = tree.Nodes[0].Nodes[4].Nodes[1]; // Tr 10: routed hydrograph and summary
             Assert.Contains("Minuto de máximo nivel:" + MathLib.tiempo.HorasAHHMM(transits[3].Tmax), Get<TextBox>(f, "NotesTextBox").Text);

@@ -101,6 +101,7 @@ public class ScaleForm : System.Windows.Forms.Form
     inputValueBox.DecimalPlaces=4;
     inputValueBox.Increment=new decimal(new int[]{5,0,0,131072});
     inputValueBox.Location=new Point(75,28);
+    inputValueBox.Minimum=new decimal(new int[]{1,0,0,262144});
     inputValueBox.Name=Localizer.cfy("");
     inputValueBox.Size=new Size(120,20);
     inputValueBox.TabIndex=5;

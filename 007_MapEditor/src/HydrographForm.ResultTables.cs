@@ -129,6 +129,7 @@ namespace MapEditor
             foreach (double item in ReturnPeriods)
             {
                 dataTable.Columns.Add("Q_" + item + "_" + UnitLabel + ",űȨ", Type.GetType("System.Double"));
+                int columna = dataTable.Columns.Count - 1;
                 CurrentHydrograph = Hydrographs[num];
                 num2 = 0;
                 int num3 = 0;
@@ -152,16 +153,16 @@ namespace MapEditor
                     {
                         if (Math.Round(CurrentHydrograph.tiempo[num2], 3) != Math.Round(TransitHydrograph.tiempo[num3], 3))
                         {
-                            dataTable.Rows[num2][num + 1] = Math.Round(CurrentHydrograph.Gasto[num2], DecimalPlaces);
+                            dataTable.Rows[num2][columna] = Math.Round(CurrentHydrograph.Gasto[num2], DecimalPlaces);
                             num3--;
                         }
                         else
                         {
-                            dataTable.Rows[num2][1] = Math.Round(CurrentHydrograph.Gasto[num2], DecimalPlaces);
-                            dataTable.Rows[num2][2] = Math.Round(CurrentTransit.elevaciones[num3], DecimalPlaces);
-                            dataTable.Rows[num2][3] = Math.Round(TransitHydrograph.Gasto[num3], DecimalPlaces);
-                            dataTable.Rows[num2][4] = Math.Round(CurrentTransit.volumenes[num3] / 1000.0, DecimalPlaces);
-                            int num4 = 5;
+                            dataTable.Rows[num2][columna] = Math.Round(CurrentHydrograph.Gasto[num2], DecimalPlaces);
+                            dataTable.Rows[num2][columna + 1] = Math.Round(CurrentTransit.elevaciones[num3], DecimalPlaces);
+                            dataTable.Rows[num2][columna + 2] = Math.Round(TransitHydrograph.Gasto[num3], DecimalPlaces);
+                            dataTable.Rows[num2][columna + 3] = Math.Round(CurrentTransit.volumenes[num3] / 1000.0, DecimalPlaces);
+                            int num4 = columna + 4;
                             foreach (vertedor item3 in SecondarySpillways)
                             {
                                 dataTable.Rows[num2][num4] = Math.Round(item3.hidrograma_s.Gasto[num3], DecimalPlaces);
