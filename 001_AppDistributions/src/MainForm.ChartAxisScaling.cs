@@ -17,7 +17,6 @@ namespace App.Distributions {
                 if (distributionService.SerieT.Datos.Count > 0) {
                     if (autoRefresh) {
                         if (!individualView) {
-                            int contador = distributionService.FDistribuciones.Count;
                             chart.Series.Clear();
                             chart.ChartAreas[0].AxisX.Title = StringDecoder.Decode("");
                             chart.ChartAreas[0].AxisY.Title = StringDecoder.Decode("Sťɯͭѳ");

@@ -55,8 +55,7 @@ namespace exartimata
             DataTable data = ((DataTable)Tabla.DataSource).Clone(); 
              foreach (DataGridViewRow row in Tabla.SelectedRows)
              {
-                 // Uses the grid row index as the table row index, so the source grid must not be
-                 // sorted or filtered.
+                 // The data row the grid row shows, so a sorted or filtered source grid copies the right rows.
                  data.ImportRow(((DataRowView)row.DataBoundItem).Row);
              }
              // Marks imported rows unchanged so the copy shows no pending edits.

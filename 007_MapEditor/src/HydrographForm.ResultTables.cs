@@ -177,7 +177,7 @@ namespace MapEditor
                 {
                     while (num2 < CurrentHydrograph.tiempo.Count)
                     {
-                        dataTable.Rows[num2][num + 1] = Math.Round(CurrentHydrograph.Gasto[num2], DecimalPlaces);
+                        dataTable.Rows[num2][columna] = Math.Round(CurrentHydrograph.Gasto[num2], DecimalPlaces);
                         num2++;
                     }
                 }
