@@ -245,8 +245,18 @@ public class MapEditorTests : IDisposable
         Assert.Equal(new[] { "f0", "f2" }, parte.Table.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
 
         int basin = Project.StartYear.Value;
-        dialogs.Enqueue(("Ftag", f => { ((selroria.Ftag)f).resultado = Tuple.Create(basin, 0, "", Color.Black, 8, selroria.TagAling.Aleatorio); f.DialogResult = DialogResult.OK; }));
+        var alineacion = selroria.TagAling.Aleatorio;
+        dialogs.Enqueue(("Ftag", f =>
+        {
+            var tags = (selroria.Ftag)f;
+            tags.aleatorio.Checked = true; // random, then custom again: the bottom box it shows is the alignment
+            tags.personalisado.Checked = true;
+            alineacion = Get<selroria.TagAling>(tags, "aling");
+            tags.resultado = Tuple.Create(basin, 0, "", Color.Black, 8, selroria.TagAling.Aleatorio);
+            f.DialogResult = DialogResult.OK;
+        }));
         Click("OnTagsClick"); // labels: the basin's NOMBRE
+        Assert.Equal(selroria.TagAling.Abajo, alineacion);
         Assert.Equal("f0", Layers[basin].tags.Single().Text);
         Map.MapView.SelectedMap.SelectedLayer = Layers[basin];
         Click("OnClearTagsClick");

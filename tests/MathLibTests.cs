@@ -78,6 +78,9 @@ public class MathLibTests
         var mc = new AjusteCurvas.MinimosCuadrados(new[] { 0.0, 1, 2 }, new[] { 1.0, 3, 5 });
         Assert.Equal(2, mc.Slope, 9);
         Assert.Equal(1, mc.Intercept, 9);
+
+        var exp = new AjusteCurvas.AjusteExponencial(new[] { new PointF(0, 2), new PointF(1, 2 * (float)Math.E) }); // y = 2 e^x
+        Assert.Equal(2 * Math.Exp(3), exp.GetValue(3), 4);
     }
 
     [Fact]

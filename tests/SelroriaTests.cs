@@ -124,6 +124,18 @@ public class SelroriaTests
             barra.Pulsa("tsbfullscrean");
             Assert.Equal(40.0, map.BoudingBox.Xmax);
 
+            // A toolbar with no map yet asks for one and stays usable; a layer tree with none refreshes empty.
+            Barra vacia = new Barra { Dock = DockStyle.None };
+            form.Controls.Add(vacia);
+            vacia.CreateControl();
+            using (var d = new Dialogs())
+            {
+                vacia.Pulsa("btnZoomMas");
+                Assert.Equal(new[] { "Seleccione una herramienta" }, d.Messages);
+            }
+            Assert.All(vacia.Items.Cast<ToolStripItem>(), it => Assert.True(it.Enabled));
+            using (var arbol = new TreeMap()) arbol.Refresh();
+
             // Zoom to the selected layer, then zoom in on a rectangle: the layer keeps its extent.
             barra.Pulsa("tsbZoomPlus");
             map.zoomtipo = _zoomTipo.ZoomMas;
@@ -140,6 +152,10 @@ public class SelroriaTests
             map.Arrastra(new Point(100, 145), new Point(300, 160));
             Assert.InRange((map.GetY(0) - map.GetY(map.Height)) / alto, 29.9, 30.1);
         }
+        // A project made with its files loads the shapefiles among them, each in its own drawing place.
+        var proyecto = new MapaF.MapLayers("proyecto", 0, new[] { poligonos, Path.ChangeExtension(puntos, ".dbf"), puntos });
+        Assert.Equal(new[] { poligonos, puntos }, proyecto.Layers.Select(l => l.Path));
+        Assert.Equal(new[] { 0, 1 }, proyecto.OrderLayers);
         Directory.Delete(dir, true);
     }
 
@@ -168,5 +184,10 @@ public class SelroriaTests
             Assert.Equal(300, s.Layers[i].plinea.puntos.Max(q => q.X), 2);
         }
         Directory.Delete(dir, true);
+
+        // Values rising eastwards, 0 to 4: each level runs along a column of stations, where the triangles on
+        // both sides give the same segment; one curve a level once the repeated ones are dropped.
+        var columnas = (from x in new[] { 0, 1, 2, 3, 4 } from y in new[] { 0, 1, 2, 3 } select new Surface.Punto3D(x * 10f + y % 2 * 0.01f, y * 10f, x)).ToArray();
+        Assert.Equal(new[] { 1.0, 2, 3, 4 }, Surface.InterpolCSpline.GetSplinesHermit(columnas, 1, 0, 0).Select(c => c.z));
     }
 }

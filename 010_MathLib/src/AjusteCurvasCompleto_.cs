@@ -41,7 +41,7 @@ namespace MathLib
             public double GetValue(double x)
             {
 
-                double y = Coefficient * System.Math.Pow(x, Exponent);
+                double y = Coefficient * System.Math.Pow(System.Math.E, Exponent * x);
                 return y;
             }
 

@@ -35,7 +35,7 @@ namespace ClimateData
                 {
                     MessageBox.Show(Properties.Resources.MensajeErrorConPermisosAdministrador);
                     Application.Exit();
-                    break;
+                    return;
                 }
                 return;
             }

@@ -161,6 +161,7 @@ namespace Surface
         // back to keep indexes aligned.
         while (i < AllLinesbyZ.Count)
         {
+          j = 0;
           while (j < AllLinesbyZ.Count)
           {
             if (j != i)
@@ -357,6 +358,7 @@ namespace Surface
         int i =0;
         while (i < AllLinesbyZ.Count)
         {
+          j = 0;
           while (j < AllLinesbyZ.Count)
           {
             if (j != i)

@@ -297,6 +297,7 @@ namespace selroria
                  lb.Enabled = true;
                  rb.Enabled = true;
                  bottom.Checked = true;
+                 aling = TagAling.Abajo;
         }
 
       

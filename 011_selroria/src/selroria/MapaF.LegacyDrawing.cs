@@ -390,10 +390,11 @@ namespace selroria
 					foreach (string file in files)
 					{
 						string extension = new FileInfo(file).Extension;
-						bool isShapefile = extension == "*.shp";
+						bool isShapefile = extension == ".shp";
 						if (isShapefile)
 						{
 							this.Layers.Add(new MapaF.MapLayer(file, MapaF.MapLayerType.Shapefile));
+							this.OrderLayers.Add(this.Layers.Count - 1);
 						}
 					}
 				}

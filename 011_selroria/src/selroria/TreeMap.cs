@@ -197,9 +197,9 @@ namespace selroria
         public void LoadTemMap()
         {
             this.Nodes.Clear();
-            mapa.look = true;
             if (mapa != null)
             {
+                mapa.look = true;
                 int c = mapa.SelectedMapIndex;
                 foreach (MapaF.MapLayers b in mapa.MapasSS)
                 {
@@ -252,8 +252,8 @@ namespace selroria
                     SelectedNode = Nodes[mapa.SelectedMapIndex].Nodes[mapa.SelectedMap.SelectedLayerIndex];
                 else
                     SelectedNode = Nodes[mapa.SelectedMapIndex];
+                mapa.look = false;
             }
-            mapa.look = false;
         }
         public void RemoveNode(int i)
         {

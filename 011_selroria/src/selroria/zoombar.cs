@@ -184,14 +184,14 @@ namespace selroria
 
             this.Enabled = false;
             bool res = false;
-            if (this.map.IsInUse == false)
+            if (this.map == null || this.map.IsInUse == false)
             {
                 this.Enabled = false;
 
-                foreach (ToolStripItem it in this.Items)
-                    it.Enabled = false;
                 if (map != null)
                 {
+                    foreach (ToolStripItem it in this.Items)
+                        it.Enabled = false;
 
                     if (e.ClickedItem == this.tsbGlobo)
                     {
