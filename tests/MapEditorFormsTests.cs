@@ -160,6 +160,14 @@ public class MapEditorFormsTests : IDisposable
         }, close: false);
         Assert.Equal(new double[] { 2, 3, 5, 10, 20, 25, 50, 100, 500, 1000, 2000, 10000 }, Project.ReturnPeriods);
         Assert.Equal((70, "proyecto", 1), (Project.MonthlyThresholds[0], Project.Description, Project.StartYear));
+        With<StationSettingsForm>("ShowMapProperties", f => // a period more, then Cancel: the project keeps its periods
+        {
+            var box = Get<TextBox>(f, "newPeriodBox");
+            box.Text = "4";
+            Dialogs.Call(f, "OnNewPeriodKeyUp", box, new KeyEventArgs(Keys.Return));
+            Get<Button>(f, "cancelButton").PerformClick();
+        }, close: false);
+        Assert.Equal(new double[] { 2, 3, 5, 10, 20, 25, 50, 100, 500, 1000, 2000, 10000 }, Project.ReturnPeriods);
     }
 
     [Fact]
@@ -228,9 +236,15 @@ public class MapEditorFormsTests : IDisposable
     [Fact]
     public void DoubleMassAndMovingAverageCharts()
     {
+        var meses = Enumerable.Range(0, 180).Select(i => 1980 + i / 12 + (i % 12 + 1) / 100.0).ToArray(); // 15 years of monthly totals
+        Station(0).Series.Add(new Serie("larga", Station(0), meses, meses.Select((m, i) => 10.0 + i * 7 % 13).ToArray(), Parametro.Precipitacion, Tipo.Totales, Temporalidad.Mensual));
         With<StationChartForm>("OnStationsReportClick", f =>
         {
             var chart = Get<Chart>(f, "chart");
+            Get<ListBox>(f, "lv_series").SelectedIndex = 1; // the long one: 59 lags, the X axis by tens up to 60
+            Get<RadioButton>(f, "rb_anderson").Checked = true;
+            Dialogs.Click(f, "Graficar");
+            Assert.Equal((10.0, 60.0), (chart.ChartAreas[0].AxisX.Interval, chart.ChartAreas[0].AxisX.Maximum));
             Get<ComboBox>(f, "cm_temporalidad").SelectedIndex = 1; // annual
             Get<RadioButton>(f, "rb_anderson").Checked = true;
             Dialogs.Click(f, "Graficar");
@@ -362,10 +376,12 @@ public class MapEditorFormsTests : IDisposable
             Assert.Equal((144, 2.5 * june), (filled.Datos.Length, filled.Datos[Array.IndexOf(filled.Fechas, 1995.06)]));
             Assert.Equal(Year(0, 1995) * 2.5, Station(3).Series.Last().Datos[5]); // its yearly totals
 
+            candidates.Items[0].Selected = true; // a new neighbour, 96002, for the next fill, which takes it alone
+            Get<Button>(f, "selectButton").PerformClick();
             Get<Button>(f, "generalAverageButton").PerformClick(); // the mean of what three methods give: inverse distance, two regressions
             Assert.Equal("Se han completado 1 datos", dialogs.Messages.Last());
             filled = Station(3).Series.Last(x => x.temporalidad == Temporalidad.Mensual && x.TipoS == Tipo.Totales);
-            var helper = new List<Serie> { Of(Station(0), Tipo.Totales, Temporalidad.Mensual) };
+            var helper = new List<Serie> { Of(Station(1), Tipo.Totales, Temporalidad.Mensual) };
             var values = Enumerable.Range(0, 3).Select(m => Series_Llenado.CompletaSerie(target, helper, (Series_Llenado.Metodo)m, 1990.01, 2001.12))
                 .Where(r => r.Item1.Contains(1995.06)).Select(r => r.Item2[Array.IndexOf(r.Item1, 1995.06)]).ToList();
             Assert.Equal(2, values.Count); // inverse distance needs two neighbours
@@ -380,7 +396,7 @@ public class MapEditorFormsTests : IDisposable
             On<SplitDialog>(d => Get<Button>(d, "buttonComputeControlLimits").PerformClick()); // weights: an even split
             Get<RadioButton>(f, "byLengthRadio").Checked = true;
             Get<Button>(f, "fillSeriesButton").PerformClick();
-            helper.Add(Of(Station(1), Tipo.Totales, Temporalidad.Mensual));
+            helper.Insert(0, Of(Station(0), Tipo.Totales, Temporalidad.Mensual));
             var weighted = Series_Llenado.CompletaSerie(target, helper, Series_Llenado.Metodo.Pesos, new List<double> { 50, 50 }, 1990.01, 2001.12);
             filled = Station(3).Series.Last(x => x.temporalidad == Temporalidad.Mensual && x.TipoS == Tipo.Totales);
             Assert.Equal(144, weighted.Item1.Length);
@@ -508,7 +524,11 @@ public class MapEditorFormsTests : IDisposable
         string[] listed = null;
         On<SeriesForm2>(f => // the factor editor lists them
         {
-            try { listed = Get<ListView>(f, "stationsListView").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray(); }
+            try
+            {
+                Get<Button>(f, "recalculateButton").PerformClick(); // before any station is picked: nothing changes
+                listed = Get<ListView>(f, "stationsListView").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray();
+            }
             finally { Get<Button>(f, "acceptButton").PerformClick(); }
         });
         Dialogs.Click(form, "UNT");

@@ -330,10 +330,11 @@ public class MapEditorTests : IDisposable
         NewProject();
         SearchStations();
         string isolines = Path.Combine(dir, "isolineas.shp");
-        dialogs.Enqueue(("ExportOptionsForm", f => { files.Enqueue(isolines); Get<NumericUpDown>(f, "timeframeUpDown").Value = 4; Get<Button>(f, "loadButton").PerformClick(); }));
+        dialogs.Enqueue(("ExportOptionsForm", f => { files.Enqueue(isolines); Get<NumericUpDown>(f, "limitUpDown").Value = 4; Get<Button>(f, "loadButton").PerformClick(); }));
         Click("OnCreateContourClick");
         Assert.True(Pump(() => Layers.Count == 4 && Idle), string.Join(",", shown));
         Assert.True(File.Exists(isolines));
+        Assert.All(new ShapeRW.Shapefile(isolines).Table.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToDouble(r["Valor"]) % 4, 6)); // levels 4 apart
         var puntos = new ShapeRW.Shapefile(Path.Combine(dir, "isolineas-puntos.shp"));
         var rows = puntos.Table.Rows.Cast<DataRow>().ToDictionary(r => r["Codigo"].ToString().Trim(), r => Convert.ToDouble(r["Valor"]));
         var means = Project.Stations.EstacionesT.ToDictionary(e => e.Codigo, e => e.Series.Single(s => s.Variable == "P_DIA").Datos.Average());

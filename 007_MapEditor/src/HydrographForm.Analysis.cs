@@ -280,7 +280,7 @@ namespace MapEditor
           worksheet = (Excel.Worksheet)workbook.Worksheets.get_Item(1);
           worksheet.Paste(worksheet.Rows[5, 5], Type.Missing);
           worksheet.Activate();
-          workbook.SaveAs(dialog.FileName, Excel.XlFileFormat.xlAddIn, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+          workbook.SaveAs(dialog.FileName, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
           workbook.Close(true, missing, missing);
           excelApp.Quit();
           if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);

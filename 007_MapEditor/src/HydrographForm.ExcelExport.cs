@@ -360,7 +360,7 @@ namespace MapEditor
                     }
                     Invoke(methodInvoker2);
                     ExcelWorksheet.Select(Type.Missing);
-                    ExcelWorkbook.SaveAs(fileName, Excel.XlFileFormat.xlAddIn, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    ExcelWorkbook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     ExcelWorkbook.Close(true, missing, missing);
                     ExcelApp.Quit();
                     Thread.Sleep(500);

@@ -201,7 +201,7 @@ namespace MapEditor
                     wssr.get_Range(Localizer.Get("Cİ"), Type.Missing).Select();
                     ws.Select(Type.Missing);
                     ws.get_Range(Localizer.Get("Cİ"), Type.Missing).Select();
-                    wb.SaveAs(c, Excel.XlFileFormat.xlAddIn, Type.Missing, Type.Missing,
+                    wb.SaveAs(c, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing,
                     Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing,
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     wb.Close(true, missing, missing);

@@ -219,7 +219,7 @@ namespace MapEditor
                         break;
                     }
                     ax.NameSheet.Activate();
-                    workBook.SaveAs(fileName, Excel.XlFileFormat.xlAddIn, Type.Missing, Type.Missing, Type.Missing,
+                    workBook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange,
                         Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing);
@@ -433,7 +433,7 @@ namespace MapEditor
                     }
 
                     ax.HeaderSheet.Activate();
-                    workBook.SaveAs(fileName, Excel.XlFileFormat.xlAddIn, Type.Missing, Type.Missing, Type.Missing,
+                    workBook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange,
                         Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing);

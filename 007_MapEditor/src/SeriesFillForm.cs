@@ -464,6 +464,7 @@ namespace MapEditor
 					}
 				}
 				keratorsListView.Items.Clear();
+				keratorSeries = new List<Serie>();
 				MessageBox.Show("Se han completado " + result.Item3.ToString() + " datos");
 			}
 			catch
@@ -682,6 +683,7 @@ namespace MapEditor
 					}
 				}
 				keratorsListView.Items.Clear();
+				keratorSeries = new List<Serie>();
 			}
 			catch
 			{

@@ -17,7 +17,7 @@ namespace MapEditor
         public List<double> SeriesValues;
         public List<bool> SeriesFlags;
         public Brisato.Serie SelectedSeries;
-        private int selectedIndex;
+        private int selectedIndex = -1;
         private bool eventsEnabled;
         private GroupBox stationsGroupBox;
         private GroupBox selectedStationGroupBox;

@@ -103,7 +103,7 @@ namespace MapEditor
             Thread.Sleep(500);
             this.Invoke(new MethodInvoker(this.ProgressStep10));
             this.Invoke(new MethodInvoker(this.StatusStep10));
-            base.DialogResult = DialogResult.OK;
+            this.Invoke(new MethodInvoker(delegate () { base.DialogResult = DialogResult.OK; }));
         }
 
         public void SetStatus(string status)

@@ -234,6 +234,7 @@ namespace MapEditor
                                                        else if(this.ResultTable.Rows.Count < 20)
                                                       {  chart.ChartAreas[0].AxisX.Interval = 2; }
                                                 else if (this.ResultTable.Rows.Count < 50) { chart.ChartAreas[0].AxisX.Interval = 5; }
+                                                else if (this.ResultTable.Rows.Count <= 100) { chart.ChartAreas[0].AxisX.Interval = 10; }
                                                 else if (this.ResultTable.Rows.Count > 800) { chart.ChartAreas[0].AxisX.Interval = 100; }
                                                 else if (this.ResultTable.Rows.Count > 200) { chart.ChartAreas[0].AxisX.Interval = 50; }
                                                 else if(this.ResultTable.Rows.Count > 100) { chart.ChartAreas[0].AxisX.Interval = 30; }

@@ -416,7 +416,7 @@ namespace MapEditor
                     }
 
                     this.ConditionsList.SetItemCheckState(0, CheckState.Checked); //Datos Diarios (Por Defecto)
-                    returnPeriods = Startup.Records[Startup.RetryCount].ReturnPeriods;
+                    returnPeriods = Startup.Records[Startup.RetryCount].ReturnPeriods.ToList();
                     this.optionUpDown.Value = (decimal)Startup.Records[Startup.RetryCount].Option;
                     this.returnPeriodList.Items.Clear();
                     foreach (int valor in returnPeriods)

@@ -77,7 +77,7 @@ namespace MapEditor
                     Timeframe = Brisato.Temporalidad.Diaria;
                     ItemType = (Brisato.Tipo)typeComboBox.SelectedIndex;
 
-                    PeriodValue = (double)timeframeUpDown.Value;
+                    PeriodValue = (double)limitUpDown.Value;
                     FileName = dialog.FileName;
 
                     IncludeDetails = calculateRateCheckBox.Checked;
