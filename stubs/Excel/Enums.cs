@@ -2,7 +2,7 @@
 // with Excel's values.
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlFileFormat { xlAddIn = 18, xlWorkbookNormal = -4143 }
+    public enum XlFileFormat { xlWorkbookNormal = -4143 }
     public enum XlSaveAsAccessMode { xlNoChange = 1, xlExclusive = 3 }
     public enum XlHAlign { xlHAlignCenter = -4108 }
     public enum XlLineStyle { xlContinuous = 1 }
