@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using basesclimatologicas;
 using Brisato;
 using MathLib;
+using lanlemex;
 using Xunit;
 
 /// <summary>
@@ -80,6 +81,12 @@ public class BrisatoTests : IDisposable
         // only 97002 has temperature; 97003 comes in with a wider radius
         Assert.Equal(new[] { "97002" }, Busca(20000, 3).EstacionesT.Select(e => e.Codigo));
         Assert.Equal(3, Busca(80000, 0).EstacionesT.Count);
+
+        // stations asked for by code, in any order, keep their own names
+        List<string> codigos = new List<string> { "97002", "97001" }, nombres = new List<string> { "Dos", "Uno" };
+        foreach (Estaciones porClave in new[] { new Estaciones(FuenteDatos.Local, codigos, nombres, 80, 80, Parametro.Precipitacion, new DataTable(), 2),
+                                                new Estaciones(FuenteDatos.Local, codigos, nombres, 80, 80, new List<bool> { false, true }, new DataTable()) })
+            Assert.Equal(new[] { "97001 Uno", "97002 Dos" }, porClave.EstacionesT.Select(e => e.Codigo + " " + e.Name));
     }
 
     [Fact]
@@ -214,6 +221,7 @@ public class BrisatoTests : IDisposable
 
         // a series with three values above zero still splits into its two parts
         Assert.Equal(2, new SerieData(new[] { 0, 12.5, 0, 40, 0, 21 }, 3, 0.8).SerieP1.Count);
+        Assert.Equal(new[] { 0.25, 0.5, 0.75 }, new SerieData(new[] { 0, 12.5, 0, 40, 0, 21 }, 3, 0.8).Pr); // m / (n + 1) of the values above zero
 
         AplicaDistribucionF b = new AplicaDistribucionF(x, 3, 0.8, CriterioBAj.Nash_Sutcliffe, todas, 5, 3e-4, 4e-6);
         Assert.Equal(29, b.FDistribuciones.Count);
@@ -291,6 +299,33 @@ public class BrisatoTests : IDisposable
         Assert.Equal(new object[] { "0", "100" }, new[] { cs.Resumen.Rows[0][3], cs.Resumen.Rows[1][3] });
         foreach (Consistencia.Test t in new[] { Consistencia.Test.helmart, Consistencia.Test.secuencias, Consistencia.Test.mankendall, Consistencia.Test.anderson, Consistencia.Test.tstudent, Consistencia.Test.cramer })
             Assert.NotEqual(0, cs.GetTableTest(1, t, 5).Rows.Count);
+    }
+
+    // One value far from the others is flagged, with k read from the ciphered table; a table that does not read flags
+    // nothing and stays ciphered.
+    [Fact]
+    public void OutliersOfAnAnnualSeries()
+    {
+        string cwd = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "out_" + Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        double[] anios = Enumerable.Range(1991, 12).Select(v => (double)v).ToArray();
+        Serie s = En(0, 0, anios, new[] { 10.0, 12, 11, 13, 12, 11, 10, 12, 13, 11, 12, 60 }, Temporalidad.Anual);
+        try
+        {
+            Environment.CurrentDirectory = dir;
+            using (new Dialogs())
+                foreach (string tabla in new[] { "10,2.036\n20,2.385\n30,2.563", "10,2.036\nveinte,2.385" })
+                {
+                    File.WriteAllText("Outilers", tabla);
+                    FileEncript.encripta("Outilers");
+                    outilers o = new outilers(s);
+                    FileEncript.Decripta("Outilers", "tabla.txt");
+                    Assert.Equal(tabla, File.ReadAllText("tabla.txt").TrimEnd());
+                    if (tabla.Contains("veinte")) Assert.Null(o.Resultado);
+                    else Assert.Equal(Enumerable.Range(0, 12).Select(i => i == 11), o.Resultado.Select(r => r == o.Resultado[11]));
+                }
+        }
+        finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
     }
 
     [Fact]

@@ -26,6 +26,12 @@ public class LanlemexTests
         Assert.NotEqual("linea uno", File.ReadAllLines(path, Encoding.Default)[0]);
         FileEncript.Dencripta(path);
         Assert.Equal(new[] { "linea uno", "", "12345 abc" }, File.ReadAllLines(path, Encoding.Default));
+
+        string work = FileEncript.WorkFile; // a full disk: the ciphered text cannot be written, the file stays
+        FileEncript.WorkFile = "/dev/full";
+        try { Assert.ThrowsAny<IOException>(() => FileEncript.encripta(path)); }
+        finally { FileEncript.WorkFile = work; }
+        Assert.Equal(new[] { "linea uno", "", "12345 abc" }, File.ReadAllLines(path, Encoding.Default));
         File.Delete(path);
     }
 }

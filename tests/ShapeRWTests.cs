@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using ShapeRW;
 using Xunit;
 
@@ -32,6 +33,22 @@ public class ShapeRWTests
         Assert.Equal("capa", s.name);
         Directory.Delete(dir, true);
         return s;
+    }
+
+    // The table's other two writers pad each field with spaces: it reads back as written.
+    [Fact]
+    public void DbfWritersReadBack()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "dbf_" + Path.GetRandomFileName() + ".dbf");
+        DataTable t = Atributos(2);
+        Encoding latin = Encoding.GetEncoding("iso-8859-1");
+        foreach (bool origen in new[] { false, true })
+        {
+            if (origen) DBF.WriteDBFOrigen(path, t, latin); else DBF.WriteDBF(path, t, latin, "");
+            DataTable read = new DBF(path, latin).BData;
+            for (int k = 0; k < 2; k++) Assert.Equal(t.Rows[k].ItemArray, read.Rows[k].ItemArray);
+        }
+        File.Delete(path);
     }
 
     [Fact]

@@ -267,7 +267,7 @@ namespace Brisato
             EstacionesT = new List<Estacion>();
             foreach (string cod in codigoss)
             {
-                EstacionesT.Add(new Estacion(cod, Nomss[y], fuentedat,depvalmensual, delvalyear,Paramscods.ToArray(), 5));
+                EstacionesT.Add(new Estacion(cod, Nomss[Cods.IndexOf(cod)], fuentedat,depvalmensual, delvalyear,Paramscods.ToArray(), 5));
                 y++; 
             }
             Catalogo = tablaest;
@@ -309,7 +309,7 @@ namespace Brisato
               EstacionesT = EstacionesT.OrderBy(W => Convert.ToDouble(W.Codigo)).ToList<Estacion>();
               while (y < EstacionesT.Count)
               {
-                  EstacionesT[y].Name = Nomss[y];
+                  EstacionesT[y].Name = Nomss[Cods.IndexOf(EstacionesT[y].Codigo)];
                   y++;
               }
               Catalogo = tablaest;

@@ -44,16 +44,16 @@ namespace Brisato
             Pr = new List<double>();
             
             
+            N = q.Count();
             foreach (double item in q)
             {
                 Datos.Add(item);
                 LogData.Add(Math.Log(item, Math.E));
-                Pr.Add(i / (D.Length + 1.00));
+                Pr.Add((i + 1) / (N + 1.00));
                 i+=1;
             }
             DatoLN = new List<double>();
             DatoLN = LogData;
-            N = q.Count();
             media = q.Average();
             desv = Estadistica.DesviacionEstandarNoSesgada(Datos.ToArray());
             asimetria = Estadistica.AsimetriaAx(Datos.ToArray());
@@ -115,14 +115,14 @@ namespace Brisato
             Pr = new List<double>();
 
 
+            N = q.Count();
             foreach (double item in q)
             {
                 Datos.Add(item);
                 LogData.Add(Math.Log(item, Math.E));
-                Pr.Add(i / (D.Length + 1.00));
+                Pr.Add((i + 1) / (N + 1.00));
                 i += 1;
             }
-            N = q.Count();
             media = q.Average();
             desv = Estadistica.DesviacionEstandarNoSesgada(Datos.ToArray());
             asimetria = Estadistica.AsimetriaAx(Datos.ToArray());

@@ -26,7 +26,7 @@ namespace Brisato
                 if(i.temporalidad == Temporalidad.Anual)
                 {
 
-                    ch();
+                    if (!ch()) return;
                     //Calcula la media y la desviación
                     media = i.Datos.Average();
                     desvest = Estadistica.GetDesvEst(i.Datos);
@@ -71,7 +71,7 @@ namespace Brisato
             int indice = Estadistica.GetIndexMax(SeriesMes[mes - 1].Fechas, j);
             return ResultadosMes[mes - 1][indice];
         }
-        void ch()
+        bool ch()
         {
             try
             {
@@ -84,29 +84,30 @@ namespace Brisato
                 if (!fi.Exists)
                 {
                     MessageBox.Show("No se encuentran los archivos de out liers");
-                    return;
+                    return false;
                 }
 
                 FileEncript.Dencripta(ruta);
                 string[] lecturas = File.ReadAllLines(ruta);
+                FileEncript.encripta(ruta);
                 foreach (var i in lecturas)
                 {
                     string[] a = i.Split(',');
                     X.Add(Convert.ToDouble(a[0]));
                     Y.Add(Convert.ToDouble(a[1]));
                 }
-                FileEncript.encripta(ruta);
                 int index = Estadistica.GetIndexMax(X.ToArray(), N) - 1;
                 k = Y[index] + (N - X[index]) * ((Y[index + 1] - Y[index]) / (X[index + 1] - X[index]));
                 if (N > 150)
                 {
                     k = Y[Y.Count - 1];
                 }
-
+                return true;
             }
             catch
             {
                 MessageBox.Show("No se encuentran los archivos de out liers");
+                return false;
             }
         }
     }

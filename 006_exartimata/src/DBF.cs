@@ -392,11 +392,11 @@ namespace exartimata
                     if (datFi[jc].Length > Colun_Size[jc])
                         datFi[jc] = datFi[jc].Remove(Colun_Size[jc]);
                     while (datFi[jc].Length < Colun_Size[jc])
-                        datFi[jc] += "!";
+                        datFi[jc] += " ";
 
                     finRegi += datFi[jc];
                 }
-                finRegi += "!";
+                finRegi += " ";
 
                 texts[row] = CPage.GetBytes(finRegi).ToList();
               
@@ -539,11 +539,11 @@ namespace exartimata
                     if (datFi[jc].Length > Colun_Size[jc])
                         datFi[jc] = datFi[jc].Remove(Colun_Size[jc]);
                     while (datFi[jc].Length < Colun_Size[jc])
-                        datFi[jc] += "!";
+                        datFi[jc] += " ";
                     
                     finRegi += datFi[jc];
                 }
-                finRegi += "!";
+                finRegi += " ";
                byte[] finB = CPage.GetBytes(finRegi);
                dbfdata = dbfdata.Concat(finB).ToArray();
 

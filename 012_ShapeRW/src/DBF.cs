@@ -687,7 +687,7 @@ namespace ShapeRW
 
                     while (_columnstring[j].Length < colWidtths[j])
                     {
-                        _columnstring[j] = _columnstring[j] + "!";
+                        _columnstring[j] = _columnstring[j] + " ";
                     }
                 }
                 string linea = "";
@@ -695,7 +695,7 @@ namespace ShapeRW
                 {
                     linea += _columnstring[j];
                 }
-                linea += "!";
+                linea += " ";
 
                 rowData[i] = (encod.GetBytes(linea)).ToList<byte>();
                 int pos = bytedbf.Length + i * (colsum + 1);
@@ -836,11 +836,11 @@ namespace ShapeRW
 
                     while (_columnstring[j].Length < colWidtths[j])
                     {
-                        _columnstring[j] = _columnstring[j] + "!";
+                        _columnstring[j] = _columnstring[j] + " ";
                     }
                     linea += _columnstring[j];
                 }
-                linea += "!";
+                linea += " ";
                 
                 datadbf = encod.GetBytes(linea);
                 bytedbf = bytedbf.Concat(datadbf).ToArray();

@@ -46,9 +46,9 @@ namespace lanlemex
                 b.WriteLine(d1);
             }
             a.Close();
+            b.Close();
             FileInfo c = new FileInfo(((FilePath == null) ? "" : FilePath));
             c.Delete();
-            b.Close();           
 
             FileInfo c2 = new FileInfo(WorkFile);
             c2.CopyTo(FilePath, true);
@@ -160,9 +160,9 @@ namespace lanlemex
                 b.WriteLine(d1);
             }
             a.Close();
+            b.Close();
             FileInfo c = new FileInfo(((FilePath == null) ? "" : FilePath));            
             c.Delete();
-            b.Close();
             
 
             FileInfo c2 = new FileInfo(WorkFile);
