@@ -207,6 +207,14 @@ public class HydrographFormTests : IDisposable
                         if (i > 0) Assert.True(q.GastoPico > Hydrographs(f)[i - 1].GastoPico);
                     }
                 }
+            Set(f, "MaxDurationNumeric", 13); // 13 uniform blocks, whose sum of steps passes 6 h by rounding
+            Get<RadioButton>(f, "RectangularRadioButton").Checked = true;
+            Run(f);
+            for (int i = 0; i < Trs.Length; i++)
+            {
+                Assert.Equal(13, Hyetographs(f)[i].laminas.Count);
+                Assert.Equal(idf.GetDato(i, 360, IdfModel.UnidadesIDTR.mmMin, IdfModel.Modalidad.PartialDuration), Hyetographs(f)[i].laminas.Sum(), 3);
+            }
 
             Pick(f, "ModeComboBox", 2); // rational: C 0.5, rain as long as Tc (1 h), one block of the 1-hour depth
             Set(f, "DurationNumeric", 1);
@@ -236,7 +244,7 @@ public class HydrographFormTests : IDisposable
     public void ReservoirRoutingThroughTheElevationAreaCurve()
     {
         string curve = Path.Combine(dir, "vaso.csv"), gate = Path.Combine(dir, "compuerta.csv");
-        File.WriteAllText(curve, "elevacion,area\n" + string.Join("\n", Enumerable.Range(0, 11).Select(k => (1730 + k) + "," + (100000 + 50000 * k))));
+        File.WriteAllText(curve, "elevacion,area\n1730,100000\n1731,50000\n"); // an area that falls: refused
         File.WriteAllText(gate, "abertura,coeficiente\n0,1.5\n10,1.5\n");
         var edits = new Queue<Action<vertedorcaracteriz>>(new Action<vertedorcaracteriz>[]
         {
@@ -254,6 +262,9 @@ public class HydrographFormTests : IDisposable
             Storm(f);
             Set(f, "AxisNumeric", 1735); // initial pool level
             dialogs.File = curve;
+            Click(f, "OnLoadCurveClick");
+            Assert.Contains("Formato incorrecto de la curva de alturas - área", dialogs.Messages);
+            File.WriteAllText(curve, "elevacion,area\n" + string.Join("\n", Enumerable.Range(0, 11).Select(k => (1730 + k) + "," + (100000 + 50000 * k)))); // the file is free again
             Click(f, "OnLoadCurveClick");
             var grid = Get<DataGridView>(f, "HydrographGrid");
             for (int row = 0; row < 2; row++)

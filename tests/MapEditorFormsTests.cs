@@ -409,8 +409,13 @@ public class MapEditorFormsTests : IDisposable
     {
         With<ConsistencyForm>("ShowStationsDialog", f =>
         {
-            Dialogs.Click(f, "AnalyzeMenuItem_Click"); // annual precipitation totals (the defaults)
-            Dialogs.WaitFor(() => Get<ToolStripMenuItem>(f, "saveHtmlMenuItem").Enabled && f.Enabled);
+            Control.CheckForIllegalCrossThreadCalls = true; // the analysis thread hands its table to the form's thread
+            try
+            {
+                Dialogs.Click(f, "AnalyzeMenuItem_Click"); // annual precipitation totals (the defaults)
+                Dialogs.WaitFor(() => Get<ToolStripMenuItem>(f, "saveHtmlMenuItem").Enabled && f.Enabled);
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             Assert.Equal(4, f.Consistency.consistencias.Count);
             Assert.Equal(4, f.ResultTable.Rows.Count);
             f.ResultTable.CurrentCell = f.ResultTable.Rows[2].Cells[0];
@@ -434,11 +439,10 @@ public class MapEditorFormsTests : IDisposable
         {
             var correlation = Get<DataGridView>(f, "correlationTable");
             var distance = Get<DataGridView>(f, "distanceTable");
-            Assert.Equal(4, ((DataTable)correlation.DataSource).Rows.Count); // the daily series, on opening
+            Assert.Equal(5, ((DataTable)correlation.DataSource).Rows.Count); // on opening, the monthly series the combo shows (with the copy)
             Assert.Equal(Row(Project.Stations.CalculaMatDistEuclidiana(MathLib.Unidades.Metros), 2), Row((DataTable)distance.DataSource, 2));
             Dialogs.Click(f, "calculateMenuItem_Click"); // monthly totals, as the combo shows
             var expected = Project.Stations.CalculaMatCorr(Parametro.Precipitacion, Tipo.Totales, Temporalidad.Mensual);
-            Assert.Equal(5, ((DataTable)correlation.DataSource).Rows.Count); // with the copy
             Assert.Equal(Row(expected, 1), Row((DataTable)correlation.DataSource, 1));
             Assert.Equal(1.0, (double)Row(expected, 1)[3], 6); // proportional stations
             Get<ToolStripComboBox>(f, "distanceComboBox").SelectedIndex = 1;
@@ -517,6 +521,7 @@ public class MapEditorFormsTests : IDisposable
     public void IdfIsolinesWithoutTheP1hTable()
     {
         List<Serie> p24 = SaveFromAxb(9);
+        p24[0].NMediaPre = 50; // a mean the factor editor's box takes (0 to 200)
         Dialogs.Click(main, "ShowViewer");
         var form = Application.OpenForms.OfType<ContourThemeForm>().Single();
         Assert.Equal(Enumerable.Repeat(0.6, 9), Get<List<double>>(form, "factores")); // the table gives nothing: the default factor ...
@@ -527,6 +532,9 @@ public class MapEditorFormsTests : IDisposable
             try
             {
                 Get<Button>(f, "recalculateButton").PerformClick(); // before any station is picked: nothing changes
+                var list = Get<ListView>(f, "stationsListView");
+                list.Items[0].Focused = list.Items[0].Selected = true; // a station picked keeps its own factor
+                Get<Button>(f, "recalculateButton").PerformClick();
                 listed = Get<ListView>(f, "stationsListView").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray();
             }
             finally { Get<Button>(f, "acceptButton").PerformClick(); }
@@ -590,5 +598,11 @@ public class MapEditorFormsTests : IDisposable
             Dialogs.Click(f, "OnEditRangeClick");
             Assert.Equal(30.0, Get<double>(f, "DefaultLimit"));
         });
+        using (var scale = new ScaleForm()) // the scale dialog's Cancel answers Cancel
+        {
+            scale.Show();
+            Get<Button>(scale, "cancelButton").PerformClick();
+            Assert.Equal(DialogResult.Cancel, scale.DialogResult);
+        }
     });
 }

@@ -101,6 +101,9 @@ namespace App.Distributions
                 }
                 catch
                 {
+                    Libroexl.Close(false, Nothing, Nothing);
+                    Appexl.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(Appexl)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appexl);
                     MessageBox.Show("ERROR AL TRATAR DE GUARDAR EN EXCEL");
                     statusLabel.Text = "...";
                     this.Enabled = true;

@@ -307,7 +307,7 @@ namespace MapEditor
             {
                 this.series = Startup.Records[Startup.RetryCount].Stations.GetSeries(this.parameter, this.seriesType, this.temporality);
                 this.Consistency = new ConsistenciaSeries(this.series);
-                this.ResultTable.DataSource = this.Consistency.Resumen;
+                base.Invoke(new MethodInvoker(delegate { this.ResultTable.DataSource = this.Consistency.Resumen; }));
             }
             catch
             {

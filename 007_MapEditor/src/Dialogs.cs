@@ -89,6 +89,7 @@ public class ScaleForm : System.Windows.Forms.Form
     cancelButton.TabIndex=3;
     cancelButton.Text=Localizer.cfy("");
     cancelButton.UseVisualStyleBackColor=true;
+    cancelButton.DialogResult=System.Windows.Forms.DialogResult.Cancel;
     coefficientInput.DecimalPlaces=4;
     coefficientInput.Increment=new decimal(new int[]{5,0,0,131072});
     coefficientInput.Location=new Point(75,5);

@@ -344,7 +344,7 @@ namespace MapEditor
             double current = 0;
             double interval = duration / steps;
             current = interval;
-            for (; current <= duration;)
+            for (; times.Count < steps;)
             {
               times.Add(current);
               if (depths.Count > 0)

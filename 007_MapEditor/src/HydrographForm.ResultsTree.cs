@@ -158,38 +158,39 @@ namespace MapEditor {
                     string fileName = ofd.FileName;
                     if (fileName == null) fileName = "";
                     string ruta = fileName;
-                    StreamReader reader = new StreamReader(ruta);
-                    List<double> valUy = new List<double>();
-                    List<double> valUx = new List<double>();
-                    string line = reader.ReadLine();
-                    line = reader.ReadLine();
-                    double area = 0;
-                    double elevation = 0;
-                    while (!(line is null)) {
-                        string[] vals = line.Split(',');
-
-                        if (vals[1].ToString() != "") {
-                            area = Convert.ToDouble(vals[1].ToString());
-                            elevation = Convert.ToDouble(vals[0].ToString());
-                            if (valUx.Count > 0) {
-                                if (valUx[valUx.Count - 1] > area) {
-                                    MessageBox.Show("Formato incorrecto de la curva de alturas - área");
-                                    return;
-                                }
-                                if (valUy[valUx.Count - 1] > elevation) {
-                                    MessageBox.Show("Formato incorrecto de la curva de alturas - volumenes");
-                                    return;
-                                }
-                            }
-                                valUy.Add(elevation);
-                                valUx.Add(area);
-                        }
+                    using (StreamReader reader = new StreamReader(ruta)) {
+                        List<double> valUy = new List<double>();
+                        List<double> valUx = new List<double>();
+                        string line = reader.ReadLine();
                         line = reader.ReadLine();
+                        double area = 0;
+                        double elevation = 0;
+                        while (!(line is null)) {
+                            string[] vals = line.Split(',');
+
+                            if (vals[1].ToString() != "") {
+                                area = Convert.ToDouble(vals[1].ToString());
+                                elevation = Convert.ToDouble(vals[0].ToString());
+                                if (valUx.Count > 0) {
+                                    if (valUx[valUx.Count - 1] > area) {
+                                        MessageBox.Show("Formato incorrecto de la curva de alturas - área");
+                                        return;
+                                    }
+                                    if (valUy[valUx.Count - 1] > elevation) {
+                                        MessageBox.Show("Formato incorrecto de la curva de alturas - volumenes");
+                                        return;
+                                    }
+                                }
+                                    valUy.Add(elevation);
+                                    valUx.Add(area);
+                            }
+                            line = reader.ReadLine();
+                        }
+                        AreaElevationCurve = new Curva_Area_Elev(valUy, valUx);
+                        VolumeElevationCurve = new Curva_Vol_Elev(AreaElevationCurve);
+                        ChartSeriesComboBox.Items.Add(ofd.SafeFileName);
+                        ChartSeriesComboBox.SelectedIndex = ChartSeriesComboBox.Items.Count - 1;
                     }
-                    AreaElevationCurve = new Curva_Area_Elev(valUy, valUx);
-                    VolumeElevationCurve = new Curva_Vol_Elev(AreaElevationCurve);
-                    ChartSeriesComboBox.Items.Add(ofd.SafeFileName);
-                    ChartSeriesComboBox.SelectedIndex = ChartSeriesComboBox.Items.Count - 1;
                 }
             }
             catch { MessageBox.Show("Error al leer el archivo"); }

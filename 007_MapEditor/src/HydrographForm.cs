@@ -385,7 +385,7 @@ namespace MapEditor
                         double time = 0;
                         double step = duration / count;
                         time = step;
-                        while(time<=duration)
+                        while(times.Count<count)
                         {
                             times.Add(time);
                             if(increments.Count > 0) increments.Add(GetIntensityValue(time*60, returnPeriod)-increments.Sum());else increments.Add(GetIntensityValue(time*60,returnPeriod));

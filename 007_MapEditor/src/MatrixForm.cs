@@ -49,7 +49,7 @@ namespace MapEditor
            typeComboBox.SelectedIndex=0;
            parameterComboBox.SelectedIndex=0;
            distanceComboBox.SelectedIndex=0;
-           correlationTable.DataSource=Startup.Records[Startup.RetryCount].mw.CalculaMatCorr(0,0,Temporalidad.Diaria);
+           correlationTable.DataSource=Startup.Records[Startup.RetryCount].mw.CalculaMatCorr(0,0,temporality);
            distanceTable.DataSource=Startup.Records[Startup.RetryCount].mw.CalculaMatDistEuclidiana(units);
       }
       catch

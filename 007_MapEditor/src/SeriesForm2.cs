@@ -117,6 +117,7 @@ namespace MapEditor
             int i = Estadistica.GetIndex(SelectedSeries.Fechas.ToArray(), 2);
             evaporatedUpDown.Value = (decimal)SelectedSeries.Datos[i];
             coefficientUpDown.Value = (decimal)SeriesValues[selectedIndex];
+            factorValue = SeriesValues[selectedIndex];
             addedUpDown.Value = (decimal)(SelectedSeries.Datos[i] * SeriesValues[selectedIndex]);
 
             eventsEnabled = true;

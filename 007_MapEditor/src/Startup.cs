@@ -37,7 +37,7 @@ namespace MapEditor
                 try
                 {
                     string exePath = Process.GetCurrentProcess().MainModule.FileName;
-                    ProcessStartInfo startInfo = new ProcessStartInfo(exePath, args.Length > 0 ? args[0] : string.Empty);
+                    ProcessStartInfo startInfo = new ProcessStartInfo(exePath, args.Length > 0 ? "\"" + args[0] + "\"" : string.Empty);
                     startInfo.Verb = Localizer.GetText("wűɭͣѲ");
                     Process.Start(startInfo);
                     Process.GetCurrentProcess().Kill();
