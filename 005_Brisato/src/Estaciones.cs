@@ -263,12 +263,10 @@ namespace Brisato
             int depvalmensual, int delvalyear, List<bool> Paramscods, DataTable tablaest)
         {
             List<string> codigoss = Cods.OrderBy(x => Convert.ToDouble(x)).ToList<string>();
-            int y = 0;
             EstacionesT = new List<Estacion>();
             foreach (string cod in codigoss)
             {
                 EstacionesT.Add(new Estacion(cod, Nomss[Cods.IndexOf(cod)], fuentedat,depvalmensual, delvalyear,Paramscods.ToArray(), 5));
-                y++; 
             }
             Catalogo = tablaest;
             Catalogo = ce(Catalogo);
