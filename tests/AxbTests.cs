@@ -205,6 +205,7 @@ public class AxbTests : IDisposable
         Assert.Equal(1, Chart2.ChartAreas[0].AxisX.Maximum);
         ((ToolStripButton)Dialogs.Get(form, "Logscale")).Checked = true;
         Assert.True(Chart2.ChartAreas[0].AxisY.IsLogarithmic);
+        Assert.False(Chart2.ChartAreas[0].AxisY.Minimum <= 0); // a logarithmic axis takes no minimum of 0 (NaN: automatic)
 
         var track = (TrackBar)Dialogs.Get(form, "Tspeash");
         track.Value = 90;

@@ -112,6 +112,11 @@ public class BelvitoTests
         // Peak outflow is the crest rating at the highest level.
         Assert.Equal(vertedores[0].GetQ(t.elevaciones.Max()), t.GastoPico, 6);
         Assert.Equal(t.GastoPico, vertedores[0].hidrograma_s.GastoPico, 6);
+        // At the hydrograph's own times (0.1 h), though the step given is 0.5 h: the same balance and peak.
+        var h = new Transito(Transito.metodo.pisicina, entrada, vaso, vertedores, 0.5, 100, false);
+        Assert.True(h.isok);
+        Assert.Equal(h.volumentotale, h.volumentotals + h.volumenes.Last() - h.volumenes[0], h.volumentotale * 0.01);
+        Assert.Equal(t.GastoPico, h.GastoPico, t.GastoPico * 0.01);
     }
 
     static Serie Serie(params double[] datos) => new Serie

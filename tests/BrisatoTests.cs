@@ -212,6 +212,10 @@ public class BrisatoTests : IDisposable
         Assert.Equal(m / forma, gm.ParametrosT[0], 3);
         Assert.Equal("Gamma 2P MV", AplicaDistribucionF.GetNameDi(Distribuciones.Gamma_2p_MV));
         Assert.Equal(1.36 / Math.Sqrt(60), AplicaDistribucionF.KolmogorovConf(60, 0.05));
+        var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES"); // decimal comma
+        try { Assert.Equal(1.36 / Math.Sqrt(60), AplicaDistribucionF.KolmogorovConf(60, 0.05)); }
+        finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
         // storm ratio for 12.5-17.5 storm days: -0.0009 Z^2 + 0.43225 Z - 0.229
         Assert.Equal(-0.0009 * 400 + 0.43225 * 20 - 0.229, FuncionesMultiples.GetP602(20, 15), 9);
 

@@ -26,6 +26,7 @@ public class ExartimataTests
         table.Columns.Add("ACTIVA", typeof(bool));
         table.Rows.Add("Toluca", 15001, 12.25, new DateTime(1998, 7, 3), true);
         table.Rows.Add("Lerma", -15, 0.5, new DateTime(2003, 12, 31), false);
+        table.Rows.Add(new string('x', 300), 7, 1.5, new DateTime(2010, 1, 2), true); // text past the 255 a field holds
 
         string path = Path.Combine(Path.GetTempPath(), "dbf_" + Path.GetRandomFileName() + ".dbf");
         if (origen) DbfFile.WriteDBFOrigen(path, table, Encoding.ASCII);
@@ -37,9 +38,10 @@ public class ExartimataTests
 
         Assert.Equal(new[] { "NOMBRE", "CLAVE", "LLUVIA", "FECHA", "ACTIVA" },
             read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-        Assert.Equal(2, read.Rows.Count);
+        Assert.Equal(3, read.Rows.Count);
         for (int r = 0; r < 2; r++)
             Assert.Equal(table.Rows[r].ItemArray, read.Rows[r].ItemArray);
+        Assert.Equal(new object[] { new string('x', 255), 7 }, read.Rows[2].ItemArray.Take(2));
     }
 
     // Grid bound to a DataTable: number format from Presicion; copy all / copy the selection as

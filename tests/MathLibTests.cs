@@ -175,6 +175,8 @@ public class MathLibTests
         Assert.Equal(8, tri.GetArea());
         Assert.True(tri.Contiene(new DPunto(1, 1)));
         Assert.False(tri.Contiene(new DPunto(5, 5)));
+        var t1 = new MathLib.Triangulacion.Delanui.Triangulo(new PointF(0, 0), new PointF(1, 0), new PointF(0, 1));
+        Assert.True(t1.IsAdyacente(new MathLib.Triangulacion.Delanui.Triangulo(new PointF(5, 5), new PointF(1, 0), new PointF(0, 1)))); // the edge is its 2nd-3rd
         var cuadro = new List<PointF> { new PointF(0, 0), new PointF(2, 0), new PointF(2, 2), new PointF(0, 2) };
         Assert.True(FuncionesBasic.IsInside(cuadro, new PointF(1, 1)));
         Assert.False(FuncionesBasic.IsInside(cuadro, new PointF(3, 1)));

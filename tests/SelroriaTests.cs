@@ -81,6 +81,19 @@ public class SelroriaTests
             Assert.Equal(Color.White.ToArgb(), img.GetPixel(155, 105).ToArgb());   // (15, 20), between the squares
             Assert.Equal(25.0, map.GetX(245), 3);
 
+            // The buffered draw: the points, drawn after a layer that has tags, go into the buffer too.
+            map.SelectedMap.Layers[1].tags.Add(new TagLayer("zona", new PointF(5, 5), "Arial", 8, Color.Black, TagAling.Abajo));
+            map.look = true;
+            map.Reload1();
+            map.look = false;
+            map.SelectedMap.Layers[1].tags.Clear();
+            using (Bitmap buffer = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(buffer)) ((DoubleBufferedGraphics)Dialogs.Get(map, "DPG")).Render(g);
+                int punto = map.SelectedMap.Layers[0].ColorLayer.Color.ToArgb();
+                Assert.Contains(Enumerable.Range(0, 400 * 300), i => buffer.GetPixel(i % 400, i / 400).ToArgb() == punto);
+            }
+
             // Rectangle from (1, 1) to (14, 14) takes in the first square only; the table follows.
             Assert.True(File.Exists("MapAbrirApp.Img.cursor_select2.cur"));   // else the tool's cursor fails with a message box
             map.zoomtipo = _zoomTipo.SelectC;
@@ -156,6 +169,15 @@ public class SelroriaTests
         var proyecto = new MapaF.MapLayers("proyecto", 0, new[] { poligonos, Path.ChangeExtension(puntos, ".dbf"), puntos });
         Assert.Equal(new[] { poligonos, puntos }, proyecto.Layers.Select(l => l.Path));
         Assert.Equal(new[] { 0, 1 }, proyecto.OrderLayers);
+        // Layers removed, by index and by place, when the drawing order is not the layer order: the others keep their places.
+        foreach (bool porOrden in new[] { false, true })
+        {
+            proyecto = new MapaF.MapLayers("proyecto", 0, new[] { poligonos, puntos, poligonos });
+            proyecto.setorder(0, 2); // drawing order: layers 1, 2, 0
+            if (porOrden) proyecto.RemoveLayerByOrden(2); else proyecto.RemoveLayer(0);
+            Assert.Equal(new[] { 0, 1 }, proyecto.OrderLayers);
+            Assert.Equal(new[] { puntos, poligonos }, proyecto.Layers.Select(l => l.Path));
+        }
         Directory.Delete(dir, true);
     }
 

@@ -494,9 +494,9 @@ namespace Ax_b
 
                             if (t >= 0)
                             {
-                                if (TMins < 0)
+                                if (TMins <= 0)
                                 {
-                                    TMins = 0;
+                                    TMins = double.NaN;
                                 }
                             }
 

@@ -85,6 +85,7 @@ namespace exartimata
                                   lonCampo[i] = 8;
                                 }
               DbfField field =    new DbfField(aDataTable.Columns[i].ColumnName,tipoCampo[i],lonCampo[i],decimal_c[i],aEncoding);
+              lonCampo[i] =       field.Fieldlength;
               campos =        campos.Concat(field.ToBits()).ToArray();
             }
         // Byte 13 ends the field descriptor array. The same buffer is reused for the later

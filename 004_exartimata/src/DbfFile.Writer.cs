@@ -129,6 +129,7 @@ namespace exartimata
 
 				DbfField wh = new DbfField(dt.Columns[i].ColumnName, myTypeArray[i],
 					myMaxLengthArray[i], myDecimalArray[i], enc);
+				myMaxLengthArray[i] = wh.Fieldlength;
 
 				myByteRecord2 = myByteRecord2.Concat(wh.ToBits()).ToArray();
 

@@ -271,10 +271,10 @@ public partial class DbfFile
             this.FildFlag = 0;
             this.NextV = 0;
             this.StepValue = 0;
-            // Lengths above 256 are capped at 256.
-            if (length > 256)
+            // Lengths above 255 are capped at 255, the most the descriptor's length byte holds.
+            if (length > 255)
             {
-                this.Fieldlength = 256;
+                this.Fieldlength = 255;
             }
         }
 
@@ -304,8 +304,7 @@ public partial class DbfFile
             this.encod.GetBytes(this.Type, 0, 1, bytes, 11);
             byte[] tail = BitWorker.GetByte(this.Displacement, LittleEndian);
 
-            // Length and decimals are cast to byte, so the 256 allowed by the constructor is
-            // written as 0.
+            // Length and decimals are cast to byte; the constructor keeps the length within 255.
             tail = tail.Concat(new[] {
                     (byte)this.Fieldlength,
                     (byte)this.FieldDecimal,

@@ -816,7 +816,7 @@ namespace Brisato
         {
             if (n1 > 50)
             {
-                string kk = p1.ToString();
+                string kk = p1.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 if (kk == Resources.ClassDistribucionesF_Kall99)
                 {
                     return 1.63 / Math.Pow((double)n1, 0.5);
@@ -845,7 +845,7 @@ namespace Brisato
             }
             else
             {
-                string kk = p1.ToString();
+                string kk = p1.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 if (kk == "")
                 {
                     return 9e-10 * Math.Pow((double)n1, 6d) - 2e-7 * Math.Pow((double)n1, 5d) + 1e-5 * Math.Pow((double)n1, 4d) - 0.0005 * Math.Pow((double)n1, 3d) + 0.0109 * Math.Pow((double)n1, 2d) - 0.1353 * Math.Pow((double)n1, 1d) + 1.1365;

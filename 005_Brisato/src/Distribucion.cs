@@ -918,7 +918,7 @@ namespace Brisato
                         }
                         Actual = ListReducida.Average();
                         sum = sum2 / i.N;
-                        if (Math.Abs(0.577216 - Math.Abs(Actual))< Math.Abs(0.577216 - Math.Abs(Xsn)) || Math.Abs(1-Math.Abs(sum))> Math.Abs(1 - Math.Abs(SumSum))) 
+                        if (Math.Abs(0.577216 - Math.Abs(Actual))< Math.Abs(0.577216 - Math.Abs(Xsn)) || Math.Abs(1-Math.Abs(sum))< Math.Abs(1 - Math.Abs(SumSum))) 
                         { UU = U; BB = B; Xsn = Actual; SumSum = sum; if (Math.Abs(0.577216 - Math.Abs(Actual)) < Math.Abs(1 - Math.Abs(sum))) { X02 = Math.Abs(0.577216 - Math.Abs(Actual)); } else { X02 = Math.Abs(1 - Math.Abs(sum)); } }
                         if (sw.Elapsed.TotalMilliseconds > Timeout)
                         {

@@ -214,6 +214,8 @@ public class Transito
                 fin = Hidrograma.tiempo[i];//Tiempos
                 deltat = (Hidrograma.tiempo[i] - Hidrograma.tiempo[i - 1]) * 60 * 60;
                 delta_sim = deltat / 3600;
+                falm = new falmacena_caudal(Capacidades, Vertedores, deltat);
+                dif = falm.Get_F_almacen_Val(Hzst) - 2 * Hst;
                 Qto = Hidrograma.GetGasto(fin);
                 double tev = (Qto + Hidrograma.GetGasto(fin - delta_sim)) * 0.5 * deltat;
                 volumenese.Add(tev);

@@ -583,11 +583,11 @@ namespace selroria
 
                                     // The ellipse is offset by half its size so it is centred on
                                     // the point.
-                                    g.FillEllipse(layer.ColorLayer, temppoint.X - puntosize / 2, temppoint.Y - puntosize / 2, puntosize, puntosize);
+                                    spgh.FillEllipse(layer.ColorLayer, temppoint.X - puntosize / 2, temppoint.Y - puntosize / 2, puntosize, puntosize);
                                 }
                                 else
                                 {
-                                    g.FillEllipse(SelectedColor, temppoint.X - puntosize / 2, temppoint.Y - puntosize / 2, puntosize, puntosize);
+                                    spgh.FillEllipse(SelectedColor, temppoint.X - puntosize / 2, temppoint.Y - puntosize / 2, puntosize, puntosize);
                                 }
 
                             }

@@ -478,7 +478,6 @@ namespace selroria
 
 			public void RemoveLayer(int i)
 			{
-				int order = this.getorder(i);
 				this.Layers.RemoveAt(i);
 				int j = 0;
 				int count = this.Layers.Count;
@@ -489,10 +488,10 @@ namespace selroria
 				while (j < count)
 				{
 					int layerOrder = list[j];
-					bool isOther = layerOrder != order;
+					bool isOther = layerOrder != i;
 					if (isOther)
 					{
-						bool isAfter = layerOrder > order;
+						bool isAfter = layerOrder > i;
 						if (isAfter)
 						{
 							this.OrderLayers.Add(layerOrder - 1);
@@ -510,7 +509,7 @@ namespace selroria
 			{
 				int layer = this.getlayer(i);
 				this.Layers.RemoveAt(layer);
-				int j = this.getorder(layer);
+				int j = i;
 				int k = 0;
 				int count = this.Layers.Count;
 				List<int> list = new List<int>();
@@ -518,12 +517,12 @@ namespace selroria
 				this.OrderLayers = new List<int>();
 				while (k < j)
 				{
-					this.OrderLayers.Add(list[k]);
+					this.OrderLayers.Add(list[k] > layer ? list[k] - 1 : list[k]);
 					k++;
 				}
-				while (k + 1 < count)
+				while (k < count)
 				{
-					this.OrderLayers.Add(list[k + 1]);
+					this.OrderLayers.Add(list[k + 1] > layer ? list[k + 1] - 1 : list[k + 1]);
 					k++;
 				}
 			}

@@ -407,7 +407,7 @@ namespace MathLib.Triangulacion
                 }
                 else
                 {
-                    bb = false;
+                    bb = (g.Pb == this.Pa || g.Pb == this.Pb || g.Pb == this.Pc) && (g.Pc == this.Pa || g.Pc == this.Pb || g.Pc == this.Pc);
                 }
                 return bb;
             }
