@@ -153,6 +153,9 @@ public class MapEditorFormsTests : IDisposable
         {
             Assert.Equal(Path.Combine(dir, "proyecto") + ".hkm", Get<TextBox>(f, "projectPathBox").Text.Replace('\\', '/'));
             var box = Get<TextBox>(f, "newPeriodBox");
+            box.Text = "tres"; // not a number: refused, the dialog and its other settings stay
+            Dialogs.Call(f, "OnNewPeriodKeyUp", box, new KeyEventArgs(Keys.Return));
+            Assert.Equal(DialogResult.None, f.DialogResult);
             box.Text = "3";
             Dialogs.Call(f, "OnNewPeriodKeyUp", box, new KeyEventArgs(Keys.Return));
             Get<NumericUpDown>(f, "annualThreshold1").Value = 70;

@@ -17,6 +17,8 @@ namespace App.Distributions
     {
         private void ExportToExcel(String p)
         {
+            Excel.Application Appexl = null;
+            Excel.Workbook Libroexl = null;
             try
             {
                 statusLabel.Text = "PROCESANDO LAS DISTRIBUCIONES . . .";
@@ -24,8 +26,6 @@ namespace App.Distributions
 
                 #region EXCEL
 
-                Excel.Application Appexl;
-                Excel.Workbook Libroexl;
                 Excel.Worksheet Hojaexl;
                 Excel.Range objRange;
                 Object Nothing = System.Reflection.Missing.Value;
@@ -98,6 +98,7 @@ namespace App.Distributions
                     Libroexl.Close(true, Nothing, Nothing);
                     Appexl.Quit();
                     if (System.Runtime.InteropServices.Marshal.IsComObject(Appexl)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appexl);
+                    Libroexl = null; Appexl = null;
                 }
                 catch
                 {
@@ -126,6 +127,8 @@ namespace App.Distributions
             }
             catch
             {
+                if (Libroexl != null) Libroexl.Close(false, Type.Missing, Type.Missing);
+                if (Appexl != null) { Appexl.Quit(); if (System.Runtime.InteropServices.Marshal.IsComObject(Appexl)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Appexl); }
                 this.Invoke(new MethodInvoker(CopyAlert));
                 MessageBox.Show("NO ES POSIBLE PROCESAR LAS DISTRIBUCIONES");
                 this.Enabled = true;
@@ -268,6 +271,8 @@ namespace App.Distributions
                         catch
                         {
                             MessageBox.Show("No es posible generar el informe de salida");
+                            this.Enabled = true;
+                            worker.keepRunning = false;
                         }
                     }
                 }
@@ -305,6 +310,8 @@ namespace App.Distributions
                         catch
                         {
                             MessageBox.Show("No es posible generar el informe de salida");
+                            this.Enabled = true;
+                            worker.keepRunning = false;
                         }
                     }
                 }

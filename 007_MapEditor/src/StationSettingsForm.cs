@@ -335,7 +335,6 @@ namespace MapEditor
             catch
             {
                 System.Windows.Forms.MessageBox.Show("");
-                DialogResult = DialogResult.Abort;
             }
         }
 
