@@ -509,13 +509,12 @@ namespace selroria
 			{
 				int layer = this.getlayer(i);
 				this.Layers.RemoveAt(layer);
-				int j = i;
 				int k = 0;
 				int count = this.Layers.Count;
 				List<int> list = new List<int>();
 				list = this.OrderLayers;
 				this.OrderLayers = new List<int>();
-				while (k < j)
+				while (k < i)
 				{
 					this.OrderLayers.Add(list[k] > layer ? list[k] - 1 : list[k]);
 					k++;
